@@ -1,0 +1,76 @@
+using UnityEngine;
+using System;
+using System.Security.Cryptography;
+
+/// <summary>
+/// Channel billed by price, with no web callbacks and no exit screen of its own.
+/// </summary>
+public class YYHParam : PayBaseParam
+{
+	private System.Action m_InitBack = null;
+
+	private bool m_Descrpition = false;
+
+
+
+	public YYHParam ()
+	{
+		
+	}
+	
+	/// <summary>
+	/// 是否登录回调URL获取登录订单号
+	/// </summary>
+	/// <returns></returns>
+	public override bool IsLoginURLCallBack ()
+	{
+		return false;
+	}
+	
+	/// <summary>
+	/// 是否充值回调URL获取购买商品资料(物品ID,多少数量,价格)
+	/// </summary>
+	/// <returns></returns>
+	public override bool IsPayURLCallBack ()
+	{
+		return false;
+	}
+
+
+	public override bool IsSDKExit ()
+	{
+		return false;
+	}
+
+	
+	/// <summary>
+	///  返回初始化的参数.
+	/// </summary>
+	/// <returns>初始化的参数.</returns>
+	public override object[] GetInitParam ()
+	{	
+		return null;
+	}
+	
+	/// <summary>
+	///  返回支付的参数.
+	/// </summary>
+	/// <returns>支付的参数.</returns>
+	public override object[] GetPayParam (PayType eType)
+	{
+
+		float fPrice = UserInfo.GetPayPrice(eType);
+
+		// The price is passed as a float without rounding, so 6.5 stays 6.5.
+		object[] param = new object[]{fPrice};
+		
+		return param;
+	}
+
+
+	public override string GetOrderID (PayType eType)
+	{
+		return string.Empty;
+	}
+
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+public class ColorData : UnitData<Color>
+{
+	public override string Data2String(Color Data)
+	{
+		string result = string.Format(xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2566), new object[]
+		{
+			Data.r,
+			Data.g,
+			Data.b,
+			Data.a
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// Only r, g and b are read, so alpha written by Data2String is dropped and the constructor's
+	/// default alpha is used.
+	/// </summary>
+	public override Color String2Data(string strData)
+	{
+		string[] array = strData.Split(new char[]
+		{
+			','
+		});
+		Color result = new Color(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]));
+		return result;
+	}
+}
