@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using AssemblyCSharp;
 using System.Collections.Generic;
 
 public class BaseCmdIntance

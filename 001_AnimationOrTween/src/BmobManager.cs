@@ -2,11 +2,7 @@ using System;
 using UnityEngine;
 using cn.bmob.io;
 using cn.bmob.api;
-using cn.bmob.http;
-using cn.bmob.json;
 using cn.bmob.response;
-using cn.bmob.tools;
-using cn.bmob.exception;
 
 /// <summary>
 /// Wraps the Bmob calls so each caller gets true when the SDK reported no exception, plus the raw

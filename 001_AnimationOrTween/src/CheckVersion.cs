@@ -1,11 +1,6 @@
 using System.IO;
 
 
-public struct CompareContent
-{
-    public string m_strFileList;
-    public string m_strMD5;
-}
 
 /// <summary>
 /// Reads the local, web and packet lists in that order, then decides which version is newest.

@@ -984,6 +984,7 @@ public class DayNightCycle : MonoBehaviour
         if (m_fLightningAccum > m_fLightningTime)
         {
             m_fLightningAccum = 0.0f;            
+            m_eLightningState = LIGHTNING_STATE.StartLightning;
         }
     }
 

@@ -95,6 +95,9 @@ public enum FishStampType
     FishReward_Special,
     FishReward_Big,
     FishReward_Boss, 
+    NewType = FishReward_New,
+    RecordType = FishReward_NewRecord,
+    Boss = FishReward_Boss,
 }
 
 public enum GrayBGState
@@ -308,6 +311,7 @@ public enum PayRetType
     PayRetSuc = 0, 	//支付成功
     PayRetFail = 1,	//支付失败
     PayRetCancel = 2,//用户取消
+    PayRetOk = PayRetSuc,
 }
 
 /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class EquipInfo : _EquipInfo
 {
-	public static EquipInfo.EquipAbilityInfo GetLastEquipAbility()
+	public static EquipAbilityInfo GetLastEquipAbility()
 	{
 		return EquipInfo.lastEquipAbility;
 	}
@@ -93,8 +93,8 @@ public class EquipInfo : _EquipInfo
 				soda.Add(itemEtc3);
 			}
 		}
-		EquipInfo.EquipAbilityInfo equipAbilityInfo = new EquipInfo.EquipAbilityInfo();
-		equipAbilityInfo = new EquipInfo.EquipAbilityInfo();
+		EquipAbilityInfo equipAbilityInfo = new EquipAbilityInfo();
+		equipAbilityInfo = new EquipAbilityInfo();
 		if (itemRod != null)
 		{
 			equipAbilityInfo.SetRod(itemRod, strAttr, iUpgrade);
@@ -128,7 +128,7 @@ public class EquipInfo : _EquipInfo
 	/// or option on the same UID is not noticed, so callers that need it call ResetAbility
 	/// directly.
 	/// </summary>
-	public static EquipInfo.EquipAbilityInfo currentAbility
+	public static EquipAbilityInfo currentAbility
 	{
 		get
 		{
@@ -421,6 +421,6 @@ public class EquipInfo : _EquipInfo
 		}
 	}
 
-	public static EquipInfo.EquipAbilityInfo lastEquipAbility = new EquipInfo.EquipAbilityInfo();
+	public static EquipAbilityInfo lastEquipAbility = new EquipAbilityInfo();
 	public static FishingEquipment lastEquipment = new FishingEquipment();
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ViewTiny;
 
 /// <summary>
 /// Static helpers that read and write the shared fight state held in _TargetFishInfo, _EquipInfo

@@ -1,7 +1,5 @@
 using System.Collections.Generic;//Definition of Dictionary<>, List<>, Please refer to Mircrosoft for usage
-using cn.bmob.excption;
 using cn.bmob.io;
-using cn.bmob.tools;
 
 public class FishingAchievement : __FishingAchievement
 {

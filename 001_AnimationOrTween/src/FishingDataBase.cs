@@ -1,11 +1,7 @@
 using UnityEngine;
 using cn.bmob.io;
 using cn.bmob.api;
-using cn.bmob.http;
-using cn.bmob.json;
 using cn.bmob.response;
-using cn.bmob.tools;
-using cn.bmob.exception;
 
 
 

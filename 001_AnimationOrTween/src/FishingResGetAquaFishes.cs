@@ -1,4 +1,3 @@
-using spaar.io;
 using System;
 using cn.bmob.io;
 

@@ -1,4 +1,3 @@
-using spaar.io;
 using cn.bmob.io;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Defines a Component to help you deal with all UI button click event handling, the event can be wrote

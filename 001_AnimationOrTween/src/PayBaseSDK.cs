@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LitJson;
 using cn.bmob.api;
-using cn.bmob.json;
 using UnityEngine;
 
 /// <summary>

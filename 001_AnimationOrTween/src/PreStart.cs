@@ -3,9 +3,7 @@ using System.Collections;
 
 using cn.bmob.api;
 using cn.bmob.io;
-using cn.bmob.json;
 using cn.bmob.response;
-using cn.bmob.tools;
 
 public class PreStart : MonoBehaviour {
 
@@ -53,6 +51,7 @@ public class PreStart : MonoBehaviour {
 		IOSPackageMessage.Init();
 		gameObject.AddComponent<DataEyeSDK>();
 		gameObject.AddComponent<PluginsManager>();
+		Singleton<MsgManager>.Instance.Init();
 		
 
         UIRoot uiRoot = UIRoot.GetComponent<UIRoot>();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using NewFishingDll.Data;
 
 
 /// <summary>
@@ -140,7 +139,7 @@ public class QuestInfo : QuestAndAchievementCommon
 		for (int i = 0; i < UserInfo.ListQuestParam.Count; ++i)
 		{
 			// Removes later params that repeat an earlier quest ID, keeping the first one.
-			var prev = UserInfo.ListQuestParam.At(i);
+			var prev = UserInfo.ListQuestParam[i];
 			// j advances only when nothing was removed, because a removal shifts the next item
 			// into slot j.
 			for (int j = i + 1; j < UserInfo.ListQuestParam.Count; ) // next j

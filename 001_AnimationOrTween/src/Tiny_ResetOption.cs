@@ -1,7 +1,4 @@
 using UnityEngine;
-using data;
-using Desert;
-using info;
 
 public class ViewDataResetOption
 {

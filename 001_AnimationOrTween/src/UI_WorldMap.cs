@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using WhiteCat;
 using NewFishingDll;
-using MyUIEffect;
 
 public class UI_WorldMap : IView_UI
 {

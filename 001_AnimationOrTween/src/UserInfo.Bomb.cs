@@ -1,7 +1,5 @@
 using cn.bmob.api;
 using cn.bmob.io;
-using cn.bmob.json;
-using cn.bmob.tools;
 using cn.bmob.response;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using cn.bmob.api;
 using cn.bmob.io;
-using cn.bmob.json;
-using cn.bmob.tools;
 using cn.bmob.response;
 
 //游戏登陆时间信息

@@ -1,5 +1,4 @@
 using System.Collections;
-using GameSettingData;
 using UnityEngine;
 
 public class ViewTiny_FishBookComplete : IView_Tiny 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using GameSettingData;
 using UnityEngine;
 
 public class ViewTiny_FishBookFishInfo : IView_Tiny 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NewFishing;
 
 /// <summary>
 /// Item detail popup. The confirm button, the escape key and the inner info view's close button all

@@ -1,4 +1,3 @@
-using NewFishing;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using NewFishing;
 using System;
 using UnityEngine;
 

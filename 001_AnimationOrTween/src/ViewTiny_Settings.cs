@@ -2,11 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using data;
 using cn.bmob.io;
 using cn.bmob.api;
-using cn.bmob.http;
-using info;
 
 public class ViewTiny_Settings : IView_Tiny
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Desert;
-using info;
 
 public class ViewTiny_ShopBuy : IView_Tiny 
 {
@@ -190,7 +188,8 @@ public class ViewTiny_ShopBuy : IView_Tiny
         UseCash,
         UseGold,
         Normal,
-        Close
+        Close,
+        UseGem = UseCash,
     };
 
     public delegate void DelegateHide(ViewTiny_ShopBuy popup);

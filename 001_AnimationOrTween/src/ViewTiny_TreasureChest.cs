@@ -1,12 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using LitJson;
-using CombatSystem;
 using System;
 using System.Linq;
-using TFramework;
-using TFramework.Logic;
 
 public class ViewTiny_TreasureChest : IView_Tiny
 {

@@ -1,5 +1,4 @@
 using System;
-using EnumExtended;
 using UnityEngine;
 
 public class View_AquaIncreaseSize : IView_Tiny {

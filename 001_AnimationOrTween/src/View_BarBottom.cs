@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Holoville.HOTween;
 
 /// <summary>
 /// Bottom bar with five buttons. Each click runs its delegate if one is set, then sends two

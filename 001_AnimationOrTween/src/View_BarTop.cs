@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using Holoville.HOTween;
 
 /// <summary>
 /// Top bar. It shows energy with a refill timer, plus experience and level. It animates level-ups

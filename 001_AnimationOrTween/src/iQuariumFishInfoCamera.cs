@@ -249,7 +249,7 @@ public class iQuariumFishInfoCamera : MonoBehaviour {
 
     //寻找选定鱼模型的父对象
     _UnityUtil.GetChild(GameObject.FindWithTag("MainCamera").transform,
-                        "FishParentObj", ref m_tmOriginal);
+                        "FishParentObj", out m_tmOriginal);
     //创建搬移鱼的父对象
     var fishParentObj = new GameObject { name = "FishObjParent" };
     m_tmParent = GameObject.Find("SubCamera").transform;

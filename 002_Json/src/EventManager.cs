@@ -183,6 +183,8 @@ public static partial class EventManager
         }
     }
 
+    public const string OBJECT_UPDATE = "OBJECT_UPDATE";
+
     /// <summary>
     /// Subscribers
     /// </summary>

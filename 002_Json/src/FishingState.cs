@@ -1,4 +1,3 @@
-using FSM;
 
 /// <summary>
 /// Thin wrapper owning one FSM for the fishing flow; call Init before Update so the machine starts

@@ -46,6 +46,12 @@ public enum UI_SOUND
     /// this member.
     /// </summary>
     UI_SOUND_MAX,
+    ACHIEVE_PROMPT, BACK, BATTLE_FRONT, BOX_GET, BTN, BTN_0, BTN_1, BTN_3, BTN_WORLDMAP_PAGE, BTN_YES, BUTTON_CONFIRM,
+    BUY_TICKET, B_GotoBack, B_GotoBag, BoxClick, BoxKaiFX, BoxMove, BtnCommon, CANCLE, CLICK, CLICK1, CLICK2, CLICK_YES,
+    CLOSE, CLOSE_SOUND, CONFIRM, EQUIPUPDATE, EXIT_BUTTON, GET_FISH_REWARD, GetKeyFX, GetKeyFXFinish, Landing_Success_Aqua,
+    NEW_RECORD, OK_BTN, PAUSE_CANCEL_BTN, PURCHASE, PURCHASING_COMPLETE, PanelSlide, RewardFocus, SELL_CLOSE_BTN,
+    SELL_OK_BTN, STAMPING, StampClick, SuccessBtnSell, UI_SOUND_BTN, UI_SOUND_SELL, U_btnFail_OK, U_btnFail_shop,
+    U_btn_MainUInextpage, U_btn_back, WINDOW_CLOSE, WINDOW_OPEN,
 };
 
 public enum SCENE_PROC
@@ -62,6 +68,7 @@ public enum SCENE_PROC
     Credit,
     Novice,   // 20140313 for Novice Guide
     End,
+    SCENE_INTRO = Intro, SCENE_INGAME = InGame, SCENE_AQUARIUM = iQuarium,
 }
 
 public enum LANGUAGE_OPTION
@@ -75,7 +82,19 @@ public enum LANGUAGE_OPTION
     Franch,
     Spanish,
     Portuguese,
-    Indonesia
+    Indonesia,
+    LANGUAGE_KOREAN,
+    LANGUAGE_THAILAND,
+    ENGLISH = English, LANGUAGE_ENGLISH = English, LANGUAGE_AMERICA = English,
+    ZH_HANS = China_Hans, CHINESE = China_Hans, LANGUAGE_CHINESE_S = China_Hans,
+    ZH_HANT = TraHans, LANGUAGE_TAIWAN = TraHans,
+    JAPANESE = Japanese, LANGUAGE_JAPAN = Japanese,
+    RUSSIAN = Russian,
+    GERMAN = German, LANGUAGE_GERMANY = German,
+    FRENCH = Franch, LANGUAGE_FRANCE = Franch,
+    SPANISH = Spanish,
+    PORTUGUESE = Portuguese,
+    INDONESIA = Indonesia,
 }
 
 /// <summary>
@@ -126,6 +145,14 @@ public enum TUTORIAL_UI_STATE
     /// Counts the states from 0 to BoostOK...HideBlackScreen and can size per-state tables.
     /// </summary>
     Max,
+    IDLE = Idle, RESET = Reset, START = Start, COMPLETE = Complete, HIT_GAGE = HitGage, CASTING = Casting,
+    REELING = Reeling, REELING_OK = ReelingOK, ENTER_SHOP = EnterShop, SELECT_ITEM = SelectItem,
+    ITEM_DETAIL = ItemDetail, ITEM_POPUP = ItemPopup, CLOSE_SHOP = CloseShop, PAUSE_FIGHTING = PauseFighting,
+    FIGHTING = Fighting, GOAL_GAGE_POINT = GoalGagePoint, TENSION_WARNING = TensionWarning, DIR_JUMP = DirJump,
+    DIR_JUMP_OK = DirJumpOK, STUN_GAGE = StunGage, INPUT_STUN = InputStun, STUN_OK = StunOK, BOOST = Boost,
+    BOOST_OK = BoostOK, SHOW_REEL_BUTTON = ShowReelButton, HIDE_REEL_BUTTON = HideReelButton,
+    SAFE_TENSION = SafeTension, SHOW_BLACK_SCREEN = ShowBlackScreen, HIDE_BLACK_SCREEN = HideBlackScreen,
+    STATE_TAPORULL2_WARN = TensionWarning, STATE_FIGHTING_COMBO_1 = Reeling,
 }
 
 #region common enumeration values, don't add enumeration too many
@@ -140,6 +167,8 @@ public enum INGAME_MODE
     Tutorial,
     Named,
     God,
+    NONE,
+    DEFAULT = Normal, PRACTICEPLAY = Named,
 }
 
 public enum FISHING_STATE
@@ -166,6 +195,11 @@ public enum FISHING_STATE
     Retry,
     BigFishLanding,
     NamedPreLineBreaking,
+    StandUp,
+    SHUTDOWN,
+    READY_00 = FirstReady, PRE_SLOT = Ready, CASTING = Casting, READY_DRAG = TutBraking, BRAKING = Braking,
+    TUT_FIGHTING = TutFighting, FIGHTING = Fighting, DEPART = PostLanding, RESULT_FAIL = LineBreaking,
+    RESULT_NOTIFY_BREAKING = LineBreakingNoti, RESULT_FAIL_LINE_STRENOTH = LooseTension, Reel = Retry,
 }
 
 public enum LANDING_PANEL_STATE
@@ -187,6 +221,9 @@ public enum MAIN_PANEL_CTRL
     RightDir,
     StunDir,
     ReelEffect,
+    RESULT,
+    RESULT_READY,
+    DIALOG,
 }
 
 #endregion
@@ -269,6 +306,11 @@ public enum INGAME_EFFECT_SOUND
     /// it.
     /// </summary>
     EFFECT_SOUND_MAX,
+    BITE = NormalHit, BITE_02 = SpecialBossHit, Voice_01 = Excellent01, Rod_lock_H = JerkOK,
+    FishReward_SuccessFlashNumber = Counting, LIGHTNING = Thunder01, RAIN_BGM = Rain, WIND_BGM = Wind,
+    OCEAN_BGM = Ocean, TENTION_STRUGGLE = FishStruggling, TEXT_CONSEQUENCE_03 = TextEffect03,
+    ROULETTE_SPIN = RouletteSpin, TENTION_WARNING = TensionWarning, SUCCESS_RARE = BigNumber,
+    PLAY_REEL_2 = Reeling, PLAY_FISH_ZOOM_IN = CameraZoomIn, ENERGY_GAUGE_HEAL = ReelReleasing,
 };
 #endregion
 
@@ -329,12 +371,24 @@ public enum FIGHTING_MSG
     Groggy,
     RotatationCombo,
     TurnOverHPPotion,
+    HITTING,
+    POWER_ZONE_GOOD,
+    POWER_ZONE_GREAT,
+    POWER_ZONE_EXCELLENT,
+    POWER_ZONE_PERFECT,
 
     /// <summary>
     /// Equals the number of messages because the list starts at 0 with no explicit values in
     /// between.
     /// </summary>
     MSG_MAX,
+    OVERTENSION = OverTensionGage, OVERTENSION_START = OverTensionGage, ROT1 = ReelingCombo01,
+    ROT2 = ReelingCombo02, ROT3 = ReelingCombo03, ROT4 = ReelingCombo04, ROT5 = ReelingCombo05,
+    ROTATION_CASE0 = ReelingCombo01, ROTATION_CASE1 = ReelingCombo02, ROTATION_CASE2 = ReelingCombo03,
+    ROTATION_CASE3 = ReelingCombo04, ROTATION_CASE4 = ReelingCombo05, COMBO_100 = ReelingCombo01,
+    COMBO_50 = ReelingCombo02, COMBO_40 = ReelingCombo03, COMBO_30 = ReelingCombo04, COMBO_20 = ReelingCombo05,
+    LONGRUN = LongRun, LONGRUN2 = LongRun2, LONGRUN3 = LongRun3, LONGRUN4 = LongRun4, REACH_GROGGY = Groggy,
+    EVENT_GROGGY_START = Groggy, LOCKED = GrabOK, PIERCE_TIME_LIMIT = JustMissedOne, FISH_SPEEDY = TurnOverHPPotion,
 }
 
 public enum LINE_STATE
@@ -394,6 +448,15 @@ public enum FIGHTING_LOOPSTATE
     JerkingFail1Cycle,
     JerkingFail2Cycle,
     DirectionalJumpCycle = 9,
+    FIGHTING_BREAKNET1,
+    FIGHTING_BREAKNET2,
+    TIGHTROD,
+    START_TIGHTROD_NOTIMER,
+    STATE_0 = Nil, FIGHTING_STEADY = Fighting1StepCycle, FIGHTING_RELEASING = Fighting2StepCycle,
+    FIGHTING_POWERING = Fighting3StepCycle, GROGGY = GroggyCycle, SENSE_FRONT = GroggyCycle,
+    FIGHTING_HOLD = TempGroggyCycle, FIGHTING_STUNNING = StunCycle, FIGHTING_JERKING = JerkingFail1Cycle,
+    FIGHTING_JERKING_NOBACK = JerkingFail2Cycle, FIGHTING_RUNNING = RunAwayCycle,
+    STATE_ATTACKUP = DirectionalJumpCycle,
 }
 
 public enum OVERTENSION_ANI_STATE
@@ -408,6 +471,7 @@ public enum POWERZONE_ANI_STATE
     InvalidState = -1,
     PowerZone = 0,
     PostPowerZone,
+    NONE = InvalidState,
 }
 
 #endregion
@@ -476,6 +540,7 @@ public enum FISH_STATE
     PostFlee,
 
     NamedPreLineBreaking,
+    FISH_WAIT = Idle,
 }
 
 public enum FISH_LIFTING_TYPE
@@ -535,6 +600,7 @@ public enum LENS_EFF_STATE
     /// Invalid is listed last but set to -1, so it does not shift the members above it.
     /// </summary>
     Invalid = -1,
+    IDLE = Idle, START = LensEffect,
 }
 
 public enum MAIN_CAM_STATE
@@ -647,6 +713,7 @@ public enum LIGHTNING_STATE
     /// Used only as the member count (5); it is not a real state.
     /// </summary>
     Max, // not used- only size
+    InitState = Invalid, LightIdle = Idle, LightingBolt = StartBolt, LightingFlash = Lightning, LightingEnd = EndLightning, StateMax = Max,
 }
 #endregion
 
@@ -685,6 +752,8 @@ public enum TENSION_WARNING_STATE
     Low = 2,
     High = 3,
     Dismiss = 4,
+    SMALL_ARROW = 5,
+    SAFETU = Safe, LOW = Low, HIGH = High,
 }
 
 public enum STUN_DAMAGE_STATE
@@ -705,13 +774,15 @@ public enum STUN_DAMAGE_STATE
     Active,
 
     End,
+    DEFAULT = Idle, DRAGGING = Active,
 }
 
 public enum TENSION_PANEL_STATE
 {
     Idle = 0,
     BringIn,
-    Dismiss
+    Dismiss,
+    FIGHTING = BringIn,
 }
 
 #endregion
@@ -787,6 +858,9 @@ public enum ShopSlot
     /// Equals the number of slot kinds when used as a size.
     /// </summary>
     Max,
+    Close,
+    Item = Normal,
+    Entry = Add,
 }
 
 public enum PayType
@@ -810,7 +884,14 @@ public enum PayType
     /// <summary>
     /// Equals the number of pay types; the values PAY_PRICE1 to PAY_PRICE5 are 0 to 4.
     /// </summary>
-    Max
+    Max,
+    None, PayType_Com01, PayType_Com04, PayType_FirstTime, PayType_GunLan_3, PayType_GunLan_4, PayType_GunLan_5,
+    PayType_Pubushuicao, PayType_Timelimit_Sale1, PayType_Timelimit_Sale2, PayType_Timelimit_Sale3, PayType_Timelimit_Sale4,
+    Aquarium, Stage, _ItemCode1, _ReqAlva, _ReqBestoJogik, _ReqHsLife, _ReqKanaize, _ReqStarCraft,
+    // gift bags: NewUser up to GiftBagCount, the time-limited ones from ThreeDayTime to OnceTime
+    NewUser, FirstPlayerGift, FirstLevelPlayerGift, FirstChest, OneCentGift, SilverGiftTwenty, KingKeyGift, KingDomLevelReward,
+    HornedSuperUpgradeGift, HornedSuperUpgradeGiftRight, Gift_Type_IronRod, Gift_Type_BlueprintIron, Gift_Type_BlueprintFox,
+    Ticket_1Episode, ThreeDayTime, OnceTime, GiftBagCount,
 }
 
 public enum PriceType
@@ -818,6 +899,7 @@ public enum PriceType
     Gold = 0,
     Shell,
     Cash,
+    Dollar,
 }
 
 public enum INTRO_EFFECT_SOUND
@@ -844,6 +926,7 @@ public enum INTRO_EFFECT_SOUND
     /// by hand.
     /// </summary>
     EFFECT_SOUND_MAX = 8,
+    INTRO_REEL = Reeling,
 }
 
 public enum Novice_Guide_SOUND
@@ -864,6 +947,7 @@ public enum QUEST_MODE
     CurrDailyQuest3,
     Complete,
     MainAllComplete,
+    IN_BAR_BUTTON,
 }
 
 public enum QuestType
@@ -898,6 +982,7 @@ public enum GIFT_TYPE
 {
     YiXinTong = 0,
     smallMI,
+    BrateRel,
 }
 
 public enum GachaIconAniStep
@@ -916,6 +1001,10 @@ public enum FishBookState
     Collecting = 0,
     PreRewardComplete = 1,
     RewardComplete = 2,
+    NotHaveButAllGetFish = Collecting,
+    Have = PreRewardComplete,
+    RewardAbailable = PreRewardComplete,
+    AlreadyHave = RewardComplete,
 }
 
 public enum FishBookRewardUIState
@@ -924,6 +1013,10 @@ public enum FishBookRewardUIState
     Enable = 0,
     Disable = 1,
     Complete = 2,
+    CanGet = Enable,
+    Have = Enable,
+    CanNotGet = Disable,
+    AlreadyHave = Complete,
 }
 #endregion
 

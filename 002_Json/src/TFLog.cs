@@ -14,12 +14,12 @@ public class TFLog
 		}
 	}
 
-	public static void Log(string strLog)
+	public static void Log(string strLog, params object[] args)
 	{
 		if (TFLog.m_sbLog)
 		{
 			// Logged as an error whatever the message.
-			Debug.LogError(strLog);
+			Debug.LogError(args.Length > 0 ? string.Format(strLog, args) : strLog);
 		}
 	}
 }

@@ -12,7 +12,8 @@ public class TimeAnimation
 		EndShow,
 		BeginHide,
 		EndHide,
-		Moving
+		Moving,
+		SHOW_START = BeginShow, HIDE_END = EndHide
 	}
 
 	public delegate void DelegateAni(float v, TimeAnimation.Ani ani);

@@ -766,6 +766,7 @@ public class _TargetFishInfo
 		None,
 		TensionLow,
 		TensionHigh,
-		MaxLineLength
+		MaxLineLength,
+		InitPairBreak = TensionLow, HandleForceMax = TensionHigh, SnagPow = MaxLineLength
 	}
 }

@@ -19,6 +19,7 @@ namespace Json
             }
         }
         public JSONObject m_json;
+        public static implicit operator Value(JSONObject json) { return new Value(json); }
     }
 }
 

@@ -1,0 +1,4 @@
+/// <summary>An achievement finished in play, listed by AchievementInfo.m_arrStrAchieve.</summary>
+public class CompleteAchieveInfo
+{
+}

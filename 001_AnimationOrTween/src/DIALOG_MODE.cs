@@ -1,0 +1,13 @@
+/// <summary>Which story a dialog tells.</summary>
+public enum DIALOG_MODE
+{
+    FirstStage,
+    Tut_Main,
+    Tut_InGame,
+    WorldMap,
+    PreQuest,
+    PostQuest,
+    CUSTOM,
+    TYPE_FIGHTING_TUT,
+    NPCDialog,
+}

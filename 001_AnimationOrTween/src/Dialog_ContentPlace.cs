@@ -1,0 +1,9 @@
+/// <summary>Where the dialog text sits.</summary>
+public enum Dialog_ContentPlace
+{
+    LEFT,
+    CSET,
+    RSET,
+    MaxRight,
+    NeedRearrangement,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Reply to FishingReqAcceptFriend; it carries nothing its callers read.
+/// </summary>
+public class FishingResAcceptFriend : BProtocolBase
+{
+}

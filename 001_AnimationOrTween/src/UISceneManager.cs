@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>Switches the scene views: the current one goes out, the asked one comes in.</summary>
+public class UISceneManager
+{
+    public static readonly UISceneManager Instance = new UISceneManager();
+
+    bool m_bHasScene;
+    SCENEType m_eCurScene;
+    IView_UI m_viewScene;
+    public bool m_bRestoreAquaUI;
+
+    public static bool IsInMain { get { return Is(SCENEType.UI_Main); } }
+    public static bool IsInWorldMap { get { return Is(SCENEType.UI_WorldMap); } }
+    public static bool IsInGame { get { return Is(SCENEType.UI_InGame); } }
+    public static bool IsInAqua { get { return Is(SCENEType.View_AquariumTop); } }
+    public static bool IsTreasureChest { get { return Is(SCENEType.UI_Chest); } }
+
+    /// <summary>The transform of the scene view shown now.</summary>
+    public static Transform IViewScene
+    {
+        get { return Instance.m_viewScene ? Instance.m_viewScene.transform : null; }
+    }
+
+    static bool Is(SCENEType eType)
+    {
+        return Instance.m_bHasScene && Instance.m_eCurScene == eType;
+    }
+
+    public void ChangeScene(SCENEType eType)
+    {
+        if (m_viewScene)
+            m_viewScene.Out(Pose.Fast);
+        m_bHasScene = true;
+        m_eCurScene = eType;
+        m_viewScene = IView_UI.InstantiateIt(eType.ToString());
+        if (m_viewScene)
+            m_viewScene.In();
+    }
+}

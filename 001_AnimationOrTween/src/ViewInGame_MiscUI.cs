@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Power-zone effect over the tension bar, shown while its state is PowerZone.
+/// </summary>
+public class ViewInGame_MiscUI : MonoBehaviour
+{
+	public GameObject m_goPowerZone;
+	public POWERZONE_ANI_STATE m_ePowerZoneState = POWERZONE_ANI_STATE.NONE;
+
+	void Awake()
+	{
+		m_goPowerZone = UI_InGame.Part<Transform>(transform, "PowerZone").gameObject;
+	}
+
+	public void SetPowerZoneAniState(POWERZONE_ANI_STATE eState)
+	{
+		m_ePowerZoneState = eState;
+		m_goPowerZone.SetActive(eState == POWERZONE_ANI_STATE.PowerZone);
+	}
+}

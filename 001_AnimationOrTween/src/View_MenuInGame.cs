@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>The icons at the top of the fishing scene; the bag icon carries the quest mark.</summary>
+public class View_MenuInGame : IViewInner
+{
+    public UIButton m_btnBag;
+    GameObject m_goQuestMark;
+
+    public static View_MenuInGame Instance
+    {
+        get { return InstantiateIt("View_MenuInGame") as View_MenuInGame; }
+    }
+
+    /// <summary>Marks the bag while an equipment quest runs.</summary>
+    public void UpdateQuestMark()
+    {
+        bool bMark = QuestInfo.Instance.CheckRunningQuest_Category("equipment");
+        if (bMark && m_goQuestMark == null)
+            m_goQuestMark = UnityUtil.LoadQuestMark(m_btnBag.transform, new Vector3(0f, 40f, 0f));
+        else if (!bMark && m_goQuestMark != null)
+            Destroy(m_goQuestMark);
+    }
+}

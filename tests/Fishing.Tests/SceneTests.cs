@@ -1,0 +1,203 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Fishing.Tests
+{
+    [Collection("Engine")]
+    public class SceneTests : IDisposable
+    {
+        readonly string m_dir = Path.Combine(Path.GetTempPath(), "scene-" + Guid.NewGuid().ToString("N"));
+        readonly GameObject m_go = new GameObject("scene");
+        readonly UserInfo.LessonInGame m_eLesson = UserInfo.eCurrLesson_InGame;
+
+        public SceneTests()
+        {
+            Directory.CreateDirectory(m_dir);
+        }
+
+        public void Dispose()
+        {
+            UnityEngine.Object.DestroyImmediate(m_go);
+            InGameProc proc = Singleton<InGameProc>.Instance;
+            proc.m_tmSky = proc.m_tmWaterSurface = proc.m_tmMainLight = proc.m_tm1stLandingLight = proc.m_tm2ndLandingLight = null;
+            proc.m_SoundObject = null;
+            UserInfo.eCurrLesson_InGame = m_eLesson;
+            WorldMapData.nSelMapPage = -1;
+            Directory.Delete(m_dir, true);
+        }
+
+        static Transform NewPart<T>(Transform parent) where T : Component
+        {
+            GameObject go = new GameObject(typeof(T).Name);
+            go.transform.parent = parent;
+            return go.AddComponent<T>().transform;
+        }
+
+        // A cycle of the in-game scene, started; the sky textures and water wave prefabs are art that is
+        // not here: blank textures named as the files stand in for the first, and the second fails last.
+        DayNightCycle NewCycle(UserInfo.LessonInGame eLesson)
+        {
+            InGameProc proc = Singleton<InGameProc>.Instance;
+            proc.m_tmSky = NewPart<Renderer>(m_go.transform);
+            proc.m_tmWaterSurface = NewPart<MeshFilter>(m_go.transform);
+            proc.m_tmMainLight = NewPart<Light>(m_go.transform);
+            proc.m_tm1stLandingLight = NewPart<Light>(m_go.transform);
+            proc.m_tm2ndLandingLight = NewPart<Light>(m_go.transform);
+            UserInfo.eCurrLesson_InGame = eLesson;
+            WorldMapData.nSelMapPage = 0;
+            DayNightCycle cycle = m_go.AddComponent<DayNightCycle>();
+            string[] arrName = { "tex_day_000", "tex_day_001", "tex_night_000", "tex_sunset_000", "tex_sunset_001" };
+            typeof(DayNightCycle).GetField("arrSky", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(cycle, Array.ConvertAll(arrName, n => new Texture2D(1, 1) { name = n }));
+            Engine.RunFrame();
+            try { cycle.InitDayNightCycle(true); } catch (ArgumentException) { }
+            return cycle;
+        }
+
+        // Where the clock puts the map: 20 min day, sunset and night, each followed by a 10 s blend.
+        static DAY_NIGHT_CYCLE Expected(int page)
+        {
+            DateTime now = DateTime.Now;
+            int iSec = (now.Minute * 60 + now.Second - page * 900 + 3600) % 3600;
+            int i = Array.FindIndex(new[] { 1200, 1210, 2400, 2410, 3590 }, e => iSec < e);
+            return (DAY_NIGHT_CYCLE)(2 * (i < 0 ? 5 : i) + 1);
+        }
+
+        [Fact]
+        public void ClockSetsPhaseAndLightOnEveryMapPage()
+        {
+            DayNightCycle cycle = NewCycle(UserInfo.LessonInGame.LessonEnd);
+            Light main = Singleton<InGameProc>.Instance.m_tmMainLight.GetComponent<Light>();
+            // Pages start the map's hour 15 minutes apart, so the four always see day, sunset and night.
+            for (int page = 0; page < 4; page++)
+            {
+                WorldMapData.nSelMapPage = page;
+                DAY_NIGHT_CYCLE eExpected;
+                do
+                {
+                    eExpected = Expected(page);
+                    cycle.InitSetting();
+                    Engine.RunFrame();
+                }
+                while (eExpected != Expected(page));
+
+                Assert.Equal(eExpected, cycle.GetDayNightState());
+                int iLight = (int)eExpected / 4;
+                Assert.Equal(MapEnvData.vMainLightColor[iLight], main.color);
+                Assert.Equal(MapEnvData.fMainLightIntensity[iLight], main.intensity);
+            }
+        }
+
+        [Fact]
+        public void LightningFlashesAtNightInLessons()
+        {
+            DayNightCycle cycle = NewCycle(UserInfo.LessonInGame.LessonCasting);
+            Singleton<InGameProc>.Instance.m_SoundObject = m_go.AddComponent<SoundObject>();
+            OptionInfo.m_bSFX = false;
+            cycle.InitCheatSetting();
+            cycle.SetDayNightState(DAY_NIGHT_CYCLE.StartNightTime);
+            bool bFlashed = false;
+            for (int i = 0; i < 12 && !bFlashed; i++)
+            {
+                Engine.RunFrame(1f);
+                bFlashed = cycle.GetLightState() == LIGHTNING_STATE.LightingEnd;
+            }
+            OptionInfo.m_bSFX = true;
+            Assert.True(bFlashed);
+        }
+
+        [Fact]
+        public void SoundManagerFollowsOptions()
+        {
+            m_go.SetActive(false);
+            FieldInfo instance = typeof(PreStart).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = instance.GetValue(null);
+            instance.SetValue(null, m_go.AddComponent<PreStart>());
+            SoundManager manager = SoundManager.Instance;
+            try
+            {
+                // Parented under the inactive start object, it is moved out so that its loads run.
+                manager.transform.parent = null;
+                manager.LoadSound();
+                for (int i = 0; i < 4; i++) Engine.RunFrame();
+                Assert.True(manager.CheckSoundLoaded());
+                AudioSource[] sources = manager.GetComponents<AudioSource>();
+                AudioSource ui = sources[0], bgm = sources[1];
+                Assert.Equal("BackGround_Main", bgm.clip.name);
+
+                OptionInfo.ChangeVolumeBGMState(false);
+                OptionInfo.ChangeVolumeSFXState(false);
+                OptionInfo.ChangeVolumeBGM(70);
+                manager.PlayBGM();
+                Assert.True(bgm.isPlaying);
+                Assert.Equal(0f, bgm.volume);
+                Assert.Equal(0f, ui.volume);
+                OptionInfo.ChangeVolumeBGMState(true);
+                OptionInfo.ChangeVolumeSFXState(true);
+                OptionInfo.ChangeVolumeSFX(40);
+                Assert.Equal(0.7f, bgm.volume, 4);
+                Assert.Equal(0.4f, ui.volume, 4);
+            }
+            finally
+            {
+                OptionInfo.ChangeVolumeBGMState(true);
+                OptionInfo.ChangeVolumeSFXState(true);
+                OptionInfo.ChangeVolumeBGM(100);
+                OptionInfo.ChangeVolumeSFX(100);
+                UnityEngine.Object.DestroyImmediate(manager.gameObject);
+                instance.SetValue(null, before);
+            }
+        }
+
+        [Fact]
+        public void FishAnimationFilesReadBackAsClips()
+        {
+            FishAnimation anim = new FishAnimation();
+            anim.SetFileFolderPath(m_dir + "/");
+            anim.SetFishID("Fish_01");
+            Directory.CreateDirectory(anim.GetFileFolderPath("Fish_01"));
+            foreach (string name in FishAnimation.AnimateName___)
+            {
+                File.WriteAllText(anim.GetFilePath("Fish_01", name), "3,newpath            path:Child_0\n0,0.5\n1,1\n0,newpath            path:Child_0\n0,2\n");
+            }
+            new GameObject("Child_0").transform.parent = m_go.transform;
+
+            anim.LoadFishAnimation(m_go);
+
+            Animation ani = m_go.transform.GetChild(0).GetComponent<Animation>();
+            foreach (string name in FishAnimation.AnimateName)
+            {
+                Assert.NotNull(ani.GetClip(name));
+            }
+        }
+
+        [Fact]
+        public void TestSwitchReadsItsFlagsFile()
+        {
+            string dataPath = Application.dataPath;
+            Application.dataPath = m_dir;
+            Directory.CreateDirectory(m_dir + "/TempFiles/TestFiles");
+            File.WriteAllText(m_dir + "/TempFiles/TestFiles/TestSwitch.txt",
+                "{\"bTestOn\":1,\"bTestFishID\":0,\"bTestSuccessFishing\":2,\"bTestFishing\":1,\"Cast\":[{\"fFactor\":2.5}]}");
+            try
+            {
+                m_go.AddComponent<TestSwitch>();
+                Assert.True(TestSwitch.bTestOn);
+                Assert.False(TestSwitch.bTestFishID);
+                Assert.False(TestSwitch.bTestSuccessFishing);
+                Assert.True(TestSwitch.bTestFishing);
+                Assert.NotNull(m_go.GetComponent<TestFishingData>());
+                Assert.Equal(2.5f, TestFishingData.m_fCastFactor);
+            }
+            finally
+            {
+                Application.dataPath = dataPath;
+                TestSwitch.bTestOn = TestSwitch.bTestFishing = false;
+                TestFishingData.m_fCastFactor = 1f;
+            }
+        }
+    }
+}

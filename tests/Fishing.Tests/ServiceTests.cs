@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Fishing.Tests
+{
+    public class ServiceTests
+    {
+        public ServiceTests()
+        {
+            Application.persistentDataPath = Directory.CreateTempSubdirectory("service").FullName;
+            GameData.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "FishPatches", "data.unity3d")));
+            UserInfo.Instance.Load();
+            UserInfo.m_AquaData.LoadLocalDevice();
+            new GameObject("dataEye").AddComponent<DataEyeSDK>();
+            Singleton<MsgManager>.Instance.Init();
+        }
+
+        // As the shop screen sends it: the cash price, the item and its count.
+        [Theory]
+        [InlineData(10, true)]
+        [InlineData(0, false)]
+        public void BuyingAnItemForCash(int iCash, bool bEnough)
+        {
+            UserInfo.Data.m_iCash = iCash;
+            ShopItemData data = ShopItemData.Create("Drink_01");
+            FishingReqBuyCashItem req = new FishingReqBuyCashItem { m_iCashPrice = data.m_iCashPrice, m_strAction = "BUY_ITEM", m_strItemID = data.m_strItemID, m_iItemCount = data.m_iBuyCount };
+            FishingResBuyCashItem res = null;
+
+            PhantomOfService.Instance.SendRequest(req, r => res = r);
+
+            Assert.Equal(bEnough, !res.IsReturnFail);
+            Assert.Equal(!bEnough, res.IsReturn(-2));
+            Assert.Equal(bEnough ? iCash - BaseGameData.GetItemEtc("Drink_01").m_iBuyCash : iCash, UserInfo.Data.m_iCash);
+            FishingItem item = UserInfo.Instance.FindItem("Drink_01");
+            Assert.Equal(bEnough ? data.m_iBuyCount : 0, item == null ? 0 : item.m_iCount);
+        }
+
+        [Fact]
+        public void ACatchIsPaidFromTheFishTable()
+        {
+            MapInfo.m_strMapID = "BattleFront_11";
+            EquipInfo.ResetAbility();
+            FishingResFish fish = null;
+
+            Singleton<MsgManager>.Instance.RequestFish(r => fish = r);
+            Singleton<MsgManager>.Instance.AddExp(fish.m_iRewardExp);
+            Singleton<MsgManager>.Instance.AddGold(DataEyeSDK.FishingSuccSellFish, fish.m_iRewardGold);
+            PhantomOfService.Instance.SendRequest(new FishingReqFishReward { m_strFishID = fish.m_strFishID, m_fFishLength = fish.m_fFishLength }, r => Assert.False(r.IsReturnFail));
+
+            int iGold = Mathf.RoundToInt(BaseGameData.GetFish(fish.m_strFishID).m_fGold * (fish.m_iFishGrade + 1));
+            Assert.Same(fish, UserInfo.LastFishRes);
+            Assert.Equal(iGold, UserInfo.Data.m_iGold);
+            Assert.Equal(iGold, UserInfo.Data.m_iExp);
+            Assert.Equal(fish.m_fFishLength, UserInfo.Instance.GetMyBestFish(fish.m_strFishID));
+        }
+
+        [Fact]
+        public void AChestDrawGivesItsItemForAKey()
+        {
+            GachaData gacha = BaseGameData.GetTicketGacha(1);
+            GachaItemData prize = gacha.m_listItem[0];
+            FishingReqGacha req = new FishingReqGacha { m_strGachaID = gacha.m_strID, m_iGachaTicketPrice = gacha.m_iTicketPrice, m_strItemID = prize.m_strItemID, m_iItemCount = prize.m_iMinCount, m_strItemAttr = string.Empty };
+            UserInfo.Data.m_iBoxKey_Copper = gacha.m_iTicketPrice;
+            int iReturn = 1;
+
+            PhantomOfService.Instance.Judge_TreasureChest(req, res => iReturn = res.ReturnCode(), null);
+            Assert.Equal(0, iReturn);
+            Assert.Equal(0, UserInfo.Data.m_iBoxKey_Copper);
+            Assert.Equal(prize.m_iMinCount, UserInfo.Instance.FindItem(prize.m_strItemID).m_iCount);
+
+            PhantomOfService.Instance.Judge_TreasureChest(req, res => iReturn = res.ReturnCode(), null);
+            Assert.Equal(FishingResGacha.ReturnCode_Fail_NotEnough_GachaTicket, iReturn);
+            Assert.Equal(prize.m_iMinCount, UserInfo.Instance.FindItem(prize.m_strItemID).m_iCount);
+        }
+
+        [Fact]
+        public void AFishBookRewardIsPaidOnce()
+        {
+            FishingReqFishBookReward req = new FishingReqFishBookReward { m_strFishbookID = "FishBook_01", m_iRewardGrade = 1 };
+            string strItemID;
+            int iCount;
+            FishBookInfo.Instance.GetRewardItemInfo("FishBook_01", 1, out strItemID, out iCount);
+            Assert.True(BaseGameData.IsGold(strItemID));
+
+            PhantomOfService.Instance.SendRequest(req, res => Assert.Equal(iCount, res.m_iAddGold));
+            PhantomOfService.Instance.SendRequest(req, res => Assert.True(res.IsReturnFail));
+
+            Assert.Equal(iCount, UserInfo.Data.m_iGold);
+        }
+    }
+}
