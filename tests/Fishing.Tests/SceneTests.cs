@@ -12,6 +12,7 @@ namespace Fishing.Tests
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "scene-" + Guid.NewGuid().ToString("N"));
         readonly GameObject m_go = new GameObject("scene");
         readonly UserInfo.LessonInGame m_eLesson = UserInfo.eCurrLesson_InGame;
+        readonly int m_iMapPage = WorldMapData.nSelMapPage;
 
         public SceneTests()
         {
@@ -25,7 +26,7 @@ namespace Fishing.Tests
             proc.m_tmSky = proc.m_tmWaterSurface = proc.m_tmMainLight = proc.m_tm1stLandingLight = proc.m_tm2ndLandingLight = null;
             proc.m_SoundObject = null;
             UserInfo.eCurrLesson_InGame = m_eLesson;
-            WorldMapData.nSelMapPage = -1;
+            WorldMapData.nSelMapPage = m_iMapPage;
             Directory.Delete(m_dir, true);
         }
 
