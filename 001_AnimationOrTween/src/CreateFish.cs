@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Builds fish models by fish id from the model named in the fish table ("FishPatches/model").
-/// A model that is not there gives a bare object of that name, so the fish still has a body.
+/// A model that is not there gives a blank body of that name: one model node whose Animation holds
+/// an empty Swim clip, as the fish views read from child 0.
 /// </summary>
 public class CreateFish
 {
@@ -14,6 +15,12 @@ public class CreateFish
 		PatchLoader2.LoadingPatchRod(FileType.FishPatches, strModel, (Object obj) =>
 		{
 			GameObject go = obj != null ? (GameObject)Object.Instantiate(obj) : new GameObject(strModel);
+			if (obj == null)
+			{
+				GameObject node = new GameObject(strModel + "_01");
+				node.transform.parent = go.transform;
+				node.AddComponent<Animation>().AddClip(new AnimationClip { name = FishAni.strAni[0] }, FishAni.strAni[0]);
+			}
 			go.name = strFishID;
 			delLoaded(go);
 		});

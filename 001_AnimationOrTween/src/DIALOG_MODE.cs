@@ -8,6 +8,6 @@ public enum DIALOG_MODE
     PreQuest,
     PostQuest,
     CUSTOM,
-    TYPE_FIGHTING_TUT,
-    NPCDialog,
+    TYPE_FIGHTING_TUT = Tut_InGame,
+    NPCDialog = Tut_InGame,
 }

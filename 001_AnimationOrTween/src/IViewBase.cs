@@ -11,7 +11,7 @@ public class IViewBase : MonoBehaviour
 {
     static readonly Dictionary<string, IViewBase> s_views = new Dictionary<string, IViewBase>();
 
-    [NonSerialized] public GameObject mGo;
+    public GameObject mGo { get { return gameObject; } }
     [NonSerialized] public Transform mTm;
     [NonSerialized] public ViewPanel mPanel;
     /// <summary>Destroyed after it is dismissed, instead of only hidden.</summary>
@@ -21,7 +21,6 @@ public class IViewBase : MonoBehaviour
 
     protected void InitView()
     {
-        mGo = gameObject;
         mTm = transform;
         mPanel = new ViewPanel(this);
         s_views[name.Replace("(Clone)", "")] = this;

@@ -138,6 +138,7 @@ public class PhantomLoadFromService
                 Debug.Log("捕获钓鱼数据存档:" + tRecord.m_strFishID);
             }
             UserInfo.Instance.AppendFish(tRecord);
+            FishBookInfo.Instance.UpdateFishBook(tRecord.m_strFishID, tRecord.m_fFishLength);
             UserInfo.SaveNow();
         }
     }

@@ -42,7 +42,8 @@ public class PhantomOfService : MonoBehaviour
 
 	/// <summary>
 	/// Prices the request from the tables: an item at the shop price of the currency the screen
-	/// chose, a map ticket at the map's cash price, a repair at the missing durability.
+	/// chose, a map ticket at the map's cash price, a repair at the missing durability, a rod's or
+	/// reel's next upgrade step at its upgrade price in the currency chosen.
 	/// </summary>
 	static int JudgeBuy(FishingReqBuyCashItem req, FishingResBuyCashItem res)
 	{
@@ -75,6 +76,16 @@ public class PhantomOfService : MonoBehaviour
 			res.m_iItemCount = shop.m_iMaxDuration;
 			res.m_iGold = shop.m_iTotalRepairGoldPrice;
 		}
+		else if (req.m_strAction == "UPGRADE_ITEM" && item != null && BaseGameData.CanUpgrade(item.m_strItemID, item.m_iUpgrade + 1))
+		{
+			ItemRodData rod = BaseGameData.GetItemRod(item.m_strItemID);
+			ItemReelData reel = BaseGameData.GetItemReel(item.m_strItemID);
+			res.m_iCash = req.m_iCashPrice > 0 ? (rod != null ? rod.m_iUpgradeCashPrice : reel.m_iUpgradeCashPrice) : 0;
+			res.m_iGold = req.m_iCashPrice > 0 ? 0 : (rod != null ? rod.m_iUpgradeGoldPrice : reel.m_iUpgradeGoldPrice);
+			res.m_nItemUID = item.m_nItemUID;
+			res.m_iItemUpgrade = item.m_iUpgrade + 1;
+			res.m_strItemAttr = item.m_strAttr;
+		}
 		else
 		{
 			return Fail;
@@ -84,6 +95,30 @@ public class PhantomOfService : MonoBehaviour
 		if (res.m_iGold > data.m_iGold)
 			return NotEnoughGold;
 		return 0;
+	}
+
+	/// <summary>
+	/// Sells a bag item at its table's sell price (lures and lines for each one held); the answer
+	/// carries the gold held after the sale.
+	/// </summary>
+	public void SellItem(long nItemUID, Action<FishingResSellItem> func)
+	{
+		FishingResSellItem res = new FishingResSellItem();
+		FishingItem item = UserInfo.Instance.GetItem(nItemUID);
+		ShopItemData shop = item == null ? null : ShopItemData.CreateOrNull(item.m_strItemID);
+		if (shop == null)
+		{
+			res.m_iReturnCode = FishingResSellItem.ReturnCode_Fail_DB;
+		}
+		else
+		{
+			shop.UpdateMyItem(item);
+			UserInfo.Instance.DeleteItem(nItemUID);
+			Singleton<MsgManager>.Instance.AddGold(DataEyeSDK.Bag, shop.m_iSellGoldPrice);
+			UserInfo.Save();
+		}
+		res.m_iGold = UserInfo.Data.m_iGold;
+		func(res);
 	}
 
 	public void SendRequest(FishingReqFishReward req, Action<FishingResFishReward> func)

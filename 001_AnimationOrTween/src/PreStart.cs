@@ -217,6 +217,8 @@ public class PreStart : MonoBehaviour {
         LocalizationFish.ChangeLocalization(OptionInfo.eLanguage);
 
         UI_BeginLoading.Instance.SetState(LoadState.OnLoadScene);
+        UI_BeginLoading.Instance.SetState(LoadState.OnLoadSound);
+        SoundManager.Instance.LoadSound();
 
         // 添加
         UI_BeginLoading.Instance.Hide(delegate()
@@ -256,6 +258,7 @@ public class PreStart : MonoBehaviour {
 
         QuestInfo.Instance.Load();
         AchievementInfo.AddAchievementFromLocal();
+        FishBookInfo.Instance.Init();
 
         //检查版本
         Singleton<UpdateVerManager>.Instance.Init();

@@ -36,5 +36,10 @@ public class UISceneManager
         m_viewScene = IView_UI.InstantiateIt(eType.ToString());
         if (m_viewScene)
             m_viewScene.In();
+        if (m_bRestoreAquaUI)
+        {
+            m_bRestoreAquaUI = false;
+            UI_ViewPool.Instance.GiveSceneUI(VIEWType.UI_Aquarium.ToString()).In();
+        }
     }
 }

@@ -833,7 +833,7 @@ public class UI_WorldMap : IView_UI
 					}
 				}
 			}
-			WhiteCat.MapInfo.m_strMapID = string.Format ("BattleFront_{0:0}_{1:0}", WorldMapData.nSelMapPage+1, WorldMapData.nSelLocIndex+1);
+			WhiteCat.MapInfo.m_strMapID = string.Format ("BattleFront_{0:0}{1:0}", WorldMapData.nSelMapPage+1, WorldMapData.nSelLocIndex+1);
 		}
 		else
 		{
@@ -1302,7 +1302,7 @@ public class UI_WorldMap : IView_UI
 	void LoadTimeChestBuy()
 	{
 		InitTimeLimitType();
-		if(m_eCurTimeLimitType != PayType.None)
+		if(m_eCurTimeLimitType != PayType.GiftBagCount)
 		{
 			if(m_goAnchorEvent.transform.FindChild("Event_TimeChest") != null){
 				return;

@@ -122,6 +122,7 @@ public class ViewTiny_MapQuest : IView_Tiny
         ViewItem_MainQuest qui;
 
         qui = Instantiate(m_prefabMainQuestItem);
+        qui.gameObject.SetActive(true);
 
         // Map ids select child 0 to 5 of m_gridByMainQuest, and the row goes under that child's
         // fifth child. Any other id leaves the clone where Instantiate put it.

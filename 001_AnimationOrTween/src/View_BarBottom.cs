@@ -64,12 +64,13 @@ public class View_BarBottom : IViewInner
 		base.Awake();
 		_instance = this;
 		
-		// Only the quest and chest actions are assigned here. m_delAqua, m_delBag and m_delShop
-		// stay null unless set from outside, and then those buttons only log.
 		m_delQuest = delegate() {
 			ViewTiny_Quest.Instance.SetPopupMode(QUEST_MODE.IN_BAR_BUTTON);
 			ViewTiny_Quest.Instance.Show();
 		};
+		m_delAqua = delegate() { UI_ViewPool.Instance.GiveSceneUI(VIEWType.UI_Aquarium.ToString()).In(); };
+		m_delBag = delegate() { ShopInfo.Instance.ShowGotoInMy(-9999, BagViewItemType.All); };
+		m_delShop = delegate() { ShopInfo.Instance.ShowGotoInShop(-9999, BagViewItemType.Rod); };
 		m_delChest = delegate() {
 			SoundManager.Instance.PlayUISound(UI_SOUND.CLICK1);
 			ViewTiny_TreasureChest popup = ViewTiny_TreasureChest.Instance;

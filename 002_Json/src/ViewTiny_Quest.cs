@@ -1,4 +1,9 @@
-/// <summary>The quest screen: the map rows of main quests in six grids, one map open at a time.</summary>
+using System;
+
+/// <summary>
+/// The quest screen: the map rows of main quests in six grids, one map open at a time. A map row
+/// opens its quests (made by ViewTiny_MapQuest) under it and closes them again.
+/// </summary>
 public class ViewTiny_Quest : IView_Tiny
 {
     public UIGrid m_gridByMainQuest;
@@ -20,6 +25,15 @@ public class ViewTiny_Quest : IView_Tiny
     public void Show()
     {
         SoundManager.Instance.PlayUISound(UI_SOUND.WINDOW_OPEN);
+        ViewItem_MapQuest[] rows = m_gridByMainQuest.GetComponentsInChildren<ViewItem_MapQuest>(true);
+        for (int i = 0; i < rows.Length && i < BaseGameData.ListMap.Count; i++)
+        {
+            rows[i].Init(i, BaseGameData.ListMap[i].m_strID);
+            if (UserInfo.Data.m_iLevel < BaseGameData.ListMap[i].m_iRequiresLevel)
+                rows[i].QuestLock();
+            rows[i].m_delSelect = row => ViewTiny_MapQuest.Instance.Init(row.GetItemMapId());
+            rows[i].m_delDelete = row => Array.ForEach(row.GetComponentsInChildren<ViewItem_MainQuest>(true), quest => Destroy(quest.gameObject));
+        }
         m_gridByMainQuest.repositionNow = true;
         In(Pose.Fast);
     }

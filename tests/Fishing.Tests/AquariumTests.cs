@@ -30,7 +30,7 @@ namespace Fishing.Tests
             Catch("d1", 7);
             Catch("d2", 9);
             AquaCurData.m_strCurAquaID = "Aqua_01";
-            var cam = new GameObject("cam").AddComponent<AquaRenderCamera>();
+            var cam = new GameObject("cam", typeof(Camera)) { tag = "MainCamera" }.AddComponent<AquaRenderCamera>();
             new GameObject("scene").AddComponent<AquaSceneManager>().m_AquaRenderCamera = cam;
             Engine.RunFrame();
 
@@ -109,6 +109,19 @@ namespace Fishing.Tests
             return go;
         }
 
+        static GameObject TankList()
+        {
+            GameObject list = Node("UI_Aquarium", null);
+            Node("Grid", list, typeof(UIGrid));
+            GameObject item = Node("Item", list);
+            AquaCommon(item);
+            foreach (string strBtn in new[] { "btnEnter", "btnMain", "btnSize", "btnBuy" })
+                Node(strBtn, item, typeof(UIButton));
+            Node("Main", item);
+            list.AddComponent<UI_Aquarium>();
+            return list;
+        }
+
         static int ActiveItems(GameObject view) => Array.FindAll(view.GetComponentsInChildren<UIButton>(), b => b.name == "Item(Clone)").Length;
 
         [Fact]
@@ -117,6 +130,7 @@ namespace Fishing.Tests
             Assert.Equal(new[] { "d1", "d2" }, UserInfo.m_AquaData.GetAquaData("Aqua_01").ConvertAll(f => f.m_strDate));
             Assert.Empty(UserInfo.m_AquaData.GetAquaData("Aqua_02"));
             Assert.NotNull(AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d1"));
+            Assert.NotNull(AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d2"));
             Assert.Equal(2, ActiveItems(m_ui.m_UIInAqua.gameObject));
         }
 
@@ -166,14 +180,8 @@ namespace Fishing.Tests
         {
             UserInfo.m_AquaData.m_listAquarium.Clear();
             BaseGameData.GetAquarium("Aqua_01").m_iGoldPrice = 30;
-            GameObject list = Node("UI_Aquarium", null);
-            Node("Grid", list, typeof(UIGrid));
-            GameObject item = Node("Item", list);
-            AquaCommon(item);
-            foreach (string strBtn in new[] { "btnEnter", "btnMain", "btnSize", "btnBuy" })
-                Node(strBtn, item, typeof(UIButton));
-            Node("Main", item);
-            list.AddComponent<UI_Aquarium>().In();
+            GameObject list = TankList();
+            list.GetComponent<UI_Aquarium>().In();
 
             Click(list, "Grid/Item(Clone)/btnBuy");
             Assert.Equal(70, UserInfo.Data.m_iGold);
@@ -192,6 +200,35 @@ namespace Fishing.Tests
 
             Assert.Equal(30, UserInfo.Data.m_iCash);
             Assert.Equal("Aqua_02", Assert.Single(UserInfo.m_AquaData.m_listAquarium).m_strAquariumID);
+        }
+
+        // The bottom bar's buttons open the tank list and the bag; after a tank is left, the next
+        // scene brings the list back, which the tank scene had sent out.
+        [Fact]
+        public void TheBarOpensTheTankListAndLeavingATankBringsItBack()
+        {
+            GameObject list = TankList(), bag = Node("UI_Bag", null, typeof(UI_Bag)), bar = Node("View_BarBottom", null);
+            list.SetActive(false);
+            bag.SetActive(false);
+            bar.SetActive(false);
+            View_BarBottom view = bar.AddComponent<View_BarBottom>();
+            UIButton Button(string name) => Node(name, bar, typeof(UIButton)).GetComponent<UIButton>();
+            (view.m_btnQuest, view.m_btnAqua, view.m_btnChest, view.m_btnBag, view.m_btnShop) = (Button("quest"), Button("aqua"), Button("chest"), Button("bag"), Button("shop"));
+            bar.SetActive(true);
+
+            Click(bar, "aqua");
+            Click(bar, "bag");
+            Assert.True(list.activeSelf && bag.activeSelf);
+
+            UI_Aquarium.Instance.Out(Pose.Fast);
+            Engine.RunFrame(1f);
+            Assert.False(list.activeSelf);
+            UISceneManager.Instance.m_bRestoreAquaUI = true;
+            UISceneManager.Instance.ChangeScene(AquaCurData.m_eLastType);
+            typeof(UISceneManager).GetField("m_bHasScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UISceneManager.Instance, false);
+            Assert.True(list.activeSelf);
+            foreach (GameObject go in new[] { bar, bag, list })
+                UnityEngine.Object.DestroyImmediate(go);
         }
     }
 }

@@ -75,6 +75,7 @@ namespace Fishing.Tests
 
             PreStart preStart = new GameObject("preStart").AddComponent<PreStart>();
             typeof(PreStart).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preStart, null);
+            UnityEngine.Object.DestroyImmediate(preStart.gameObject);
 
             Assert.Equal(bReachedReeling, UserInfo.Instance.FindItem("Rod_20") == null);
             Assert.Equal(bReachedReeling ? CommonValue.DEFAULT_ROD_UID : rod.m_nItemUID, UserInfo.Data.m_equipment.m_nRodUID);
@@ -136,7 +137,6 @@ namespace Fishing.Tests
         [Fact]
         public void FishBookCountsTheBestRecords()
         {
-            BaseGameData.ListFishBook.Insert(0, new FishBookData(new Json.Value("{\"FISHEXP_ID\":\"FishBook_00\",\"IDX\":0}")));
             UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_01", m_fFishLength = 0.3f });
             UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_01", m_fFishLength = 0.5f });
             UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_02", m_fFishLength = 0.4f });
@@ -147,8 +147,22 @@ namespace Fishing.Tests
             Assert.Equal(2, FishBookInfo.Instance.GetDataParam("FishBook_01").m_iGotFishCount);
             Assert.True(FishBookInfo.Instance.IsComplete("FishBook_01"));
             Assert.False(FishBookInfo.Instance.IsComplete("FishBook_02"));
-            Assert.Equal(2, FishBookInfo.Instance.GetDataParam("FishBook_00").m_iGotFishCount);
+            Assert.Equal(2, FishBookInfo.Instance.GetDataParam("BattleFront_11").m_iGotFishCount);
             Assert.Equal(1, FishBookInfo.Instance.GetNewCompleteCount());
+        }
+
+        [Fact]
+        public void ACatchUpdatesTheFishBook()
+        {
+            FishBookInfo.Instance.Init();
+            UserInfo.LessonInGame eLesson = UserInfo.eCurrLesson_InGame;
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEnd;
+            PhantomOfService.Instance.SendRequest(new FishingReqFishReward { m_strFishID = "Fish_01", m_fFishLength = 0.3f }, r => { });
+            PhantomOfService.Instance.SendRequest(new FishingReqFishReward { m_strFishID = "Fish_02", m_fFishLength = 0.4f }, r => { });
+            UserInfo.eCurrLesson_InGame = eLesson;
+
+            Assert.True(FishBookInfo.Instance.IsComplete("FishBook_01"));
+            Assert.Equal(2, FishBookInfo.Instance.GetDataParam("BattleFront_11").m_iGotFishCount);
         }
 
         [Theory]

@@ -117,6 +117,8 @@ namespace Fishing.Tests
             FieldInfo instance = typeof(PreStart).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
             object before = instance.GetValue(null);
             instance.SetValue(null, m_go.AddComponent<PreStart>());
+            // Other tests' leftovers go first.
+            for (GameObject old; (old = GameObject.Find("SoundForUI")) != null;) UnityEngine.Object.DestroyImmediate(old);
             SoundManager manager = SoundManager.Instance;
             try
             {
@@ -150,6 +152,37 @@ namespace Fishing.Tests
                 OptionInfo.ChangeVolumeSFX(100);
                 UnityEngine.Object.DestroyImmediate(manager.gameObject);
                 instance.SetValue(null, before);
+            }
+        }
+
+        // The start scene as the start program builds it, in a fresh process: start-up loads the sound
+        // and the fish book.
+        [Fact]
+        public void StartUpLoadsTheSoundAndTheFishBook()
+        {
+            Application.persistentDataPath = m_dir;
+            typeof(FishBookInfo).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(_LocalizationData).GetField("isLoadCompleted", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            foreach (string name in new[] { "preStart", "SoundForUI" })
+                for (GameObject old; (old = GameObject.Find(name)) != null;) UnityEngine.Object.DestroyImmediate(old);
+            GameObject go = new GameObject("preStart");
+            go.SetActive(false);
+            Transform root = new GameObject("UI_Root", typeof(UIRoot)).transform;
+            root.parent = go.transform;
+            foreach (Type type in new[] { typeof(UI_BeginLoading), typeof(ViewTiny_Login), typeof(View_Loading) })
+                new GameObject(type.Name, type).transform.parent = root;
+            go.AddComponent<PreStart>().UIRoot = root;
+            go.SetActive(true);
+            for (int i = 0; i < 300 && !(UISceneManager.IsInMain && go.GetComponentsInChildren<AudioSource>().Length > 1); i++) Engine.RunFrame();
+            typeof(UISceneManager).GetField("m_bHasScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UISceneManager.Instance, false);
+            try
+            {
+                Assert.Equal("BackGround_Main", go.GetComponentsInChildren<AudioSource>()[1].clip.name);
+                Assert.Equal(0, FishBookInfo.Instance.GetDataParam("BattleFront_11").m_iGotFishCount);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(go);
             }
         }
 

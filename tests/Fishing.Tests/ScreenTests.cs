@@ -1,13 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 namespace Fishing.Tests
 {
     // Each test builds the objects a screen looks up, as its prefab would, then fires its buttons.
-    public class ScreenTests
+    public class ScreenTests : IDisposable
     {
+        readonly List<GameObject> m_views = new List<GameObject>();
+
         public ScreenTests()
         {
             Application.persistentDataPath = Directory.CreateTempSubdirectory("screen").FullName;
@@ -15,6 +19,12 @@ namespace Fishing.Tests
             UserInfo.Instance.Load();
             if (PreStart.Instance == null)
                 new GameObject("preStart").AddComponent<PreStart>();
+        }
+
+        public void Dispose()
+        {
+            foreach (GameObject go in m_views)
+                UnityEngine.Object.DestroyImmediate(go);
         }
 
         // The component at path under root, made with its objects when missing.
@@ -35,11 +45,45 @@ namespace Fishing.Tests
         }
 
         // An inactive view object, so its Awake runs only once the test has wired it.
-        static T View<T>(out GameObject go) where T : Component
+        T View<T>(out GameObject go) where T : Component
         {
             go = new GameObject(typeof(T).Name);
+            m_views.Add(go);
             go.SetActive(false);
             return go.AddComponent<T>();
+        }
+
+        // Fills the view's empty object fields with children named after them, as the prefab holds them.
+        static T Wire<T>(T view) where T : Component
+        {
+            foreach (FieldInfo f in view.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                object value = f.GetValue(view);
+                if (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t) || f.IsNotSerialized || f.IsDefined(typeof(HideInInspector)) || value != null && !f.FieldType.IsArray)
+                    continue;
+                Func<string, object> child = name =>
+                {
+                    Transform tm = Put<Transform>(view.gameObject, name);
+                    return t == typeof(GameObject) ? tm.gameObject : tm.GetComponent(t) ?? tm.gameObject.AddComponent(t);
+                };
+                if (!f.FieldType.IsArray)
+                    f.SetValue(view, child(f.Name));
+                else
+                {
+                    Array a = (Array)value ?? Array.CreateInstance(t, 5);
+                    for (int i = 0; i < a.Length; i++)
+                        a.SetValue(a.GetValue(i) ?? child(f.Name + i), i);
+                    f.SetValue(view, a);
+                }
+            }
+            return view;
+        }
+
+        static ViewInner_GoodsItem Goods(GameObject root, string path)
+        {
+            Put<UISprite>(root, path + "/sprLevel");
+            return Wire(Put<ViewInner_GoodsItem>(root, path));
         }
 
         static void Click(Component button)
@@ -123,6 +167,136 @@ namespace Fishing.Tests
             Click(info.m_btnEquipIt);
 
             Assert.Equal(rod.m_nItemUID, UserInfo.Data.m_equipment.m_nRodUID);
+        }
+
+        [Fact]
+        public void ShopBuyPopupBuysWithGold()
+        {
+            ViewTiny_ShopBuy buy = Wire(View<ViewTiny_ShopBuy>(out GameObject go));
+            Goods(go, "GoodsItem");
+            go.SetActive(true);
+            List<ViewTiny_ShopBuy.ButtonType> judged = new List<ViewTiny_ShopBuy.ButtonType>();
+            buy.ActJudge = judged.Add;
+
+            buy.GoldPrice = 3000;
+            Click(buy.m_btnBuyGold);
+
+            Assert.Equal("3,000", buy.m_lblGoldPrice.text);
+            Assert.Equal(new[] { ViewTiny_ShopBuy.ButtonType.UseGold }, judged);
+        }
+
+        [Fact]
+        public void FishBookShowsTheCaughtCount()
+        {
+            UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_02", m_fFishLength = 0.4f });
+            FishBookInfo.Instance.Init();
+            UI_FishBook book = Wire(View<UI_FishBook>(out GameObject go));
+            ViewItem_FishBookMain row = Wire(book.m_prefabViewMainItem.AddComponent<ViewItem_FishBookMain>());
+            Put<UISprite>(row.gameObject, "sprProgress");
+            go.SetActive(true);
+
+            row = book.m_gridByMainList.GetComponentInChildren<ViewItem_FishBookMain>();
+            Assert.Equal("[FFFFFF]1[FFFFFF]/3", row.m_lblProgress.text);
+            Assert.Equal(1f / 3, Put<UISprite>(row.gameObject, "sprProgress").fillAmount, 4);
+        }
+
+        [Fact]
+        public void QuestListShowsACompletedQuestsReward()
+        {
+            QuestInfo.Instance.Load();
+            QuestInfo.Instance.GetQuest_ByID("Quest_11_01").m_param.m_strParam = QuestInfo.CompleteParam;
+            ViewTiny_Quest quest = Wire(View<ViewTiny_Quest>(out GameObject goQuest));
+            for (int i = 0; i < 5; i++)
+                Put<Transform>(quest.m_gridByMainQuest.gameObject, "map0/" + i);
+            goQuest.SetActive(true);
+            ViewTiny_QuestDes des = Wire(View<ViewTiny_QuestDes>(out GameObject goDes));
+            goDes.SetActive(true);
+            ViewTiny_MapQuest map = Wire(View<ViewTiny_MapQuest>(out GameObject go));
+            Put<UILabel>(map.m_btnOk.gameObject, "text");
+            Wire(map.m_prefabMainQuestItem);
+            go.SetActive(true);
+
+            map.Init("BattleFront_11");
+            Click(map.m_listMainQuestItem[0].m_btn);
+            Click(map.m_listMainQuestItem[1].m_btn);
+
+            Assert.Equal("50", des.m_lblRewardGold.text);
+            Assert.Equal("20", des.m_lblRewardExp.text);
+        }
+
+        [Fact]
+        public void TreasureChestPullsOnceForAKey()
+        {
+            QuestInfo.Instance.Load();
+            View<ViewGrayBg>(out GameObject gray);
+            gray.SetActive(true);
+            ViewTiny_ItemDetail detail = Wire(View<ViewTiny_ItemDetail>(out GameObject goDetail));
+            detail.m_prefabItemInfo.m_lblModeArr2 = new UILabel[6];
+            Wire(detail.m_prefabItemInfo);
+            Goods(detail.m_prefabItemInfo.gameObject, "GoodsItem");
+            Put<UIButton>(detail.m_prefabItemInfo.gameObject, "btnClose");
+            Put<UILabel>(detail.m_prefabItemInfo.gameObject, "textTitle");
+            goDetail.SetActive(true);
+            ViewTiny_TreasureChest chest = Wire(View<ViewTiny_TreasureChest>(out GameObject go));
+            Put<UILabel>(go, "Top/lblBoxTitle");
+            Put<UIPanel>(go, "ClipPanel");
+            foreach (GameObject box in chest.m_arrGoBoxModel)
+                box.AddComponent<Animation>();
+            foreach (GameObject box in chest.m_arrGoBoxBtn)
+                box.AddComponent<UIEventListener>();
+            Put<UISprite>(chest.m_goKeyBtnType_NotKing, "bg");
+            Put<UILabel>(chest.m_goBaseItem, "lblItemName");
+            Put<UILabel>(Goods(chest.m_goBaseItem, "IconParent/GoodsItem").gameObject, "lblNum");
+            go.SetActive(true);
+
+            UICamera.Notify(chest.m_arrGoBoxBtn[(int)ChestType.Copper], "OnClick", null);
+            Frames(30);
+            UserInfo.Data.m_iBoxKey_Copper = 1;
+            Click(chest.m_btnLucky);
+
+            Assert.Equal(0, UserInfo.Data.m_iBoxKey_Copper);
+            Assert.Equal("X0", chest.m_arrLblKeyCount[2].text);
+            Assert.True(UserInfo.Instance.FindItem("Stosh_02") != null ^ UserInfo.Data.m_iGold > 0);
+        }
+
+        [Fact]
+        public void WorldMapRefusesAMapAboveThePlayersLevel()
+        {
+            FishBookInfo.Instance.Init();
+            // The gift chests shown on the map are prefabs, not here: the gifts are taken as bought.
+            foreach (PayType gift in new[] { PayType.OneCentGift, PayType.ThreeDayTime, PayType.OnceTime })
+                UserInfo.GiftData.SetGiftBuy(gift);
+            View<UI_Main>(out GameObject main);
+            main.SetActive(true);
+            View_BarTop bar = Wire(View<View_BarTop>(out GameObject goBar));
+            Put<Transform>(goBar, "topBar/topBar");
+            Put<UISprite>(bar.m_btnBackOrPause.gameObject, "sprite");
+            goBar.SetActive(true);
+            UI_WorldMap map = View<UI_WorldMap>(out GameObject go);
+            map.m_mapList = new List<UISprite>();
+            map.m_stageArr = new GameObject[6];
+            for (int i = 0; i < 6; i++)
+            {
+                if (i % 3 == 0)
+                    map.m_mapList.Add(Put<UISprite>(go, "m_gridByMap/page" + i / 3));
+                map.m_stageArr[i] = Put<Transform>(map.m_mapList[i / 3].gameObject, "stage0" + (i % 3 + 1)).gameObject;
+            }
+            Wire(map);
+            Wire(map.m_viewWorldMapInfo);
+            Put<UILabel>(map.m_viewWorldMapInfo.gameObject, "LoadOver/lblTitle");
+            Put<UITexture>(map.m_viewWorldMapInfo.gameObject, "LoadOver/sprTitle");
+            Put<Transform>(go, "Container");
+            go.SetActive(true);
+
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            // Popups left open by other tests would hold the spot's popup back.
+            ((System.Collections.IList)typeof(TinyPanelMgr).GetField("s_list", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            UICamera.Notify(map.m_stageArr[1], "OnClick", null);
+            Click(map.m_viewWorldMapInfo.m_btnEnter);
+
+            Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
+            Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
+            Assert.False(UISceneManager.IsInGame);
         }
     }
 }
