@@ -25,6 +25,8 @@ namespace Fishing.Tests
         {
             foreach (GameObject go in m_views)
                 UnityEngine.Object.DestroyImmediate(go);
+            // No scene view outlives the test, so neither does its scene.
+            typeof(UISceneManager).GetField("m_bHasScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UISceneManager.Instance, false);
         }
 
         // The component at path under root, made with its objects when missing.
@@ -141,11 +143,10 @@ namespace Fishing.Tests
             Assert.Equal(LANGUAGE_OPTION.ZH_HANS, OptionInfo.eLanguage);
         }
 
-        [Fact]
-        public void BagItemPanelEquipsTheItem()
+        // The bag screen and its item panel showing the item, put in the bag.
+        ViewInner_BagItemInfo BagItemInfo(FishingItem item)
         {
-            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
-            UserInfo.Instance.AddItem_Enhance(rod);
+            UserInfo.Instance.AddItem_Enhance(item);
             View<UI_Bag>(out GameObject goBag);
             goBag.SetActive(true);
 
@@ -160,9 +161,16 @@ namespace Fishing.Tests
             info.m_btnBuyMore = buttons[0]; info.m_btnSell = buttons[1]; info.m_btnBuyCash = buttons[2]; info.m_btnBuyGold = buttons[3];
             info.m_btnEquipIt = buttons[4]; info.m_btnEquipYet = buttons[5]; info.m_btnGoChest = buttons[6];
             go.SetActive(true);
+            info.m_data = ShopItemData.Create(item.m_strItemID);
+            info.m_data.UpdateMyItem(item);
+            return info;
+        }
 
-            info.m_data = new ShopItemData(BaseGameData.GetItemRod("Rod_02"));
-            info.m_data.UpdateMyItem(rod);
+        [Fact]
+        public void BagItemPanelEquipsTheItem()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
+            ViewInner_BagItemInfo info = BagItemInfo(rod);
             info.m_btnEquipIt.gameObject.SetActive(true);
             Click(info.m_btnEquipIt);
 
@@ -170,19 +178,35 @@ namespace Fishing.Tests
         }
 
         [Fact]
+        public void BagItemPanelSellsTheItem()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
+            ViewInner_BagItemInfo info = BagItemInfo(rod);
+            int iGold = UserInfo.Data.m_iGold;
+            info.m_btnSell.gameObject.SetActive(true);
+            Click(info.m_btnSell);
+
+            Assert.Equal(iGold + BaseGameData.GetItemRod("Rod_02").m_iSellGold, UserInfo.Data.m_iGold);
+            Assert.Null(UserInfo.Instance.GetItem(rod.m_nItemUID));
+        }
+
+        [Fact]
         public void ShopBuyPopupBuysWithGold()
         {
+            View<UI_Bag>(out GameObject goBag);
+            goBag.SetActive(true);
             ViewTiny_ShopBuy buy = Wire(View<ViewTiny_ShopBuy>(out GameObject go));
             Goods(go, "GoodsItem");
             go.SetActive(true);
-            List<ViewTiny_ShopBuy.ButtonType> judged = new List<ViewTiny_ShopBuy.ButtonType>();
-            buy.ActJudge = judged.Add;
+            ItemLineData line = BaseGameData.GetItemLine("FishLine_02");
+            UserInfo.Data.m_iGold = 1000;
 
-            buy.GoldPrice = 3000;
+            EventManager.Notify(UIEVENT.OnBagDetailEvent.ToString(), new object[] { UI_Bag.BagDetailEvent.BuyMore, ShopItemData.Create(line.m_strID) });
             Click(buy.m_btnBuyGold);
 
-            Assert.Equal("3,000", buy.m_lblGoldPrice.text);
-            Assert.Equal(new[] { ViewTiny_ShopBuy.ButtonType.UseGold }, judged);
+            Assert.Equal(string.Format("{0:n0}", line.m_iBuyGold), buy.m_lblGoldPrice.text);
+            Assert.Equal(1000 - line.m_iBuyGold, UserInfo.Data.m_iGold);
+            Assert.Equal(line.m_iCount, UserInfo.Instance.FindItem(line.m_strID).m_iCount);
         }
 
         [Fact]
@@ -208,6 +232,7 @@ namespace Fishing.Tests
             ViewTiny_Quest quest = Wire(View<ViewTiny_Quest>(out GameObject goQuest));
             for (int i = 0; i < 5; i++)
                 Put<Transform>(quest.m_gridByMainQuest.gameObject, "map0/" + i);
+            ViewItem_MapQuest row = Wire(Put<ViewItem_MapQuest>(quest.m_gridByMainQuest.gameObject, "map0"));
             goQuest.SetActive(true);
             ViewTiny_QuestDes des = Wire(View<ViewTiny_QuestDes>(out GameObject goDes));
             goDes.SetActive(true);
@@ -216,7 +241,8 @@ namespace Fishing.Tests
             Wire(map.m_prefabMainQuestItem);
             go.SetActive(true);
 
-            map.Init("BattleFront_11");
+            quest.Show();
+            Click(row.m_btn);
             Click(map.m_listMainQuestItem[0].m_btn);
             Click(map.m_listMainQuestItem[1].m_btn);
 
