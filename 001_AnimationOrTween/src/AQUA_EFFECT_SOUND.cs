@@ -1,8 +1,4 @@
-/// <summary>The aquarium's effect sounds, in the order SoundObject loads their clips.</summary>
+/// <summary>The aquarium's effect sounds; no caller names one.</summary>
 public enum AQUA_EFFECT_SOUND
 {
-    Handle,
-    Move,
-    FinishSign,
-    Fishing,
 }

@@ -17,7 +17,6 @@ public class BaseGameData
 	public static List<ItemReqCodeData> ListReqCode = new List<ItemReqCodeData>();
 
 	protected static List<MapFishData> s_listMapFish = new List<MapFishData>();
-	protected static List<MapWaterData> s_listMapWater = new List<MapWaterData>();
 	protected static List<AcvaristData> s_listAquarium = new List<AcvaristData>();
 	protected static List<ItemRodData> s_listRod = new List<ItemRodData>();
 	protected static List<ItemReelData> s_listReel = new List<ItemReelData>();
@@ -30,7 +29,6 @@ public class BaseGameData
 	protected static List<RodOptionData> s_listRodOption = new List<RodOptionData>();
 	protected static List<QuestData> s_listQuest = new List<QuestData>();
 	protected static List<DailyQuestResetData> s_listDailyReset = new List<DailyQuestResetData>();
-	protected static List<MissionData> s_listMission = new List<MissionData>();
 	protected static List<GiftData> s_listGift = new List<GiftData>();
 	protected static List<PresentData> s_listPresent = new List<PresentData>();
 	protected static List<PayData> s_listPay = new List<PayData>();

@@ -15,7 +15,6 @@ public class GameData : BaseGameData
 		ListFish = Table(root, "FishData", v => new FishData(v));
 		s_listMapFish = Table(root, "MapFishData", v => new MapFishData(v));
 		ListMap = Table(root, "MapData", v => new MapData(v));
-		s_listMapWater = Table(root, "MapWaterData", v => new MapWaterData(v));
 		ListAquaFish = Table(root, "AquaFishData", v => new AquaFishData(v));
 		s_listAquarium = Table(root, "AcvaristData", v => new AcvaristData(v));
 		s_listRod = Table(root, "ItemRodData", v => new ItemRodData(v));
@@ -30,7 +29,6 @@ public class GameData : BaseGameData
 		s_listQuest = Table(root, "QuestData", v => new QuestData(v));
 		s_listDailyReset = Table(root, "DailyQuestResetData", v => new DailyQuestResetData(v));
 		ListAchievement = Table(root, "AchievementData", v => new AchievementData(v));
-		s_listMission = Table(root, "MissionData", v => new MissionData(v));
 		s_listGift = Table(root, "GiftData", v => new GiftData(v));
 		s_listPresent = Table(root, "PresentData", v => new PresentData(v));
 		s_listPay = Table(root, "PayData", v => new PayData(v));

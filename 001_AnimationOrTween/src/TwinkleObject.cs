@@ -6,13 +6,11 @@ using UnityEngine;
 public class TwinkleObject : MonoBehaviour
 {
 	public float m_fShowTime = 0.5f;
-	public FIGHTING_MSG m_eMessage;
 
 	private float m_fLeftTime;
 
 	public void StartTwinkleEffect(FIGHTING_MSG eMessage)
 	{
-		m_eMessage = eMessage;
 		m_fLeftTime = m_fShowTime;
 		gameObject.SetActive(true);
 	}

@@ -6,7 +6,6 @@ using UnityEngine;
 public class ViewInGame_MiscUI : MonoBehaviour
 {
 	public GameObject m_goPowerZone;
-	public POWERZONE_ANI_STATE m_ePowerZoneState = POWERZONE_ANI_STATE.NONE;
 
 	void Awake()
 	{
@@ -15,7 +14,6 @@ public class ViewInGame_MiscUI : MonoBehaviour
 
 	public void SetPowerZoneAniState(POWERZONE_ANI_STATE eState)
 	{
-		m_ePowerZoneState = eState;
 		m_goPowerZone.SetActive(eState == POWERZONE_ANI_STATE.PowerZone);
 	}
 }

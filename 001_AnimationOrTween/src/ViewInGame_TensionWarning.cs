@@ -8,7 +8,6 @@ public class ViewInGame_TensionWarning : MonoBehaviour
 	public GameObject m_goHigh;
 	public GameObject m_goLow;
 	public GameObject m_goSmallArrow;
-	public TENSION_WARNING_STATE m_eState;
 
 	void Awake()
 	{
@@ -19,7 +18,6 @@ public class ViewInGame_TensionWarning : MonoBehaviour
 
 	public void SetTensionWarningState(TENSION_WARNING_STATE eState)
 	{
-		m_eState = eState;
 		m_goHigh.SetActive(eState == TENSION_WARNING_STATE.HIGH);
 		m_goLow.SetActive(eState == TENSION_WARNING_STATE.LOW);
 		m_goSmallArrow.SetActive(eState == TENSION_WARNING_STATE.SMALL_ARROW);

@@ -855,7 +855,7 @@ public enum ShopSlot
     Add,
 
     /// <summary>
-    /// Equals the number of slot kinds when used as a size.
+    /// Equals the number of slot kinds above it when used as a size.
     /// </summary>
     Max,
     Close,
@@ -882,7 +882,7 @@ public enum PayType
     PAY_Stage,
 
     /// <summary>
-    /// Equals the number of pay types; the values PAY_PRICE1 to PAY_PRICE5 are 0 to 4.
+    /// Equals the number of pay types above it; the values PAY_PRICE1 to PAY_PRICE5 are 0 to 4.
     /// </summary>
     Max,
     None, PayType_Com01, PayType_Com04, PayType_FirstTime, PayType_GunLan_3, PayType_GunLan_4, PayType_GunLan_5,

@@ -17,14 +17,12 @@ namespace cn.bmob.io
         public static BmobUser CurrentUser { get; internal set; }
         public string username;
         public string password;
-        public string email;
         public string sessionToken;
 
         public override void readFields(BmobInput input)
         {
             base.readFields(input);
             username = input.getString("username");
-            email = input.getString("email");
         }
 
         public override void write(BmobOutput output, bool all)
@@ -32,7 +30,6 @@ namespace cn.bmob.io
             base.write(output, all);
             output.Put("username", username);
             output.Put("password", password);
-            output.Put("email", email);
         }
     }
 

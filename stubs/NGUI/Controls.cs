@@ -3,10 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UIWidgetContainer : MonoBehaviour { }
-public class UIButtonColor : UIWidgetContainer { }
-
-public class UIButton : UIButtonColor
+public class UIButton : MonoBehaviour
 {
     public static UIButton current;
     public List<EventDelegate> onClick = new List<EventDelegate>();
@@ -34,10 +31,9 @@ public class UIEventListener : MonoBehaviour
     void OnClick() { onClick?.Invoke(gameObject); }
 }
 
-public class UIToggle : UIWidgetContainer
+public class UIToggle : MonoBehaviour
 {
     static readonly List<UIToggle> list = new List<UIToggle>();
-    public static UIToggle current;
     public int group;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     bool mValue;
@@ -50,10 +46,7 @@ public class UIToggle : UIWidgetContainer
             if (value && group != 0)
                 foreach (UIToggle t in list.ToArray()) if (t != this && t && t.group == group) t.value = false;
             mValue = value;
-            UIToggle prev = current;
-            current = this;
             EventDelegate.Execute(onChange);
-            current = prev;
         }
     }
     void Awake() { list.Add(this); }
@@ -66,9 +59,8 @@ public class UIInput : MonoBehaviour
     public string value = "";
 }
 
-public class UIProgressBar : UIWidgetContainer
+public class UIProgressBar : MonoBehaviour
 {
-    public static UIProgressBar current;
     public UIWidget foregroundWidget;
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public Action onDragFinished;
@@ -81,10 +73,7 @@ public class UIProgressBar : UIWidgetContainer
             float v = Mathf.Clamp01(value);
             if (mValue == v) return;
             mValue = v;
-            UIProgressBar prev = current;
-            current = this;
             EventDelegate.Execute(onChange);
-            current = prev;
         }
     }
 }
@@ -94,8 +83,6 @@ public class UIScrollBar : UIProgressBar { }
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical }
-    public Movement movement = Movement.Horizontal;
     public UIProgressBar horizontalScrollBar, verticalScrollBar;
     public bool restrictWithinPanel = true;
     public void ResetPosition()
@@ -111,11 +98,8 @@ public class UICenterOnChild : MonoBehaviour
     public Action onFinished;
 }
 
-public class UIGrid : UIWidgetContainer
+public class UIGrid : MonoBehaviour
 {
-    public enum Arrangement { Horizontal, Vertical }
-    public Arrangement arrangement = Arrangement.Horizontal;
-    public int maxPerLine;
     public float cellWidth = 200f, cellHeight = 200f;
     public bool repositionNow;
     public BetterList<Transform> GetChildList()
@@ -131,14 +115,8 @@ public class UIGrid : UIWidgetContainer
     }
     public void Reposition()
     {
-        int x = 0, y = 0;
-        foreach (Transform t in GetChildList())
-        {
-            t.localPosition = arrangement == Arrangement.Horizontal
-                ? new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z)
-                : new Vector3(cellWidth * y, -cellHeight * x, t.localPosition.z);
-            if (++x >= maxPerLine && maxPerLine > 0) { x = 0; ++y; }
-        }
+        int x = 0;
+        foreach (Transform t in GetChildList()) t.localPosition = new Vector3(cellWidth * x++, 0f, t.localPosition.z);
     }
     void Update() { if (repositionNow) { repositionNow = false; Reposition(); } }
 }
@@ -167,7 +145,7 @@ public class UIWrapContent : MonoBehaviour
         mPanel = GetComponentInParent<UIPanel>();
         mScroll = mPanel ? mPanel.GetComponent<UIScrollView>() : null;
         if (!mScroll) return false;
-        mHorizontal = mScroll.movement == UIScrollView.Movement.Horizontal;
+        mHorizontal = true;
         return true;
     }
     public virtual void SortBasedOnScrollMovement() { }

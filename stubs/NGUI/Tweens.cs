@@ -1,12 +1,9 @@
-// Stand-in for NGUI tweens: the value moves from `from` to `to` over `duration` in Update, then onFinished is called.
-using System.Collections.Generic;
+// Stand-in for NGUI tweens: the value moves from `from` to `to` over `duration` in Update.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public static UITweener current;
     public float delay, duration = 1f;
-    public List<EventDelegate> onFinished = new List<EventDelegate>();
     float mFactor, mWait = -1f;
     int mDir = 1;
 
@@ -18,12 +15,7 @@ public abstract class UITweener : MonoBehaviour
         bool done = mDir > 0 ? mFactor >= 1f : mFactor <= 0f;
         mFactor = Mathf.Clamp01(mFactor);
         OnUpdate(mFactor);
-        if (!done) return;
-        enabled = false;
-        UITweener prev = current;
-        current = this;
-        EventDelegate.Execute(onFinished);
-        current = prev;
+        if (done) enabled = false;
     }
 
     public void PlayForward() { mDir = 1; enabled = true; }
@@ -75,8 +67,7 @@ public class TweenScale : UITweener
 
 public class TweenRotation : UITweener
 {
-    public Vector3 from, to;
-    protected override void OnUpdate(float f) { transform.localRotation = Quaternion.Euler(Vector3.Lerp(from, to, f)); }
+    protected override void OnUpdate(float f) { transform.localRotation = Quaternion.Euler(Vector3.zero); }
 }
 
 public class TweenAlpha : UITweener
@@ -99,14 +90,14 @@ public class TweenAlpha : UITweener
 
 public class TweenTransform : UITweener
 {
-    public Transform from, to;
+    public Transform to;
     Vector3 mPos, mScale;
     bool mStarted;
     protected override void OnUpdate(float f)
     {
         if (!to) return;
         if (!mStarted) { mStarted = true; mPos = transform.position; mScale = transform.localScale; }
-        transform.position = Vector3.Lerp(from ? from.position : mPos, to.position, f);
-        transform.localScale = Vector3.Lerp(from ? from.localScale : mScale, to.localScale, f);
+        transform.position = Vector3.Lerp(mPos, to.position, f);
+        transform.localScale = Vector3.Lerp(mScale, to.localScale, f);
     }
 }

@@ -49,7 +49,7 @@ public class UIRect : MonoBehaviour
 public class UIWidget : UIRect
 {
     public Color color = Color.white;
-    public int width = 100, height = 100, depth;
+    public int width = 100, height = 100;
     public override float alpha { get => color.a; set => color.a = value; }
     public virtual void MakePixelPerfect() { }
 }
@@ -60,7 +60,7 @@ public class UIAnchor : MonoBehaviour { }
 
 public class UILabel : UIWidget
 {
-    public enum Effect { None, Shadow, Outline, Outline8 }
+    public enum Effect { Outline = 2 }
     public string text = "";
     public UIFont bitmapFont;
     public Effect effectStyle;
@@ -99,8 +99,7 @@ public class UIPanel : UIRect
 
 public class UIRoot : MonoBehaviour
 {
-    public int manualHeight = 720;
-    public int activeHeight => manualHeight;
+    public int activeHeight => 720;
 }
 
 public class UICamera : MonoBehaviour

@@ -7,9 +7,9 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+    public enum NetworkReachability { ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork }
+    public enum LogType { Error, Warning = 2, Log, Exception }
 
     public static class Application
     {
@@ -23,7 +23,6 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static string loadedLevelName { get; internal set; } = "";
         public static void LoadLevel(string name) => Engine.pendingLevel = name;
         public static void LoadLevel(int index) => Engine.pendingLevel = index.ToString();
         public static void RegisterLogCallback(LogCallback handler) => s_log = handler;
@@ -40,10 +39,8 @@ namespace UnityEngine
             Application.s_log?.Invoke(text, "", type);
         }
         public static void Log(object message) => Write(message, LogType.Log);
-        public static void Log(object message, Object context) => Write(message, LogType.Log);
         public static void LogWarning(object message) => Write(message, LogType.Warning);
         public static void LogError(object message) => Write(message, LogType.Error);
-        public static void LogError(object message, Object context) => Write(message, LogType.Error);
         public static void LogException(Exception exception) => Write(exception, LogType.Exception);
     }
 
@@ -52,21 +49,19 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
-        public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         internal static void Advance(float dt)
         {
             frameCount++;
-            deltaTime = dt * timeScale;
+            deltaTime = dt;
             time += deltaTime;
             realtimeSinceStartup += dt;
         }
     }
 
     // Work the stand-in finishes at once.
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
-        public bool isDone => true;
         public float progress => 1f;
     }
 
@@ -100,7 +95,6 @@ namespace UnityEngine
         readonly byte[] m_bytes;
         public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] bytes) { m_bytes = bytes; }
-        public byte[] bytes => m_bytes;
         public string text => Encoding.UTF8.GetString(m_bytes).TrimStart('\uFEFF');
         public override string ToString() => text;
     }

@@ -8,11 +8,10 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public class WaitUntil : YieldInstruction { internal readonly Func<bool> predicate; public WaitUntil(Func<bool> predicate) { this.predicate = predicate; } }
+    public sealed class WaitForSeconds { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+    public class WaitUntil { internal readonly Func<bool> predicate; public WaitUntil(Func<bool> predicate) { this.predicate = predicate; } }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
@@ -82,7 +81,6 @@ namespace UnityEngine
                 if (p.due <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
             if (pendingLevel != null)
             {
-                Application.loadedLevelName = pendingLevel;
                 pendingLevel = null;
                 foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
             }

@@ -4,14 +4,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-    [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
+    public enum CameraClearFlags { Skybox = 1, Depth = 3, Nothing = 4 }
+    [Flags] public enum DepthTextureMode { None = 0 }
+    public enum FilterMode { Bilinear = 1 }
+    public enum TextureWrapMode { Clamp = 1 }
     public enum RenderTextureFormat { ARGB32 = 0 }
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-    public enum SkinQuality { Auto, Bone1, Bone2, Bone4 = 4 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum WrapMode { Loop = 2 }
+    public enum SkinQuality { }
+    public enum TouchPhase { Began, Moved, Ended = 3 }
 
     public struct Bounds
     {
@@ -27,8 +27,7 @@ namespace UnityEngine
     }
     public struct Ray
     {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+        public Ray(Vector3 origin, Vector3 direction) { }
     }
     public struct LayerMask
     {
@@ -114,7 +113,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material material = new Material(), sharedMaterial;
     }
     public class SkinnedMeshRenderer : Renderer
@@ -157,9 +155,8 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public Color startColor = Color.white;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class AudioClip : Object { }
@@ -182,7 +179,6 @@ namespace UnityEngine
     }
     public class AnimationClip : Object
     {
-        public WrapMode wrapMode;
         public float length;
         public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { }
     }
@@ -190,7 +186,7 @@ namespace UnityEngine
     {
         public string name;
         public AnimationClip clip;
-        public float speed = 1f, time;
+        public float speed = 1f;
         public WrapMode wrapMode;
         public float length => clip ? clip.length : 0f;
     }

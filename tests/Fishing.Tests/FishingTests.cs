@@ -74,7 +74,7 @@ namespace Fishing.Tests
         }
 
         // Fills the view's empty object fields with children named after them, as the prefab holds them.
-        static void Wire(Component view)
+        internal static void Wire(Component view)
         {
             foreach (FieldInfo f in view.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {

@@ -43,16 +43,28 @@ namespace Fishing.Tests
             MapInfo.m_strMapID = "BattleFront_11";
             EquipInfo.ResetAbility();
             FishingResFish fish = null;
+            // One exp short of level 2, with the top bar up as in the game.
+            int iExp = UserInfo.Data.m_iExp = BaseGameData.GetMaxExp(1) - 1;
+            GameObject goBar = new GameObject("View_BarTop");
+            goBar.SetActive(false);
+            FishingTests.Wire(goBar.AddComponent<View_BarTop>());
+            goBar.SetActive(true);
+            Engine.RunFrame(1f);
 
             Singleton<MsgManager>.Instance.RequestFish(r => fish = r);
             Singleton<MsgManager>.Instance.AddExp(fish.m_iRewardExp);
             Singleton<MsgManager>.Instance.AddGold(DataEyeSDK.FishingSuccSellFish, fish.m_iRewardGold);
             PhantomOfService.Instance.SendRequest(new FishingReqFishReward { m_strFishID = fish.m_strFishID, m_fFishLength = fish.m_fFishLength }, r => Assert.False(r.IsReturnFail));
 
+            for (int i = 0; i < 5; i++)
+                Engine.RunFrame(1f);
+            UnityEngine.Object.DestroyImmediate(goBar);
+
             int iGold = Mathf.RoundToInt(BaseGameData.GetFish(fish.m_strFishID).m_fGold * (fish.m_iFishGrade + 1));
             Assert.Same(fish, UserInfo.LastFishRes);
             Assert.Equal(iGold, UserInfo.Data.m_iGold);
-            Assert.Equal(iGold, UserInfo.Data.m_iExp);
+            Assert.Equal(iExp + iGold, UserInfo.Data.m_iExp);
+            Assert.Equal(2, UserInfo.Data.m_iLevel);
             Assert.Equal(fish.m_fFishLength, UserInfo.Instance.GetMyBestFish(fish.m_strFishID));
         }
 

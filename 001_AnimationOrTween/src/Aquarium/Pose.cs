@@ -4,7 +4,5 @@ namespace Aquarium
     public enum Pose
     {
         Nil,
-        Normal,
-        Fast,
     }
 }
