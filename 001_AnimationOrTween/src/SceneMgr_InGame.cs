@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The in-game scene: the rod, lure, weather, sound and particle objects, and the per-frame drive of
+/// The in-game scene: the rod, lure, weather, sound, main camera and particle objects, and the per-frame drive of
 /// InGameProc, which stops while IsInGamePause is set. Instance is set only while the scene is up.
 /// </summary>
 public class SceneMgr_InGame : MonoBehaviour
@@ -21,6 +21,8 @@ public class SceneMgr_InGame : MonoBehaviour
 		proc.m_LureObject = UI_InGame.Part<LureObject>(transform, "Lure");
 		proc.m_WeatherObject = UI_InGame.Part<WeatherObject>(transform, "Weather");
 		proc.m_SoundObject = UI_InGame.Part<SoundObject>(transform, "Sound");
+		UI_InGame.Part<Camera>(transform, "Main Camera").gameObject.tag = "MainCamera";
+		UI_InGame.Part<MainCamObject>(transform, "Main Camera");
 		proc.m_SoundObject.Init(SCENE_PROC.SCENE_INGAME, (bool bResult) =>
 		{
 			proc.PlayAmbientSound();

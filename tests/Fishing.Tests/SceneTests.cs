@@ -110,6 +110,37 @@ namespace Fishing.Tests
             Assert.True(bFlashed);
         }
 
+        // The in-game scene's main camera draws into a screen-sized texture; after a cast it looks down
+        // and zooms in, and a retry puts it back at its starting view.
+        [Fact]
+        public void MainCameraLooksDownOnACastAndRetryResetsIt()
+        {
+            // Other tests' leftovers go first.
+            for (GameObject old; (old = GameObject.FindWithTag("MainCamera")) != null;) UnityEngine.Object.DestroyImmediate(old);
+            GameObject goScene = new GameObject("SceneMgr_InGame");
+            goScene.transform.parent = m_go.transform;
+            goScene.AddComponent<SceneMgr_InGame>().IsInGamePause = true;
+            Engine.RunFrame();
+            MainCamObject cam = goScene.GetComponentInChildren<MainCamObject>();
+            Camera main = Camera.main;
+            Assert.Same(cam.GetComponent<Camera>(), main);
+            Assert.Same(cam.GetRenderTexture(), main.targetTexture);
+            Assert.Equal(new[] { Screen.width, Screen.height, 256 }, new[] { main.targetTexture.width, main.targetTexture.height, cam.GetRenderTexture2nd().height });
+
+            cam.transform.eulerAngles = new Vector3(10f, 0f, 0f);
+            cam.SetCamState(MAIN_CAM_STATE.CastLookDown);
+            for (int i = 0; i < 40; i++) Engine.RunFrame(0.1f);
+            Assert.Equal(30f, cam.transform.eulerAngles.x, 0.5f);
+            Assert.Equal(37f, main.fieldOfView, 0.1f);
+
+            cam.SetCamState(MAIN_CAM_STATE.Retry);
+            Engine.RunFrame();
+            Engine.RunFrame();
+            Assert.Equal(MAIN_CAM_STATE.Idle, cam.GetCamState());
+            Assert.Equal(60f, main.fieldOfView);
+            Assert.Equal(MapEnvData.vMainCamInitPos, cam.transform.position);
+        }
+
         [Fact]
         public void SoundManagerFollowsOptions()
         {
