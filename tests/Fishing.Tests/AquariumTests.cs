@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -10,15 +9,12 @@ namespace Fishing.Tests
     // scene is up. The test builds the views the prefabs would give and drives AquaUIManager's handlers.
     public class AquariumTests : IDisposable
     {
-        readonly string m_dir = Directory.CreateTempSubdirectory("aqua").FullName;
         readonly AquaUIManager m_ui;
         static MsgManager Msg => Singleton<MsgManager>.Instance;
 
         public AquariumTests()
         {
-            Application.persistentDataPath = m_dir;
-            GameData.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "FishPatches", "data.unity3d")));
-            UserInfo.Instance.Load();
+            Prefab.LoadTablesAndPlayer("aqua");
             UserInfo.m_AquaData.m_listAquarium.Clear();
             UserInfo.Data.m_iGold = 100;
             UserInfo.Data.m_iCash = 50;
@@ -225,7 +221,7 @@ namespace Fishing.Tests
             Assert.False(list.activeSelf);
             UISceneManager.Instance.m_bRestoreAquaUI = true;
             UISceneManager.Instance.ChangeScene(AquaCurData.m_eLastType);
-            typeof(UISceneManager).GetField("m_bHasScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UISceneManager.Instance, false);
+            Prefab.EndScene();
             Assert.True(list.activeSelf);
             foreach (GameObject go in new[] { bar, bag, list })
                 UnityEngine.Object.DestroyImmediate(go);

@@ -1,8 +1,8 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Fishing.Tests.Prefab;
 
 namespace Fishing.Tests
 {
@@ -16,9 +16,7 @@ namespace Fishing.Tests
 
         public FishingTests()
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory("fishing").FullName;
-            GameData.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "FishPatches", "data.unity3d")));
-            UserInfo.Instance.Load();
+            LoadTablesAndPlayer("fishing");
             // A start-up object that stays asleep, so no start-up runs under the test.
             m_goPreStart.SetActive(false);
             typeof(PreStart).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, m_goPreStart.AddComponent<PreStart>());
@@ -55,50 +53,6 @@ namespace Fishing.Tests
             UnityEngine.Object.DestroyImmediate(m_goUI);
             UnityEngine.Object.DestroyImmediate(SceneMgr_InGame.Instance.gameObject);
             UnityEngine.Object.DestroyImmediate(m_goPreStart);
-        }
-
-        static T Put<T>(GameObject root, string path) where T : Component
-        {
-            Transform t = root.transform;
-            foreach (string name in path.Split('/'))
-            {
-                Transform c = t.Find(name);
-                if (c == null)
-                {
-                    c = new GameObject(name).transform;
-                    c.parent = t;
-                }
-                t = c;
-            }
-            return t.GetComponent<T>() ?? t.gameObject.AddComponent<T>();
-        }
-
-        // Fills the view's empty object fields with children named after them, as the prefab holds them.
-        internal static void Wire(Component view)
-        {
-            foreach (FieldInfo f in view.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-            {
-                Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-                if (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t) || f.IsNotSerialized || f.IsDefined(typeof(HideInInspector)))
-                    continue;
-                if (!f.FieldType.IsArray)
-                {
-                    if (f.GetValue(view) == null)
-                        f.SetValue(view, Child(view, f.Name, t));
-                    continue;
-                }
-                Array a = (Array)f.GetValue(view) ?? Array.CreateInstance(t, 5);
-                for (int i = 0; i < a.Length; i++)
-                    if (a.GetValue(i) == null)
-                        a.SetValue(Child(view, f.Name + i, t), i);
-                f.SetValue(view, a);
-            }
-        }
-
-        static object Child(Component view, string name, Type t)
-        {
-            Transform tm = Put<Transform>(view.gameObject, name);
-            return t == typeof(GameObject) ? tm.gameObject : t == typeof(Transform) ? tm : (object)(tm.GetComponent(t) ?? tm.gameObject.AddComponent(t));
         }
 
         void Press(bool bDown)

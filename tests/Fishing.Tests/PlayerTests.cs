@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -10,9 +9,7 @@ namespace Fishing.Tests
     {
         public PlayerTests()
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory("player").FullName;
-            GameData.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "FishPatches", "data.unity3d")));
-            UserInfo.Instance.Load();
+            Prefab.LoadTablesAndPlayer("player");
             UserInfo.m_AquaData.LoadLocalDevice();
         }
 

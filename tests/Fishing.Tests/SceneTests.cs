@@ -205,7 +205,7 @@ namespace Fishing.Tests
             go.AddComponent<PreStart>().UIRoot = root;
             go.SetActive(true);
             for (int i = 0; i < 300 && !(UISceneManager.IsInMain && go.GetComponentsInChildren<AudioSource>().Length > 1); i++) Engine.RunFrame();
-            typeof(UISceneManager).GetField("m_bHasScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UISceneManager.Instance, false);
+            Prefab.EndScene();
             try
             {
                 Assert.Equal("BackGround_Main", go.GetComponentsInChildren<AudioSource>()[1].clip.name);

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Fishing.Tests.Prefab;
 
 namespace Fishing.Tests
 {
@@ -14,9 +14,7 @@ namespace Fishing.Tests
 
         public ScreenTests()
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory("screen").FullName;
-            GameData.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "FishPatches", "data.unity3d")));
-            UserInfo.Instance.Load();
+            LoadTablesAndPlayer("screen");
             if (PreStart.Instance == null)
                 new GameObject("preStart").AddComponent<PreStart>();
         }
@@ -25,25 +23,7 @@ namespace Fishing.Tests
         {
             foreach (GameObject go in m_views)
                 UnityEngine.Object.DestroyImmediate(go);
-            // No scene view outlives the test, so neither does its scene.
-            typeof(UISceneManager).GetField("m_bHasScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(UISceneManager.Instance, false);
-        }
-
-        // The component at path under root, made with its objects when missing.
-        static T Put<T>(GameObject root, string path) where T : Component
-        {
-            Transform t = root.transform;
-            foreach (string name in path.Split('/'))
-            {
-                Transform c = t.Find(name);
-                if (c == null)
-                {
-                    c = new GameObject(name).transform;
-                    c.parent = t;
-                }
-                t = c;
-            }
-            return t.GetComponent<T>() ?? t.gameObject.AddComponent<T>();
+            EndScene();
         }
 
         // An inactive view object, so its Awake runs only once the test has wired it.
@@ -53,33 +33,6 @@ namespace Fishing.Tests
             m_views.Add(go);
             go.SetActive(false);
             return go.AddComponent<T>();
-        }
-
-        // Fills the view's empty object fields with children named after them, as the prefab holds them.
-        static T Wire<T>(T view) where T : Component
-        {
-            foreach (FieldInfo f in view.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-            {
-                Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-                object value = f.GetValue(view);
-                if (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t) || f.IsNotSerialized || f.IsDefined(typeof(HideInInspector)) || value != null && !f.FieldType.IsArray)
-                    continue;
-                Func<string, object> child = name =>
-                {
-                    Transform tm = Put<Transform>(view.gameObject, name);
-                    return t == typeof(GameObject) ? tm.gameObject : tm.GetComponent(t) ?? tm.gameObject.AddComponent(t);
-                };
-                if (!f.FieldType.IsArray)
-                    f.SetValue(view, child(f.Name));
-                else
-                {
-                    Array a = (Array)value ?? Array.CreateInstance(t, 5);
-                    for (int i = 0; i < a.Length; i++)
-                        a.SetValue(a.GetValue(i) ?? child(f.Name + i), i);
-                    f.SetValue(view, a);
-                }
-            }
-            return view;
         }
 
         static ViewInner_GoodsItem Goods(GameObject root, string path)

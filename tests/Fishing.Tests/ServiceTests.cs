@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,9 +7,7 @@ namespace Fishing.Tests
     {
         public ServiceTests()
         {
-            Application.persistentDataPath = Directory.CreateTempSubdirectory("service").FullName;
-            GameData.Load(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "FishPatches", "data.unity3d")));
-            UserInfo.Instance.Load();
+            Prefab.LoadTablesAndPlayer("service");
             UserInfo.m_AquaData.LoadLocalDevice();
             new GameObject("dataEye").AddComponent<DataEyeSDK>();
             Singleton<MsgManager>.Instance.Init();
@@ -47,7 +43,7 @@ namespace Fishing.Tests
             int iExp = UserInfo.Data.m_iExp = BaseGameData.GetMaxExp(1) - 1;
             GameObject goBar = new GameObject("View_BarTop");
             goBar.SetActive(false);
-            FishingTests.Wire(goBar.AddComponent<View_BarTop>());
+            Prefab.Wire(goBar.AddComponent<View_BarTop>());
             goBar.SetActive(true);
             Engine.RunFrame(1f);
 
