@@ -208,24 +208,29 @@ public class BaseGameData
 		List<string> res = new List<string>();
 		for (int n = Math.Min(grade, 5); n > 0 && pool.Count > 0; n--)
 		{
-			float total = 0f;
-			foreach (RodOptionData o in pool)
-				total += o.m_fRatio;
-			float r = UnityEngine.Random.Range(0f, total);
-			RodOptionData pick = pool[pool.Count - 1];
-			foreach (RodOptionData o in pool)
-			{
-				if (r < o.m_fRatio)
-				{
-					pick = o;
-					break;
-				}
-				r -= o.m_fRatio;
-			}
+			RodOptionData pick = DrawWeighted(pool, o => o.m_fRatio);
 			pool.Remove(pick);
 			res.Add(pick.m_strKey + (pick.m_fBase + pick.m_fAdd * grade).ToString(CultureInfo.InvariantCulture));
 		}
 		return string.Join(",", res.ToArray());
+	}
+
+	/// <summary>
+	/// Draws one entry at random in proportion to its weight; the last when the draw runs past them.
+	/// </summary>
+	public static T DrawWeighted<T>(List<T> list, Func<T, float> weight)
+	{
+		float total = 0f;
+		foreach (T t in list)
+			total += weight(t);
+		float r = UnityEngine.Random.Range(0f, total);
+		foreach (T t in list)
+		{
+			if (r < weight(t))
+				return t;
+			r -= weight(t);
+		}
+		return list[list.Count - 1];
 	}
 
 	// ---------------- gacha: the row of the chest's type with the highest minimum level reached

@@ -5,13 +5,11 @@
 public class BuildManager
 {
     private static string m_strChannel;
-    private static string m_strSDKType;
     private static string m_strVersion;
 
     public static void InitConfig()
     {
         m_strChannel = PaySDKType.GooglePlay.ToString();
-        m_strSDKType = m_strChannel;
         m_strVersion = "1.0.0";
     }
 
@@ -22,7 +20,7 @@ public class BuildManager
 
     public static string GetSDKType()
     {
-        return m_strSDKType;
+        return m_strChannel;
     }
 
     public static string GetVersion()

@@ -11,7 +11,7 @@ public class FindCmdInstance : BaseCmdIntance
         where T : BaseBmobTable<D>, new()
         where D : BProtocolBase, new()
     {
-        HttpBaseCmd ptrCmd = CMD_Base<HttpFindOperate<T>, T, D>(NewTable<T, D>(dData), CallBack);
+        HttpBaseCmd ptrCmd = CreateCmd<HttpFindOperate<T>, T, D>(dData, CallBack);
         HttpFindOperate<T> objFind = (HttpFindOperate<T>)ptrCmd.m_objOperate;
         if (bFindByObjID)
             objFind.SetObjID(strObjID);

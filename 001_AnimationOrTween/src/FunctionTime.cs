@@ -8,6 +8,7 @@ using UnityEngine;
 public class FunctionTime
 {
 	private float[] m_arrTime;
+	private float m_fTotalTime;
 	private Function[][] m_arrFunc;
 	private float m_fTime;
 	private List<float> m_listVal = new List<float>();
@@ -25,6 +26,11 @@ public class FunctionTime
 	public void InitFunc(float[] arrTime, params Function[][] arrFunc)
 	{
 		m_arrTime = arrTime;
+		m_fTotalTime = 0f;
+		foreach (float fTime in arrTime)
+		{
+			m_fTotalTime += fTime;
+		}
 		m_arrFunc = arrFunc;
 	}
 
@@ -40,12 +46,7 @@ public class FunctionTime
 
 	public void Update()
 	{
-		float fTotal = 0f;
-		foreach (float fTime in m_arrTime)
-		{
-			fTotal += fTime;
-		}
-		m_fTime = (m_fTime + Time.deltaTime) % fTotal;
+		m_fTime = (m_fTime + Time.deltaTime) % m_fTotalTime;
 
 		int iSeg = 0;
 		float fStart = 0f;

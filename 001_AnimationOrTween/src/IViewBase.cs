@@ -24,6 +24,7 @@ public class IViewBase : MonoBehaviour
         mTm = transform;
         mPanel = new ViewPanel(this);
         s_views[name.Replace("(Clone)", "")] = this;
+        SetCtrlText();
     }
 
     /// <summary>
@@ -60,6 +61,25 @@ public class IViewBase : MonoBehaviour
         transform.parent = parent;
         transform.localPosition = Vector3.zero;
         transform.localScale = Vector3.one;
+    }
+
+    /// <summary>
+    /// Shows count items in grid: clones objItem for those listItem lacks (wire hooks each new one
+    /// up with its index), hides the items past count and lays the grid out.
+    /// </summary>
+    protected static void ShowGridItems(UIGrid grid, GameObject objItem, List<GameObject> listItem, int count, Action<GameObject, int> wire)
+    {
+        for (int i = listItem.Count; i < count; i++)
+        {
+            GameObject go = Instantiate(objItem) as GameObject;
+            go.transform.parent = grid.transform;
+            go.transform.localScale = Vector3.one;
+            wire(go, i);
+            listItem.Add(go);
+        }
+        for (int i = 0; i < listItem.Count; i++)
+            listItem[i].SetActive(i < count);
+        grid.Reposition();
     }
 
     public T GiveValue<T>(string childName) where T : Component

@@ -4,7 +4,6 @@ public class IViewInner : IViewBase
     protected virtual void Awake()
     {
         InitView();
-        SetCtrlText();
     }
 
     public static IViewInner InstantiateIt(string strName)

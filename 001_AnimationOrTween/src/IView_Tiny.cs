@@ -10,7 +10,6 @@ public class IView_Tiny : IViewBase
     protected virtual void Awake()
     {
         InitView();
-        SetCtrlText();
     }
 
     public static IView_Tiny InstantiateIt(string strName)

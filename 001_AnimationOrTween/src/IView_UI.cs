@@ -4,7 +4,6 @@ public class IView_UI : IViewBase
     protected virtual void Awake()
     {
         InitView();
-        SetCtrlText();
     }
 
     public static IView_UI InstantiateIt(string strName)

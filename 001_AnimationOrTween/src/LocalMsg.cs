@@ -21,32 +21,20 @@ public class LocalMsg
 	public static int Energy { get { return UserInfo.Data.m_iEnergy; } }
 
 	/// <summary>Refused, changing nothing, when the purse would go below zero.</summary>
-	public bool AddCash(int nAdd)
+	static bool AddToPurse(int nHave, int nAdd, Action<int> set)
 	{
-		if (Cash + nAdd < 0)
+		if (nHave + nAdd < 0)
 			return false;
-		UserInfo.Data.m_iCash += nAdd;
+		set(nHave + nAdd);
 		UserInfo.Save();
 		return true;
 	}
 
-	public bool AddGold(int nAdd)
-	{
-		if (Gold + nAdd < 0)
-			return false;
-		UserInfo.Data.m_iGold += nAdd;
-		UserInfo.Save();
-		return true;
-	}
+	public bool AddCash(int nAdd) { return AddToPurse(Cash, nAdd, n => UserInfo.Data.m_iCash = n); }
 
-	public bool AddEnergy(int nAdd)
-	{
-		if (Energy + nAdd < 0)
-			return false;
-		UserInfo.Data.m_iEnergy += nAdd;
-		UserInfo.Save();
-		return true;
-	}
+	public bool AddGold(int nAdd) { return AddToPurse(Gold, nAdd, n => UserInfo.Data.m_iGold = n); }
+
+	public bool AddEnergy(int nAdd) { return AddToPurse(Energy, nAdd, n => UserInfo.Data.m_iEnergy = n); }
 
 	public bool AddExp(int nAdd)
 	{
@@ -118,22 +106,11 @@ public class LocalMsg
 		List<MapFishData> list = map.m_fishes.FindAll(d => d.m_strFishID != map.m_strBossFishID);
 		if (list.Count == 0)
 			list = map.m_fishes;
-		float[] weights = new float[list.Count];
-		float fTotal = 0f;
-		for (int i = 0; i < list.Count; i++)
+		return BaseGameData.DrawWeighted(list, d =>
 		{
-			FishData fish = BaseGameData.GetFish(list[i].m_strFishID);
-			weights[i] = (fish != null && fish.m_iRareRate >= 4 ? 1f + fRare : 1f) * (listTarget.Contains(list[i].m_strFishID) ? 1 + m_nQuestTry : 1);
-			fTotal += weights[i];
-		}
-		float r = UnityEngine.Random.Range(0f, fTotal);
-		for (int i = 0; i < list.Count - 1; i++)
-		{
-			if (r < weights[i])
-				return list[i];
-			r -= weights[i];
-		}
-		return list[list.Count - 1];
+			FishData fish = BaseGameData.GetFish(d.m_strFishID);
+			return (fish != null && fish.m_iRareRate >= 4 ? 1f + fRare : 1f) * (listTarget.Contains(d.m_strFishID) ? 1 + m_nQuestTry : 1);
+		});
 	}
 
 	/// <summary>Counts the landed fish for the catch achievements.</summary>
@@ -152,15 +129,11 @@ public class LocalMsg
 		m_nQuestTry = 0;
 	}
 
-	static FishingAquarium GetAqua(string strAquaID)
-	{
-		return UserInfo.m_AquaData.m_listAquarium.Find(d => d.m_strAquariumID == strAquaID);
-	}
-
 	static bool HasRoom(string strAquaID)
 	{
+		FishingAquarium aqua = UserInfo.m_AquaData.GetAqua(strAquaID);
 		AcvaristData data = BaseGameData.GetAquarium(strAquaID);
-		return GetAqua(strAquaID) != null && data != null && UserInfo.m_AquaData.GetAquaData(strAquaID).Count < data.m_iMaxSize;
+		return aqua != null && data != null && aqua.m_listAquaFish.Count < data.m_iMaxSize;
 	}
 
 	/// <summary>The tank a caught fish goes to: the main tank while it has room, else the first
@@ -175,7 +148,7 @@ public class LocalMsg
 
 	public void RequesetPutAqua(string strID, FishingAquaFish objAquaFish)
 	{
-		FishingAquarium aqua = GetAqua(strID);
+		FishingAquarium aqua = UserInfo.m_AquaData.GetAqua(strID);
 		if (aqua == null)
 			return;
 		objAquaFish.m_strAquariumID = strID;
@@ -191,7 +164,7 @@ public class LocalMsg
 
 	public void BuyAqua(string strAquaID)
 	{
-		if (GetAqua(strAquaID) != null)
+		if (UserInfo.m_AquaData.GetAqua(strAquaID) != null)
 			return;
 		UserInfo.m_AquaData.m_listAquarium.Add(new FishingAquarium { m_strAquariumID = strAquaID });
 		if (string.IsNullOrEmpty(UserInfo.Data.m_strMainAquaID))
@@ -203,7 +176,7 @@ public class LocalMsg
 	/// the largest).</summary>
 	public string IncreaseAquaSize(string strAquaID)
 	{
-		FishingAquarium aqua = GetAqua(strAquaID);
+		FishingAquarium aqua = UserInfo.m_AquaData.GetAqua(strAquaID);
 		string strNextID = UserInfo.m_AquaData.GetNextAquariumID(strAquaID);
 		if (aqua == null || strNextID == null)
 			return strAquaID;

@@ -9,9 +9,7 @@ public static class TCommonFunc
 
     public static void SetText(GameObject go, string path, string key)
     {
-        GameObject child = _TCommonFunc.FindChildInObject(go, path);
-        if (child != null)
-            child.GetComponent<UILabel>().SetText(key);
+        NGUICommonFunc.SetLabelText(go, path, key, true);
     }
 
     public static Color GetEffectColor(int nGrade)

@@ -44,26 +44,18 @@ public class UI_Aquarium : IView_UI
             FishingAquarium aqua = UserInfo.m_AquaData.m_listAquarium.Find(d => BaseGameData.GetAquarium(d.m_strAquariumID).m_strBaseID == strKind);
             m_listAquaID.Add(aqua == null ? strKind : aqua.m_strAquariumID);
         }
-        for (int i = m_listItem.Count; i < m_listAquaID.Count; i++)
+        ShowGridItems(m_Grid, m_objItem, m_listItem, m_listAquaID.Count, (go, nIndex) =>
         {
-            GameObject go = Instantiate(m_objItem) as GameObject;
-            go.transform.parent = m_Grid.transform;
-            go.transform.localScale = Vector3.one;
-            int nIndex = i;
             SetClick(go, "btnEnter", delegate { OnEnter(m_listAquaID[nIndex]); });
             SetClick(go, "btnMain", delegate { OnMain(m_listAquaID[nIndex]); });
             SetClick(go, "btnSize", delegate { OnSize(m_listAquaID[nIndex]); });
             SetClick(go, "btnBuy", delegate { OnBuy(m_listAquaID[nIndex]); });
-            m_listItem.Add(go);
-        }
-        for (int i = 0; i < m_listItem.Count; i++)
+        });
+        for (int i = 0; i < m_listAquaID.Count; i++)
         {
             GameObject go = m_listItem[i];
-            go.SetActive(i < m_listAquaID.Count);
-            if (i >= m_listAquaID.Count)
-                continue;
             string strAquaID = m_listAquaID[i];
-            bool bOwned = UserInfo.m_AquaData.m_listAquarium.Exists(d => d.m_strAquariumID == strAquaID);
+            bool bOwned = UserInfo.m_AquaData.GetAqua(strAquaID) != null;
             _TCommonFunc.FindChildInObject(go, "View_AquaCommon").GetComponent<View_AquaCommon>().Init(strAquaID);
             _TCommonFunc.FindChildInObject(go, "btnEnter").SetActive(bOwned);
             _TCommonFunc.FindChildInObject(go, "btnMain").SetActive(bOwned);
@@ -71,7 +63,6 @@ public class UI_Aquarium : IView_UI
             _TCommonFunc.FindChildInObject(go, "btnBuy").SetActive(!bOwned);
             _TCommonFunc.FindChildInObject(go, "Main").SetActive(strAquaID == UserInfo.Data.m_strMainAquaID);
         }
-        m_Grid.Reposition();
     }
 
     static void SetClick(GameObject go, string strBtn, EventDelegate.Callback Call)

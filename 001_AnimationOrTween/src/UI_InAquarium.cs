@@ -54,27 +54,15 @@ public class UI_InAquarium : IViewInner
         m_strAquaID = strAquaID;
         UpdateAquaCommon();
         BCryptList<FishingAquaFish> listFish = UserInfo.m_AquaData.GetAquaData(strAquaID);
-        for (int i = m_listItem.Count; i < listFish.Count; i++)
-        {
-            GameObject go = Instantiate(m_objItem) as GameObject;
-            go.transform.parent = m_Grid.transform;
-            go.transform.localScale = Vector3.one;
-            int nIndex = i;
+        ShowGridItems(m_Grid, m_objItem, m_listItem, listFish.Count, (go, nIndex) =>
             EventDelegate.Set(go.GetComponent<UIButton>().onClick, delegate
             {
                 if (m_ItemClickCall != null && m_ItemClickCall(nIndex))
                     EnableItemCheck(nIndex);
-            });
-            m_listItem.Add(go);
-        }
-        for (int i = 0; i < m_listItem.Count; i++)
-        {
-            m_listItem[i].SetActive(i < listFish.Count);
-            if (i < listFish.Count)
-                _TCommonFunc.FindChildInObject(m_listItem[i], "Name").GetComponent<UILabel>().SetText(listFish[i].m_strFishID, true);
-        }
+            }));
+        for (int i = 0; i < listFish.Count; i++)
+            _TCommonFunc.FindChildInObject(m_listItem[i], "Name").GetComponent<UILabel>().SetText(listFish[i].m_strFishID, true);
         EnableItemCheck(-1);
-        m_Grid.Reposition();
     }
 
     /// <summary>Checks the item at nSel only; -1 checks none.</summary>

@@ -6,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public class UI_InGame : IView_UI
 {
-	private static UI_InGame _instance;
-
 	public int m_iTutorialDepth = 100;
 
 	private int m_iDepth;
@@ -16,18 +14,13 @@ public class UI_InGame : IView_UI
 	{
 		get
 		{
-			if (!_instance)
-			{
-				IView_UI.InstantiateIt("UI_InGame");
-			}
-			return _instance;
+			return InstantiateIt("UI_InGame") as UI_InGame;
 		}
 	}
 
 	protected override void Awake()
 	{
 		base.Awake();
-		_instance = this;
 		m_iDepth = mPanel.depth;
 		InGameProc proc = Singleton<InGameProc>.Instance;
 		proc.m_uiInGamePanel = Part<ViewInGame_MainCtrl>(transform, "ViewInGame_MainCtrl");

@@ -44,22 +44,10 @@ public class UI_MoveToOtherAqua : IView_Tiny
         foreach (FishingAquarium aqua in UserInfo.m_AquaData.m_listAquarium)
             if (aqua.m_strAquariumID != AquaCurData.m_strCurAquaID)
                 m_listAquaID.Add(aqua.m_strAquariumID);
-        for (int i = m_listItem.Count; i < m_listAquaID.Count; i++)
-        {
-            GameObject go = Instantiate(m_objItem) as GameObject;
-            go.transform.parent = m_Grid.transform;
-            go.transform.localScale = Vector3.one;
-            int nIndex = i;
-            EventDelegate.Set(go.GetComponent<UIButton>().onClick, delegate { Move(m_listAquaID[nIndex]); });
-            m_listItem.Add(go);
-        }
-        for (int i = 0; i < m_listItem.Count; i++)
-        {
-            m_listItem[i].SetActive(i < m_listAquaID.Count);
-            if (i < m_listAquaID.Count)
-                _TCommonFunc.FindChildInObject(m_listItem[i], "View_AquaCommon").GetComponent<View_AquaCommon>().Init(m_listAquaID[i]);
-        }
-        m_Grid.Reposition();
+        ShowGridItems(m_Grid, m_objItem, m_listItem, m_listAquaID.Count, (go, nIndex) =>
+            EventDelegate.Set(go.GetComponent<UIButton>().onClick, delegate { Move(m_listAquaID[nIndex]); }));
+        for (int i = 0; i < m_listAquaID.Count; i++)
+            _TCommonFunc.FindChildInObject(m_listItem[i], "View_AquaCommon").GetComponent<View_AquaCommon>().Init(m_listAquaID[i]);
         In(Pose.Fast);
     }
 

@@ -38,7 +38,7 @@ public class UI_NamesChange : IView_Tiny
     void OnYes()
     {
         string strName = m_Input.value.Trim();
-        FishingAquarium aqua = UserInfo.m_AquaData.m_listAquarium.Find(d => d.m_strAquariumID == AquaCurData.m_strCurAquaID);
+        FishingAquarium aqua = UserInfo.m_AquaData.GetAqua(AquaCurData.m_strCurAquaID);
         if (aqua != null && strName != string.Empty)
         {
             aqua.m_strAquariumName = strName;

@@ -12,4 +12,15 @@ public static class UnityUtil
         go.transform.localScale = Vector3.one;
         return go;
     }
+
+    /// <summary>The button's mark, kept while an equipment quest runs.</summary>
+    public static GameObject UpdateEquipQuestMark(GameObject goMark, Transform tmButton)
+    {
+        bool bMark = QuestInfo.Instance.CheckRunningQuest_Category("equipment");
+        if (bMark && goMark == null)
+            return LoadQuestMark(tmButton, new Vector3(0f, 40f, 0f));
+        if (!bMark && goMark != null)
+            Object.Destroy(goMark);
+        return goMark;
+    }
 }

@@ -67,10 +67,16 @@ public class UserInfo
 	public static DateTime LastDailyQuestDate
 	{
 		get { return _UnityUtil.SafeDateParse(Data.m_strDailyQuestDate); }
-		set { Data.m_strDailyQuestDate = value.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
+		set { Data.m_strDailyQuestDate = DateText(value); }
 	}
 
 	static string SavePath { get { return MakeSaveDir() + "/UserInfo.txt"; } }
+
+	/// <summary>Dates are saved in the form SafeDateParse reads back.</summary>
+	static string DateText(DateTime date)
+	{
+		return date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+	}
 
 	public static string MakeSaveDir()
 	{
@@ -150,7 +156,7 @@ public class UserInfo
 			recent.Add(obj);
 		}
 		json.SetField("AchieveRecent", recent);
-		json.SetField("FirstTime", FirstTime.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
+		json.SetField("FirstTime", DateText(FirstTime));
 		json.SetField("bFirstTime", bFirstTime);
 		File.WriteAllText(SavePath, json.ToString());
 		m_AquaData.Save();
@@ -344,7 +350,7 @@ public class UserInfo
 			Data.m_iEnergy = Math.Min(MaxEnergy, Data.m_iEnergy + nAdd);
 			last = last.AddSeconds(nAdd * EnergySecond);
 		}
-		Data.m_dateLastTime = last.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+		Data.m_dateLastTime = DateText(last);
 		if (Data.m_iEnergy >= MaxEnergy)
 		{
 			LeftEnergySecond = 0;
@@ -496,16 +502,21 @@ public class UserInfo
 			File.WriteAllText(FilePath, arr.ToString());
 		}
 
+		public FishingAquarium GetAqua(string strAquaID)
+		{
+			return m_listAquarium.Find(d => d.m_strAquariumID == strAquaID);
+		}
+
 		/// <summary>The tank's fish; an empty list for a tank the player does not have.</summary>
 		public BCryptList<FishingAquaFish> GetAquaData(string strAquaID)
 		{
-			FishingAquarium aqua = m_listAquarium.Find(d => d.m_strAquariumID == strAquaID);
+			FishingAquarium aqua = GetAqua(strAquaID);
 			return aqua == null ? new BCryptList<FishingAquaFish>() : aqua.m_listAquaFish;
 		}
 
 		public string GetAquaName(string strAquaID)
 		{
-			FishingAquarium aqua = m_listAquarium.Find(d => d.m_strAquariumID == strAquaID);
+			FishingAquarium aqua = GetAqua(strAquaID);
 			return aqua == null || string.IsNullOrEmpty(aqua.m_strAquariumName) ? strAquaID : aqua.m_strAquariumName;
 		}
 

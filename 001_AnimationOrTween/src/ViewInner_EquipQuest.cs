@@ -30,11 +30,7 @@ public class ViewInner_EquipQuest : IViewInner
 
     public void UpdateQuestMark()
     {
-        bool bMark = QuestInfo.Instance.CheckRunningQuest_Category("equipment");
-        if (bMark && m_goQuestMark == null)
-            m_goQuestMark = UnityUtil.LoadQuestMark(m_btnEquip.transform, new Vector3(0f, 40f, 0f));
-        else if (!bMark && m_goQuestMark != null)
-            Destroy(m_goQuestMark);
+        m_goQuestMark = UnityUtil.UpdateEquipQuestMark(m_goQuestMark, m_btnEquip.transform);
     }
 
     /// <summary>Points at the chest button once a key is caught.</summary>

@@ -40,7 +40,7 @@ public class ViewTiny_Common : IView_Tiny
     {
         ViewTiny_Common view = InstantiateIt();
         view.ActHide = null;
-        view.ActJudge1 = (v, yes) => v.Hide();
+        view.ActJudge1 = null;
         view.ContentText(text, bLocalize);
         view.Btn1Text("_Confirm");
         view.Show();

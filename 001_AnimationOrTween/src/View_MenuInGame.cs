@@ -14,10 +14,6 @@ public class View_MenuInGame : IViewInner
     /// <summary>Marks the bag while an equipment quest runs.</summary>
     public void UpdateQuestMark()
     {
-        bool bMark = QuestInfo.Instance.CheckRunningQuest_Category("equipment");
-        if (bMark && m_goQuestMark == null)
-            m_goQuestMark = UnityUtil.LoadQuestMark(m_btnBag.transform, new Vector3(0f, 40f, 0f));
-        else if (!bMark && m_goQuestMark != null)
-            Destroy(m_goQuestMark);
+        m_goQuestMark = UnityUtil.UpdateEquipQuestMark(m_goQuestMark, m_btnBag.transform);
     }
 }

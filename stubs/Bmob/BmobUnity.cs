@@ -50,7 +50,7 @@ namespace cn.bmob.api
 
         Dictionary<string, object> UserRow(string column, string value)
         {
-            return Table(UserTable).Find(r => r.ContainsKey(column) && Equals(r[column], value));
+            return Table(UserTable).Find(new BmobQuery().WhereEqualTo(column, value).Match);
         }
 
         static Dictionary<string, object> Written(BmobTable data)

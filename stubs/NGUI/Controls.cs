@@ -108,11 +108,7 @@ public class UIGrid : MonoBehaviour
         foreach (Transform t in transform) list.Add(t);
         return list;
     }
-    public Transform GetChild(int index)
-    {
-        BetterList<Transform> list = GetChildList();
-        return index < list.size ? list[index] : null;
-    }
+    public Transform GetChild(int index) => index < transform.childCount ? transform.GetChild(index) : null;
     public void Reposition()
     {
         int x = 0;

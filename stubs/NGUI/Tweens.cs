@@ -31,38 +31,40 @@ public abstract class UITweener : MonoBehaviour
     {
         T comp = go.GetComponent<T>() ?? go.AddComponent<T>();
         comp.duration = duration;
-        comp.mDir = 1;
         comp.mFactor = 0f;
         comp.mWait = -1f;
-        comp.enabled = true;
+        comp.PlayForward();
         return comp;
     }
 }
 
-public class TweenPosition : UITweener
+// A tween of one value; Begin starts it from the value the object has now.
+public abstract class UITweener<T> : UITweener
 {
-    public Vector3 from, to;
-    protected override void OnUpdate(float f) { transform.localPosition = Vector3.Lerp(from, to, f); }
-    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    public T from, to;
+    protected abstract T value { get; set; }
+    protected static TTween Begin<TTween>(GameObject go, float duration, T target) where TTween : UITweener<T>
     {
-        TweenPosition t = Begin<TweenPosition>(go, duration);
-        t.from = go.transform.localPosition;
-        t.to = pos;
+        TTween t = Begin<TTween>(go, duration);
+        t.from = t.value;
+        t.to = target;
         return t;
     }
 }
 
-public class TweenScale : UITweener
+public class TweenPosition : UITweener<Vector3>
 {
-    public Vector3 from = Vector3.one, to = Vector3.one;
-    protected override void OnUpdate(float f) { transform.localScale = Vector3.Lerp(from, to, f); }
-    public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
-    {
-        TweenScale t = Begin<TweenScale>(go, duration);
-        t.from = go.transform.localScale;
-        t.to = scale;
-        return t;
-    }
+    protected override Vector3 value { get => transform.localPosition; set => transform.localPosition = value; }
+    protected override void OnUpdate(float f) { value = Vector3.Lerp(from, to, f); }
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos) => Begin<TweenPosition>(go, duration, pos);
+}
+
+public class TweenScale : UITweener<Vector3>
+{
+    public TweenScale() { from = to = Vector3.one; }
+    protected override Vector3 value { get => transform.localScale; set => transform.localScale = value; }
+    protected override void OnUpdate(float f) { value = Vector3.Lerp(from, to, f); }
+    public static TweenScale Begin(GameObject go, float duration, Vector3 scale) => Begin<TweenScale>(go, duration, scale);
 }
 
 public class TweenRotation : UITweener
@@ -70,22 +72,16 @@ public class TweenRotation : UITweener
     protected override void OnUpdate(float f) { transform.localRotation = Quaternion.Euler(Vector3.zero); }
 }
 
-public class TweenAlpha : UITweener
+public class TweenAlpha : UITweener<float>
 {
-    public float from = 1f, to = 1f;
-    protected override void OnUpdate(float f)
+    public TweenAlpha() { from = to = 1f; }
+    protected override float value
     {
-        UIRect rect = GetComponent<UIRect>();
-        if (rect) rect.alpha = Mathf.Lerp(from, to, f);
+        get { UIRect rect = GetComponent<UIRect>(); return rect ? rect.alpha : 1f; }
+        set { UIRect rect = GetComponent<UIRect>(); if (rect) rect.alpha = value; }
     }
-    public static TweenAlpha Begin(GameObject go, float duration, float alpha)
-    {
-        TweenAlpha t = Begin<TweenAlpha>(go, duration);
-        UIRect rect = go.GetComponent<UIRect>();
-        t.from = rect ? rect.alpha : 1f;
-        t.to = alpha;
-        return t;
-    }
+    protected override void OnUpdate(float f) { value = Mathf.Lerp(from, to, f); }
+    public static TweenAlpha Begin(GameObject go, float duration, float alpha) => Begin<TweenAlpha>(go, duration, alpha);
 }
 
 public class TweenTransform : UITweener

@@ -81,12 +81,12 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static string File => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+        static string PrefsFile => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
         public static void SetInt(string key, int value)
         {
-            var lines = System.IO.File.Exists(File) ? System.IO.File.ReadAllLines(File).Where(l => !l.StartsWith(key + "=")).ToList() : new List<string>();
+            var lines = File.Exists(PrefsFile) ? File.ReadAllLines(PrefsFile).Where(l => !l.StartsWith(key + "=")).ToList() : new List<string>();
             lines.Add(key + "=" + value);
-            System.IO.File.WriteAllLines(File, lines);
+            File.WriteAllLines(PrefsFile, lines);
         }
     }
 

@@ -143,9 +143,9 @@ namespace UnityEngine
         {
             foreach (Component c in go.components.ToArray())
             {
-                if (nowActive) Wake(c);
-                else if (c is Behaviour b && b.awoken && b.enabled) Send(b, "OnDisable");
-                if (!nowActive) coroutines.RemoveAll(k => k.owner == c);
+                if (nowActive) { Wake(c); continue; }
+                if (c is Behaviour b && b.awoken && b.enabled) Send(b, "OnDisable");
+                coroutines.RemoveAll(k => k.owner == c);
             }
             foreach (Transform t in go.transform)
                 if (t.gameObject.activeSelf) ActivationChanged(t.gameObject, nowActive);
@@ -162,7 +162,7 @@ namespace UnityEngine
                 go.transform.destroyed = true;
                 objects.Remove(go);
             }
-            else if (obj is Transform) { DestroyNow(((Component)obj).gameObject); return; }
+            else if (obj is Transform tr) { DestroyNow(tr.gameObject); return; }
             else if (obj is Component comp)
             {
                 if (comp is Behaviour b && b.awoken)

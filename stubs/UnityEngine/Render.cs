@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine rendering, audio, animation, particles, meshes and input: fields that keep what was set; nothing is drawn or played.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -100,14 +101,8 @@ namespace UnityEngine
             return transform.position + transform.rotation * new Vector3((p.x / pixelWidth - 0.5f) * w, (p.y / pixelHeight - 0.5f) * h, p.z);
         }
         public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1f)) - transform.position);
-        public static Camera main
-        {
-            get
-            {
-                GameObject go = Engine.objects.Find(g => g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() is Camera c && c.enabled);
-                return go ? go.GetComponent<Camera>() : null;
-            }
-        }
+        public static Camera main =>
+            Engine.objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled);
     }
     public class Light : Behaviour { public Color color = Color.white; public float intensity = 1f; }
 
