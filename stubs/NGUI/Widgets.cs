@@ -107,15 +107,16 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch { public GameObject current, pressed; }
     public static MouseOrTouch currentTouch = new MouseOrTouch();
     public static bool IsPressed(GameObject go) => currentTouch.pressed == go && go != null;
-    /// <summary>Sends an input event (e.g. "OnClick") to the object's scripts, as a touch on it would.</summary>
+    /// <summary>Sends an input event (e.g. "OnClick", or "OnPress" with true) to the object's scripts, as a touch on it would.</summary>
     public static void Notify(GameObject go, string funcName, object obj)
     {
         if (!go || !go.activeInHierarchy) return;
         currentTouch.current = go;
+        Type[] args = obj == null ? Type.EmptyTypes : new[] { obj.GetType() };
         foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
-            var m = mb.GetType().GetMethod(funcName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (mb.enabled && m != null) m.Invoke(mb, null);
+            var m = mb.GetType().GetMethod(funcName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, args, null);
+            if (mb.enabled && m != null) m.Invoke(mb, obj == null ? null : new[] { obj });
         }
         currentTouch.current = null;
     }

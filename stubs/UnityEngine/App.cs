@@ -23,6 +23,8 @@ namespace UnityEngine
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
+        /// <summary>The scene loaded last; the start program builds a loaded scene's objects after the frame that loads it.</summary>
+        public static string loadedLevelName { get; internal set; } = "preStart";
         public static void LoadLevel(string name) => Engine.pendingLevel = name;
         public static void LoadLevel(int index) => Engine.pendingLevel = index.ToString();
         public static void RegisterLogCallback(LogCallback handler) => s_log = handler;
@@ -103,11 +105,17 @@ namespace UnityEngine
     {
         internal static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        /// <summary>Text/bytes files come back as TextAsset; missing art of an asked type as a blank placeholder; prefabs as null.</summary>
+        /// <summary>Prefab files come back as asset GameObjects (or the root's component of an asked type); text/bytes
+        /// files as TextAsset; missing art of an asked type as a blank placeholder; missing prefabs as null.</summary>
         public static Object Load(string path, Type systemTypeInstance = null)
         {
             string dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? "");
             string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+            if (file != null && file.EndsWith(".prefab"))
+            {
+                GameObject prefab = PrefabFile.Load(file);
+                return systemTypeInstance == null || systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject) ? prefab : prefab.GetComponent(systemTypeInstance);
+            }
             if (file != null && (systemTypeInstance == null || systemTypeInstance.IsAssignableFrom(typeof(TextAsset))))
                 return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
             return Placeholder(systemTypeInstance, Path.GetFileName(path));

@@ -81,6 +81,7 @@ namespace UnityEngine
                 if (p.due <= Time.time) { pendingDestroy.Remove(p); DestroyNow(p.obj); }
             if (pendingLevel != null)
             {
+                Application.loadedLevelName = pendingLevel;
                 pendingLevel = null;
                 foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
             }

@@ -188,11 +188,14 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         readonly List<AnimationState> m_states = new List<AnimationState>();
+        // The clips a prefab gives the component (`Animation.m_Animations=Open,Close`), played by name.
+        [SerializeField] AnimationClip[] m_Animations = new AnimationClip[0];
         string m_playing;
         float m_end;
         public AnimationClip clip;
         public bool playAutomatically = true;
         public WrapMode wrapMode;
+        void Awake() { foreach (AnimationClip c in m_Animations) AddClip(c, c.name); }
         public AnimationState this[string name] => m_states.Find(s => s.name == name);
         // A non-looping clip stops playing once its length has passed on the stand-in clock.
         public bool isPlaying => m_playing != null && (Time.time < m_end || (this[m_playing]?.wrapMode ?? wrapMode) == WrapMode.Loop);

@@ -1,0 +1,64 @@
+// The engine's part of the game's scenes: Unity would load them from scene files, which are not written here, so
+// this builds the script objects that the code looks up in them (../shared/prefabs.md, Scenes), and runs frames.
+// The start program and the tests use it alike.
+using System;
+using UnityEngine;
+
+public static class Scenes
+{
+    /// <summary>The start scene: `preStart` with PreStart and BmobManager, its UI_Root (UIRoot and camera) and the
+    /// loading views that PreStart.Awake looks up. Returned inactive; activating it starts the game.</summary>
+    public static GameObject PreStart()
+    {
+        GameObject preStart = new GameObject("preStart");
+        preStart.SetActive(false);
+        Transform uiRoot = Child(preStart.transform, "UI_Root", typeof(UIRoot));
+        PreStart start = preStart.AddComponent<PreStart>();
+        preStart.AddComponent<BmobManager>();
+        start.UIRoot = uiRoot;
+        start.UICamera = Child(uiRoot, "Camera", typeof(Camera), typeof(UICamera)).GetComponent<Camera>();
+        Child(uiRoot, "UI_BeginLoading", typeof(UI_BeginLoading));
+        Child(uiRoot, "ViewTiny_Login", typeof(ViewTiny_Login));
+        Child(uiRoot, "View_Loading", typeof(View_Loading));
+        return preStart;
+    }
+
+    /// <summary>Runs one frame; a level that the frame loaded gets its objects.</summary>
+    public static void Frame(float dt = 1f / 30f)
+    {
+        string level = Application.loadedLevelName;
+        Engine.RunFrame(dt);
+        if (Application.loadedLevelName != level)
+            Load(Application.loadedLevelName);
+    }
+
+    /// <summary>Runs frames for that much game time.</summary>
+    public static void Wait(float seconds)
+    {
+        for (float t = 0f; t < seconds; t += 1f / 30f)
+            Frame();
+    }
+
+    /// <summary>A touch on the object, as NGUI's camera delivers one: pressed, released, clicked.</summary>
+    public static void Tap(GameObject go)
+    {
+        UICamera.currentTouch.pressed = go;
+        UICamera.Notify(go, "OnPress", true);
+        UICamera.currentTouch.pressed = null;
+        UICamera.Notify(go, "OnPress", false);
+        UICamera.Notify(go, "OnClick", null);
+    }
+
+    // Builds the objects of a scene the code loads by name.
+    static void Load(string level)
+    {
+    }
+
+    static Transform Child(Transform parent, string name, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent;
+        foreach (Type type in components) go.AddComponent(type);
+        return go.transform;
+    }
+}
