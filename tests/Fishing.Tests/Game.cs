@@ -14,6 +14,7 @@ namespace Fishing.Tests
         public Game()
         {
             Application.persistentDataPath = m_dir;
+            WWW.webRoot = Path.Combine(Application.streamingAssetsPath, "web");
             Scenes.PreStart().SetActive(true);
             for (int i = 0; i < 1000 && !UISceneManager.IsInMain; i++)
                 Scenes.Frame();
