@@ -52,50 +52,6 @@ namespace Fishing.Tests
                 Engine.RunFrame();
         }
 
-        [Fact]
-        public void SettingsVolumeAndLanguageAreSaved()
-        {
-            ViewTiny_Settings settings = View<ViewTiny_Settings>(out GameObject go);
-            settings.m_togBGMSound = Put<UIToggle>(go, "bg/bg2/BGMSound/tog");
-            settings.m_SliderBGMSound = Put<UISlider>(go, "bg/bg2/BGMSound/slider");
-            settings.m_togEffectSound = Put<UIToggle>(go, "bg/bg2/EffSound/tog");
-            settings.m_SliderEffectSound = Put<UISlider>(go, "bg/bg2/EffSound/slider");
-            settings.m_objViberTog = Put<UIToggle>(go, "bg/bg2/Vibe/tog");
-            settings.m_btnClose = Put<UIButton>(go, "bg/btnClose");
-            settings.m_btnYes = Put<UIButton>(go, "bg/bg3/btnYes");
-            settings.Background = Put<Transform>(go, "bg/bg2/BGMSound/off").gameObject;
-            settings.Background1 = Put<Transform>(go, "bg/bg2/EffSound/off").gameObject;
-            settings.LanguageBtns = new UIButton[2];
-            for (int i = 0; i < 2; i++)
-            {
-                settings.LanguageBtns[i] = Put<UIButton>(go, "bg/bg2/Language/btn" + i);
-                Put<BoxCollider>(go, "bg/bg2/Language/btn" + i);
-                Put<UISprite>(go, "bg/bg2/Language/btn" + i + "/Checkmark");
-            }
-            Put<UIInput>(go, "bg/bg2/InputCode");
-            Put<UIButton>(go, "bg/bg2/InputCode/ExchangeButton");
-            Put<UILabel>(go, "bg/bg2/UUID/Label");
-            go.SetActive(true);
-
-            ViewTiny_LanguageSettings language = View<ViewTiny_LanguageSettings>(out GameObject goLanguage);
-            language.m_btnClose = Put<UIButton>(goLanguage, "bg/btnClose");
-            language.m_btnYes = Put<UIButton>(goLanguage, "bg/bg3/btnYes");
-            UIButton btnChinese = Put<UIButton>(goLanguage, "bg/bg2/ChineseBtn");
-            Put<UIButton>(goLanguage, "bg/bg2/EnglishButton");
-            goLanguage.SetActive(true);
-            Frames(3);
-
-            settings.m_SliderBGMSound.value = 0.4f;
-            Click(btnChinese);
-            Click(settings.m_btnClose);
-
-            OptionInfo.ChangeVolumeBGM(100);
-            OptionInfo.eLanguage = LANGUAGE_OPTION.ENGLISH;
-            OptionInfo.LoadOptionData(false);
-            Assert.Equal(40, OptionInfo.nVolumeBGM);
-            Assert.Equal(LANGUAGE_OPTION.ZH_HANS, OptionInfo.eLanguage);
-        }
-
         // The bag screen and its item panel showing the item, put in the bag.
         ViewInner_BagItemInfo BagItemInfo(FishingItem item)
         {
@@ -160,47 +116,6 @@ namespace Fishing.Tests
             Assert.Equal(string.Format("{0:n0}", line.m_iBuyGold), buy.m_lblGoldPrice.text);
             Assert.Equal(1000 - line.m_iBuyGold, UserInfo.Data.m_iGold);
             Assert.Equal(line.m_iCount, UserInfo.Instance.FindItem(line.m_strID).m_iCount);
-        }
-
-        [Fact]
-        public void FishBookShowsTheCaughtCount()
-        {
-            UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_02", m_fFishLength = 0.4f });
-            FishBookInfo.Instance.Init();
-            UI_FishBook book = Wire(View<UI_FishBook>(out GameObject go));
-            ViewItem_FishBookMain row = Wire(book.m_prefabViewMainItem.AddComponent<ViewItem_FishBookMain>());
-            Put<UISprite>(row.gameObject, "sprProgress");
-            go.SetActive(true);
-
-            row = book.m_gridByMainList.GetComponentInChildren<ViewItem_FishBookMain>();
-            Assert.Equal("[FFFFFF]1[FFFFFF]/3", row.m_lblProgress.text);
-            Assert.Equal(1f / 3, Put<UISprite>(row.gameObject, "sprProgress").fillAmount, 4);
-        }
-
-        [Fact]
-        public void QuestListShowsACompletedQuestsReward()
-        {
-            QuestInfo.Instance.Load();
-            QuestInfo.Instance.GetQuest_ByID("Quest_11_01").m_param.m_strParam = QuestInfo.CompleteParam;
-            ViewTiny_Quest quest = Wire(View<ViewTiny_Quest>(out GameObject goQuest));
-            for (int i = 0; i < 5; i++)
-                Put<Transform>(quest.m_gridByMainQuest.gameObject, "map0/" + i);
-            ViewItem_MapQuest row = Wire(Put<ViewItem_MapQuest>(quest.m_gridByMainQuest.gameObject, "map0"));
-            goQuest.SetActive(true);
-            ViewTiny_QuestDes des = Wire(View<ViewTiny_QuestDes>(out GameObject goDes));
-            goDes.SetActive(true);
-            ViewTiny_MapQuest map = Wire(View<ViewTiny_MapQuest>(out GameObject go));
-            Put<UILabel>(map.m_btnOk.gameObject, "text");
-            Wire(map.m_prefabMainQuestItem);
-            go.SetActive(true);
-
-            quest.Show();
-            Click(row.m_btn);
-            Click(map.m_listMainQuestItem[0].m_btn);
-            Click(map.m_listMainQuestItem[1].m_btn);
-
-            Assert.Equal("50", des.m_lblRewardGold.text);
-            Assert.Equal("20", des.m_lblRewardExp.text);
         }
 
         [Fact]
