@@ -35,6 +35,13 @@ public class GameData : BaseGameData
 		s_listGacha = Table(root, "GachaData", v => new GachaData(v));
 		ListFishBook = Table(root, "FishBookData", v => new FishBookData(v));
 		ListReqCode = Table(root, "ItemReqCodeData", v => new ItemReqCodeData(v));
+		EnergyShopInfo.InstanceList = Table(root, "EnergyShopInfo", v => new EnergyShopInfo { Order = v["Order"].asInt(), ItemID = v["ItemID"].asString(), AddEnergy = v["AddEnergy"].asInt(), CashPrice = v["CashPrice"].asInt() });
+		LiveShopItemPriceInfo.InstanceList.Clear();
+		foreach (LiveShopItemPriceInfo p in Table(root, "LiveShopItemPriceInfo", v => new LiveShopItemPriceInfo { ItemID = v["ItemID"].asString(), CashPrice = v["CashPrice"].asInt(), GoldPrice = v["GoldPrice"].asInt(), Count = v["Count"].asInt() }))
+			LiveShopItemPriceInfo.InstanceList[p.ItemID] = p;
+		UserInfo.MapLevelReward.Clear();
+		foreach (LevelUpRewardData r in Table(root, "LevelUpRewardData", v => new LevelUpRewardData { level = v["level"].asInt(), title = v["title"].asString(), desc = v["desc"].asString() }))
+			UserInfo.MapLevelReward[r.level] = r;
 
 		// Second pass, fish before the map fish that look them up.
 		ListFish.ForEach(GameDataLoadSecond.Proc);

@@ -189,10 +189,16 @@ public class InGameProc
 
 	/// <summary>
 	/// The pointer's angle at the hit judges the cast; the lure flies the further the better the
-	/// cast, and the fish for it is asked for at once.
+	/// cast, and the fish for it is asked for at once. The cast spends the map's casting energy; when
+	/// short it is refused and the energy offer shown.
 	/// </summary>
 	private void Cast()
 	{
+		if (!Singleton<MsgManager>.Instance.AddEnergy(DataEyeSDK.CastingRod, -MapInfo.currentMap.m_iRequiresCastingEnergy))
+		{
+			Singleton<UIBuyManager>.Instance.ShowChargeUI(BuyType.Energy, DataEyeSDK.CastingRod);
+			return;
+		}
 		CastingResultData.SetResult(m_CastingPointer.GetCurTimeRotate());
 		FishingManager.eFishingState = FISHING_STATE.Waiting;
 		if (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonCasting)

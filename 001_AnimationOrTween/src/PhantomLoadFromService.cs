@@ -52,7 +52,7 @@ public class PhantomLoadFromService
             Singleton<MsgManager>.Instance.AddGold(DataEyeSDK.BuyTicket, -iGold);
 
             //设置本地,扣除地点.
-            UserInfo.Instance.AppendEvent(req.m_strItemID, _UnityUtil.GetLeftTimeDateStr(0));
+            UserInfo.Instance.AppendFirstEnter(req.m_strItemID);
         }
         //钻石刷新一个日常
         else if ("REFRESH_DAILYQUEST" == res.m_strAction)

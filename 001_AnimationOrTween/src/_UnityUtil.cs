@@ -7,10 +7,10 @@ public static class _UnityUtil
 {
     public static readonly DateTime DefaultDate = new DateTime(1970, 1, 1);
 
-    /// <summary>Today as "yyyyMMdd".</summary>
+    /// <summary>Now, in the form DateTime.TryParse reads.</summary>
     public static string GetDate8Now()
     {
-        return DateTime.Now.ToString("yyyyMMdd");
+        return GetLeftTimeDateStr(0);
     }
 
     /// <summary>The time the given seconds from now, as "yyyy-MM-dd HH:mm:ss".</summary>

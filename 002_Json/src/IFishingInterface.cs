@@ -886,12 +886,13 @@ public enum PayType
     /// </summary>
     Max,
     None, PayType_Com01, PayType_Com04, PayType_FirstTime, PayType_GunLan_3, PayType_GunLan_4, PayType_GunLan_5,
-    PayType_Pubushuicao, PayType_Timelimit_Sale1, PayType_Timelimit_Sale2, PayType_Timelimit_Sale3, PayType_Timelimit_Sale4,
-    Aquarium, Stage, _ItemCode1, _ReqAlva, _ReqBestoJogik, _ReqHsLife, _ReqKanaize, _ReqStarCraft,
-    // gift bags: NewUser up to GiftBagCount, the time-limited ones from ThreeDayTime to OnceTime
-    NewUser, FirstPlayerGift, FirstLevelPlayerGift, FirstChest, OneCentGift, SilverGiftTwenty, KingKeyGift, KingDomLevelReward,
+    PayType_Pubushuicao, Aquarium, Stage, _ItemCode1, _ReqAlva, _ReqBestoJogik, _ReqHsLife, _ReqKanaize, _ReqStarCraft,
+    // gift bags: NewUser (below every type, so the redeem codes' types 0 to 4 and _Req* are gift bags too) up to
+    // GiftBagCount, the time-limited ones from ThreeDayTime to OnceTime
+    FirstPlayerGift, FirstLevelPlayerGift, FirstChest, OneCentGift, SilverGiftTwenty, KingKeyGift, KingDomLevelReward,
     HornedSuperUpgradeGift, HornedSuperUpgradeGiftRight, Gift_Type_IronRod, Gift_Type_BlueprintIron, Gift_Type_BlueprintFox,
-    Ticket_1Episode, ThreeDayTime, OnceTime, GiftBagCount,
+    Ticket_1Episode, ThreeDayTime, PayType_Timelimit_Sale1, PayType_Timelimit_Sale2, PayType_Timelimit_Sale3,
+    PayType_Timelimit_Sale4, OnceTime, GiftBagCount, NewUser = -1,
 }
 
 public enum PriceType

@@ -158,7 +158,7 @@ namespace Fishing.Tests
         {
             FishBookInfo.Instance.Init();
             // The gift chests shown on the map are prefabs, not here: the gifts are taken as bought.
-            foreach (PayType gift in new[] { PayType.OneCentGift, PayType.ThreeDayTime, PayType.OnceTime })
+            foreach (PayType gift in new[] { PayType.OneCentGift, PayType.ThreeDayTime, PayType.PayType_Timelimit_Sale1, PayType.PayType_Timelimit_Sale2, PayType.PayType_Timelimit_Sale3, PayType.PayType_Timelimit_Sale4, PayType.OnceTime })
                 UserInfo.GiftData.SetGiftBuy(gift);
             View<UI_Main>(out GameObject main);
             main.SetActive(true);

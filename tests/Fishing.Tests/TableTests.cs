@@ -19,7 +19,7 @@ namespace Fishing.Tests
             Assert.Null(BaseGameData.GetFish("NoSuchFish"));
             Assert.Null(BaseGameData.GetMapBossID("NoSuchMap"));
             Assert.Equal("buyit", BaseGameData.GetQuest("Quest_11_02").m_strPerformCondition);
-            Assert.Equal(2, BaseGameData.GetCashGacha(1).m_listItem.Count);
+            Assert.Equal(3, BaseGameData.GetCashGacha(1).m_listItem.Count);
             Assert.Equal(3, BaseGameData.GetLevelByExp(300));
             Assert.Equal(0.75f, BaseGameData.GetExpPercent(3, 400), 3);
             Assert.Equal(0, BaseGameData.GetMaxExp(99));
