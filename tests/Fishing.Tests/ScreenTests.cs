@@ -7,12 +7,13 @@ using static Fishing.Tests.Prefab;
 
 namespace Fishing.Tests
 {
-    // Each test builds the objects a screen looks up, as its prefab would, then fires its buttons.
-    public class ScreenTests : IDisposable
+    // Each test builds the objects a screen looks up, as its prefab would, then fires its buttons (the world map's
+    // test moves to the world map's tests).
+    public class HandBuiltScreenTests : IDisposable
     {
         readonly List<GameObject> m_views = new List<GameObject>();
 
-        public ScreenTests()
+        public HandBuiltScreenTests()
         {
             LoadTablesAndPlayer("screen");
             if (PreStart.Instance == null)
@@ -35,122 +36,9 @@ namespace Fishing.Tests
             return go.AddComponent<T>();
         }
 
-        static ViewInner_GoodsItem Goods(GameObject root, string path)
-        {
-            Put<UISprite>(root, path + "/sprLevel");
-            return Wire(Put<ViewInner_GoodsItem>(root, path));
-        }
-
         static void Click(Component button)
         {
             UICamera.Notify(button.gameObject, "OnClick", null);
-        }
-
-        static void Frames(int n)
-        {
-            for (int i = 0; i < n; i++)
-                Engine.RunFrame();
-        }
-
-        // The bag screen and its item panel showing the item, put in the bag.
-        ViewInner_BagItemInfo BagItemInfo(FishingItem item)
-        {
-            UserInfo.Instance.AddItem_Enhance(item);
-            View<UI_Bag>(out GameObject goBag);
-            goBag.SetActive(true);
-
-            ViewInner_BagItemInfo info = View<ViewInner_BagItemInfo>(out GameObject go);
-            info.m_goRodOptionParent = Put<Transform>(go, "bg/Attr").gameObject;
-            UIButton[] buttons = new UIButton[7];
-            for (int i = 0; i < buttons.Length; i++)
-            {
-                buttons[i] = Put<UIButton>(go, "bg/btn" + i);
-                Put<UILabel>(go, "bg/btn" + i + "/text");
-            }
-            info.m_btnBuyMore = buttons[0]; info.m_btnSell = buttons[1]; info.m_btnBuyCash = buttons[2]; info.m_btnBuyGold = buttons[3];
-            info.m_btnEquipIt = buttons[4]; info.m_btnEquipYet = buttons[5]; info.m_btnGoChest = buttons[6];
-            go.SetActive(true);
-            info.m_data = ShopItemData.Create(item.m_strItemID);
-            info.m_data.UpdateMyItem(item);
-            return info;
-        }
-
-        [Fact]
-        public void BagItemPanelEquipsTheItem()
-        {
-            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
-            ViewInner_BagItemInfo info = BagItemInfo(rod);
-            info.m_btnEquipIt.gameObject.SetActive(true);
-            Click(info.m_btnEquipIt);
-
-            Assert.Equal(rod.m_nItemUID, UserInfo.Data.m_equipment.m_nRodUID);
-        }
-
-        [Fact]
-        public void BagItemPanelSellsTheItem()
-        {
-            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
-            ViewInner_BagItemInfo info = BagItemInfo(rod);
-            int iGold = UserInfo.Data.m_iGold;
-            info.m_btnSell.gameObject.SetActive(true);
-            Click(info.m_btnSell);
-
-            Assert.Equal(iGold + BaseGameData.GetItemRod("Rod_02").m_iSellGold, UserInfo.Data.m_iGold);
-            Assert.Null(UserInfo.Instance.GetItem(rod.m_nItemUID));
-        }
-
-        [Fact]
-        public void ShopBuyPopupBuysWithGold()
-        {
-            View<UI_Bag>(out GameObject goBag);
-            goBag.SetActive(true);
-            ViewTiny_ShopBuy buy = Wire(View<ViewTiny_ShopBuy>(out GameObject go));
-            Goods(go, "GoodsItem");
-            go.SetActive(true);
-            ItemLineData line = BaseGameData.GetItemLine("FishLine_02");
-            UserInfo.Data.m_iGold = 1000;
-
-            EventManager.Notify(UIEVENT.OnBagDetailEvent.ToString(), new object[] { UI_Bag.BagDetailEvent.BuyMore, ShopItemData.Create(line.m_strID) });
-            Click(buy.m_btnBuyGold);
-
-            Assert.Equal(string.Format("{0:n0}", line.m_iBuyGold), buy.m_lblGoldPrice.text);
-            Assert.Equal(1000 - line.m_iBuyGold, UserInfo.Data.m_iGold);
-            Assert.Equal(line.m_iCount, UserInfo.Instance.FindItem(line.m_strID).m_iCount);
-        }
-
-        [Fact]
-        public void TreasureChestPullsOnceForAKey()
-        {
-            QuestInfo.Instance.Load();
-            View<ViewGrayBg>(out GameObject gray);
-            gray.SetActive(true);
-            ViewTiny_ItemDetail detail = Wire(View<ViewTiny_ItemDetail>(out GameObject goDetail));
-            detail.m_prefabItemInfo.m_lblModeArr2 = new UILabel[6];
-            Wire(detail.m_prefabItemInfo);
-            Goods(detail.m_prefabItemInfo.gameObject, "GoodsItem");
-            Put<UIButton>(detail.m_prefabItemInfo.gameObject, "btnClose");
-            Put<UILabel>(detail.m_prefabItemInfo.gameObject, "textTitle");
-            goDetail.SetActive(true);
-            ViewTiny_TreasureChest chest = Wire(View<ViewTiny_TreasureChest>(out GameObject go));
-            Put<UILabel>(go, "Top/lblBoxTitle");
-            Put<UIPanel>(go, "ClipPanel");
-            foreach (GameObject box in chest.m_arrGoBoxModel)
-                box.AddComponent<Animation>();
-            foreach (GameObject box in chest.m_arrGoBoxBtn)
-                box.AddComponent<UIEventListener>();
-            Put<UISprite>(chest.m_goKeyBtnType_NotKing, "bg");
-            Put<UILabel>(chest.m_goBaseItem, "lblItemName");
-            Put<UILabel>(Goods(chest.m_goBaseItem, "IconParent/GoodsItem").gameObject, "lblNum");
-            go.SetActive(true);
-
-            UICamera.Notify(chest.m_arrGoBoxBtn[(int)ChestType.Copper], "OnClick", null);
-            Frames(30);
-            UserInfo.Data.m_iBoxKey_Copper = 1;
-            Click(chest.m_btnLucky);
-
-            Assert.Equal(0, UserInfo.Data.m_iBoxKey_Copper);
-            Assert.Equal("X0", chest.m_arrLblKeyCount[2].text);
-            Assert.True(UserInfo.Instance.FindItem("Stosh_02") != null ^ UserInfo.Data.m_iGold > 0);
         }
 
         [Fact]
@@ -191,6 +79,88 @@ namespace Fishing.Tests
             Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
             Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
             Assert.False(UISceneManager.IsInGame);
+        }
+    }
+
+    // The bag, shop and chest screens in a started game, opened through their loaders and tapped as a player would.
+    public class ScreenTests : IDisposable
+    {
+        readonly Game m_game = new Game();
+
+        public void Dispose() => m_game.Dispose();
+
+        // A button of the bottom bar, shown as the main screen shows it, tapped.
+        static void TapBar(Func<View_BarBottom, UIButton> button)
+        {
+            View_BarBottom.Instance.In();
+            Scenes.Tap(button(View_BarBottom.Instance).gameObject);
+        }
+
+        // The bag opened from the bottom bar, showing the item's panel as it shows a row's.
+        static ViewInner_BagItemInfo BagItemPanel(FishingItem item)
+        {
+            UserInfo.Instance.AddItem_Enhance(item);
+            TapBar(bar => bar.m_btnBag);
+            ViewInner_BagItemInfo info = ViewInner_BagItemInfo.Instance;
+            info.m_data = ShopItemData.Create(item.m_strItemID);
+            info.m_data.UpdateMyItem(item);
+            info.m_viewType = BagViewType.Bag;
+            info._In();
+            Scenes.Wait(0.5f);
+            return info;
+        }
+
+        [Fact]
+        public void BagItemPanelEquipsTheItem()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
+            Scenes.Tap(BagItemPanel(rod).m_btnEquipIt.gameObject);
+
+            Assert.Equal(rod.m_nItemUID, UserInfo.Data.m_equipment.m_nRodUID);
+        }
+
+        [Fact]
+        public void BagItemPanelSellsTheItem()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
+            ViewInner_BagItemInfo info = BagItemPanel(rod);
+            int iGold = UserInfo.Data.m_iGold;
+            Scenes.Tap(info.m_btnSell.gameObject);
+
+            Assert.Equal(iGold + BaseGameData.GetItemRod("Rod_02").m_iSellGold, UserInfo.Data.m_iGold);
+            Assert.Null(UserInfo.Instance.GetItem(rod.m_nItemUID));
+        }
+
+        [Fact]
+        public void ShopBuyPopupBuysWithGold()
+        {
+            ItemLineData line = BaseGameData.GetItemLine("FishLine_02");
+            FishingItem owned = new FishingItem { m_strItemID = line.m_strID, m_iCount = 1, m_strAttr = string.Empty };
+            ViewInner_BagItemInfo info = BagItemPanel(owned);
+            UserInfo.Data.m_iGold = 1000;
+            Scenes.Tap(info.m_btnBuyMore.gameObject);
+            ViewTiny_ShopBuy buy = (ViewTiny_ShopBuy)IView_Tiny.InstantiateIt("ViewTiny_ShopBuy");
+            Scenes.Tap(buy.m_btnBuyGold.gameObject);
+
+            Assert.Equal(string.Format("{0:n0}", line.m_iBuyGold), buy.m_lblGoldPrice.text);
+            Assert.Equal(1000 - line.m_iBuyGold, UserInfo.Data.m_iGold);
+            Assert.Equal(1 + line.m_iCount, UserInfo.Instance.FindItem(line.m_strID).m_iCount);
+        }
+
+        [Fact]
+        public void TreasureChestPullsOnceForAKey()
+        {
+            TapBar(bar => bar.m_btnChest);
+            ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
+            Scenes.Wait(1f);
+            Scenes.Tap(chest.m_arrGoBoxBtn[(int)ChestType.Copper]);
+            Scenes.Wait(1f);
+            UserInfo.Data.m_iBoxKey_Copper = 1;
+            Scenes.Tap(chest.m_btnLucky.gameObject);
+
+            Assert.Equal(0, UserInfo.Data.m_iBoxKey_Copper);
+            Assert.Equal("X0", chest.m_arrLblKeyCount[2].text);
+            Assert.True(UserInfo.Instance.FindItem("Stosh_02") != null ^ UserInfo.Data.m_iGold > 0);
         }
     }
 }

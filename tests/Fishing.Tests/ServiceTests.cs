@@ -1,17 +1,14 @@
+using System;
 using UnityEngine;
 using Xunit;
 
 namespace Fishing.Tests
 {
-    public class ServiceTests
+    public class ServiceTests : IDisposable
     {
-        public ServiceTests()
-        {
-            Prefab.LoadTablesAndPlayer("service");
-            UserInfo.m_AquaData.LoadLocalDevice();
-            new GameObject("dataEye").AddComponent<DataEyeSDK>();
-            Singleton<MsgManager>.Instance.Init();
-        }
+        readonly Game m_game = new Game();
+
+        public void Dispose() => m_game.Dispose();
 
         // As the shop screen sends it: the cash price, the item and its count.
         [Theory]
@@ -40,12 +37,9 @@ namespace Fishing.Tests
             EquipInfo.ResetAbility();
             FishingResFish fish = null;
             // One exp short of level 2, with the top bar up as in the game.
-            int iExp = UserInfo.Data.m_iExp = BaseGameData.GetMaxExp(1) - 1;
-            GameObject goBar = new GameObject("View_BarTop");
-            goBar.SetActive(false);
-            Prefab.Wire(goBar.AddComponent<View_BarTop>());
-            goBar.SetActive(true);
-            Engine.RunFrame(1f);
+            int iExp = UserInfo.Data.m_iExp = BaseGameData.GetMaxExp(1) - 1, iGold0 = UserInfo.Data.m_iGold;
+            View_BarTop.Instance.In();
+            Scenes.Frame(1f);
 
             Singleton<MsgManager>.Instance.RequestFish(r => fish = r);
             Singleton<MsgManager>.Instance.AddExp(fish.m_iRewardExp);
@@ -53,12 +47,11 @@ namespace Fishing.Tests
             PhantomOfService.Instance.SendRequest(new FishingReqFishReward { m_strFishID = fish.m_strFishID, m_fFishLength = fish.m_fFishLength }, r => Assert.False(r.IsReturnFail));
 
             for (int i = 0; i < 5; i++)
-                Engine.RunFrame(1f);
-            UnityEngine.Object.DestroyImmediate(goBar);
+                Scenes.Frame(1f);
 
             int iGold = Mathf.RoundToInt(BaseGameData.GetFish(fish.m_strFishID).m_fGold * (fish.m_iFishGrade + 1));
             Assert.Same(fish, UserInfo.LastFishRes);
-            Assert.Equal(iGold, UserInfo.Data.m_iGold);
+            Assert.Equal(iGold0 + iGold, UserInfo.Data.m_iGold);
             Assert.Equal(iExp + iGold, UserInfo.Data.m_iExp);
             Assert.Equal(2, UserInfo.Data.m_iLevel);
             Assert.Equal(fish.m_fFishLength, UserInfo.Instance.GetMyBestFish(fish.m_strFishID));
