@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The in-game scene: the rod, lure, weather, sound, main camera and particle objects, and the per-frame drive of
-/// InGameProc, which stops while IsInGamePause is set. Instance is set only while the scene is up.
+/// The in-game scene: the rod, lure, weather, sound, main camera and particle objects, the start of the session and
+/// the per-frame drive of InGameProc, which stops while IsInGamePause is set. Instance is set only while the scene is up.
 /// </summary>
 public class SceneMgr_InGame : MonoBehaviour
 {
@@ -17,16 +17,35 @@ public class SceneMgr_InGame : MonoBehaviour
 		Instance = this;
 		gameObject.AddComponent<ParticleEffManager>();
 		InGameProc proc = Singleton<InGameProc>.Instance;
-		proc.m_RodObject = UI_InGame.Part<RodObject>(transform, "Rod");
-		proc.m_LureObject = UI_InGame.Part<LureObject>(transform, "Lure");
-		proc.m_WeatherObject = UI_InGame.Part<WeatherObject>(transform, "Weather");
-		proc.m_SoundObject = UI_InGame.Part<SoundObject>(transform, "Sound");
-		UI_InGame.Part<Camera>(transform, "Main Camera").gameObject.tag = "MainCamera";
-		UI_InGame.Part<MainCamObject>(transform, "Main Camera");
+		proc.m_RodObject = Part<RodObject>("Rod");
+		proc.m_LureObject = Part<LureObject>("Lure");
+		proc.m_WeatherObject = Part<WeatherObject>("Weather");
+		proc.m_SoundObject = Part<SoundObject>("Sound");
+		GameObject goCam = Part<Camera>("Main Camera").gameObject;
+		goCam.tag = "MainCamera";
+		goCam.AddComponent<MainCamObject>();
 		proc.m_SoundObject.Init(SCENE_PROC.SCENE_INGAME, (bool bResult) =>
 		{
 			proc.PlayAmbientSound();
 		});
+	}
+
+	/// <summary>
+	/// A new object of the scene named strName, with its T.
+	/// </summary>
+	T Part<T>(string strName) where T : Component
+	{
+		GameObject go = new GameObject(strName);
+		go.transform.parent = transform;
+		return go.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// The session starts once the scene and the in-game panels have started.
+	/// </summary>
+	void Start()
+	{
+		Singleton<InGameProc>.Instance.Init();
 	}
 
 	void Update()

@@ -16,7 +16,6 @@ public class ViewInGame_FishingInfo : MonoBehaviour
 
 	void Awake()
 	{
-		m_sprFishState = UI_InGame.Part<UISprite>(transform, "sprFishState");
 		m_vPos = transform.localPosition;
 	}
 

@@ -18,9 +18,6 @@ public class ViewInGame_MainCtrl : MonoBehaviour
 
 	void Awake()
 	{
-		m_tmReelButton = UI_InGame.Part<Transform>(transform, "ReelButton");
-		m_tmCastPointer = UI_InGame.Part<Transform>(transform, "CastPointer");
-		m_goReelEffect = UI_InGame.Part<Transform>(m_tmReelButton, "ReelEffect").gameObject;
 		m_vReelBtnPos = m_tmReelButton.localPosition;
 	}
 

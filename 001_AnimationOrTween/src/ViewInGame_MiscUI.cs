@@ -7,11 +7,6 @@ public class ViewInGame_MiscUI : MonoBehaviour
 {
 	public GameObject m_goPowerZone;
 
-	void Awake()
-	{
-		m_goPowerZone = UI_InGame.Part<Transform>(transform, "PowerZone").gameObject;
-	}
-
 	public void SetPowerZoneAniState(POWERZONE_ANI_STATE eState)
 	{
 		m_goPowerZone.SetActive(eState == POWERZONE_ANI_STATE.PowerZone);

@@ -19,8 +19,6 @@ public class ViewInGame_TensionCtrl : MonoBehaviour
 
 	void Awake()
 	{
-		m_barTension = UI_InGame.Part<UISlider>(transform, "barTension");
-		m_sprStunGauge = UI_InGame.Part<UISprite>(transform, "sprStunGauge");
 		m_vPos = transform.localPosition;
 	}
 

@@ -9,13 +9,6 @@ public class ViewInGame_TensionWarning : MonoBehaviour
 	public GameObject m_goLow;
 	public GameObject m_goSmallArrow;
 
-	void Awake()
-	{
-		m_goHigh = UI_InGame.Part<Transform>(transform, "High").gameObject;
-		m_goLow = UI_InGame.Part<Transform>(transform, "Low").gameObject;
-		m_goSmallArrow = UI_InGame.Part<Transform>(transform, "SmallArrow").gameObject;
-	}
-
 	public void SetTensionWarningState(TENSION_WARNING_STATE eState)
 	{
 		m_goHigh.SetActive(eState == TENSION_WARNING_STATE.HIGH);

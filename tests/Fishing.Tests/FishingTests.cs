@@ -1,58 +1,43 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
-using static Fishing.Tests.Prefab;
 
 namespace Fishing.Tests
 {
-    // Each test builds the in-game view as its prefab would, then plays through InGameProc frame by frame.
+    // Each test starts the game, past its lessons, and enters a fishing spot through the scene loader, then plays
+    // through InGameProc frame by frame.
     public class FishingTests : IDisposable
     {
+        readonly Game m_game = new Game();
         readonly InGameProc m_proc = Singleton<InGameProc>.Instance;
-        readonly GameObject m_goUI;
-        readonly GameObject m_goPreStart = new GameObject("preStart");
-        readonly ViewInGame_Success m_success;
 
         public FishingTests()
         {
-            LoadTablesAndPlayer("fishing");
-            // A start-up object that stays asleep, so no start-up runs under the test.
-            m_goPreStart.SetActive(false);
-            typeof(PreStart).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, m_goPreStart.AddComponent<PreStart>());
-            DataEyeSDK.Instance = m_goPreStart.AddComponent<DataEyeSDK>();
-            Singleton<MsgManager>.Instance.Init();
-            FishBookInfo.Instance.Init();
-            OptionInfo.m_bSFX = false;
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEnd;
             UserInfo.m_bBreakLineNoti = true;
-            WorldMapData.nSelMapPage = 1;
-
-            m_goUI = new GameObject("UI_InGame");
-            m_goUI.SetActive(false);
-            m_goUI.AddComponent<UI_InGame>();
-            m_success = Put<ViewInGame_Success>(m_goUI, "ViewInGame_Success");
-            Put<Transform>(m_success.gameObject, "m_goDropItemCollider/gray");
-            Put<UILabel>(m_success.gameObject, "m_btnShare/Label");
-            Put<UILabel>(m_success.gameObject, "View_InGameSuccessNew/GamemainData/SpriteAward/LabelAward");
-            Wire(m_success);
-            ViewTiny_Dialog dialog = Put<ViewTiny_Dialog>(m_goUI, "ViewTiny_Dialog");
-            Put<UISprite>(dialog.gameObject, "m_sprBlackBg");
-            Put<UISprite>(dialog.gameObject, "m_panelTypeFloat/bg/bg/float_sprNpcFace");
-            Put<UILabel>(dialog.gameObject, "m_panelTypeFloat/bg/float_lblContent");
-            Wire(dialog);
-            Wire(Put<View_BarTop>(m_goUI, "View_BarTop"));
-            m_goUI.SetActive(true);
-            new GameObject("SceneMgr_InGame").AddComponent<SceneMgr_InGame>();
-            m_proc.InitNpcDialog();
+            OptionInfo.m_bSFX = false;
         }
 
         public void Dispose()
         {
             UICamera.currentTouch.pressed = null;
-            UnityEngine.Object.DestroyImmediate(m_goUI);
-            UnityEngine.Object.DestroyImmediate(SceneMgr_InGame.Instance.gameObject);
-            UnityEngine.Object.DestroyImmediate(m_goPreStart);
+            m_game.Dispose();
+        }
+
+        // Enters the first spot and taps through its first-visit dialog until the casting starts.
+        void EnterSpot()
+        {
+            WorldMapData.nSelMapPage = 0;
+            WorldMapData.nSelLocIndex = 0;
+            WhiteCat.MapInfo.m_strMapID = WorldMapData.GetMapName();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
+            Scenes.Frame();
+            for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.CASTING; i++)
+            {
+                Scenes.Tap(m_proc.m_npcDialog.m_sprBlackBg.gameObject);
+                Scenes.Wait(0.5f);
+            }
+            Assert.Equal(FISHING_STATE.CASTING, FishingManager.eFishingState);
         }
 
         void Press(bool bDown)
@@ -63,7 +48,7 @@ namespace Fishing.Tests
         static void Frames(int n, float dt)
         {
             for (int i = 0; i < n; i++)
-                Engine.RunFrame(dt);
+                Scenes.Frame(dt);
         }
 
         // Hits the casting pointer after fTime seconds of swing.
@@ -78,6 +63,7 @@ namespace Fishing.Tests
 
         void CastUntilBraking()
         {
+            EnterSpot();
             Cast(0.5f);
             for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.BRAKING; i++)
                 Frames(1, 0.1f);
@@ -87,6 +73,7 @@ namespace Fishing.Tests
         [Fact]
         public void CastResultFollowsPointerTime()
         {
+            EnterSpot();
             Cast(0.5f);
             Assert.True(CastingResultData.bPerfect);
             Assert.Equal(FISHING_STATE.Waiting, FishingManager.eFishingState);
@@ -139,30 +126,45 @@ namespace Fishing.Tests
             Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
 
             int iCatch = UserInfo.PlayData.m_iCatchCount;
-            UICamera.Notify(m_success.m_btnSell.gameObject, "OnClick", null);
-            Frames(5, 0.1f);
+            Scenes.Wait(1f);
+            Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
+            Scenes.Wait(1f);
             Assert.Equal(iCatch + 1, UserInfo.PlayData.m_iCatchCount);
         }
 
-        // Entering a spot on the world map brings in the in-game scene (here the view built above, as from its prefab), which starts fishing.
+        // The world map's spot popup enters the in-game scene, which starts fishing.
         [Fact]
         public void WorldMapEntryStartsFishing()
         {
-            UnityEngine.Object.DestroyImmediate(SceneMgr_InGame.Instance.gameObject);
-            FishingManager.eFishingState = FISHING_STATE.Init;
-            WhiteCat.MapInfo.m_strMapID = "BattleFront_11";
-            GameObject goMap = new GameObject("UI_WorldMap");
-            goMap.SetActive(false);
-            typeof(UI_WorldMap).GetMethod("DelegateWorldmapJudge", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(goMap.AddComponent<UI_WorldMap>(), new object[] { goMap.AddComponent<ViewTiny_WorldMapInfo>(), true });
-            UnityEngine.Object.DestroyImmediate(goMap);
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Frame();
+            UI_WorldMap map = UI_WorldMap.Instance;
+            Scenes.Tap(map.m_stageArr[0]);
+            Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
+            Scenes.Frame();
             Assert.True(UISceneManager.IsInGame);
+            Assert.Equal("BattleFront_11", WhiteCat.MapInfo.currentMap.m_strID);
             Assert.Equal(FISHING_STATE.READY_00, FishingManager.eFishingState);
+        }
+
+        [Fact]
+        public void WorldMapRefusesAMapAboveThePlayersLevel()
+        {
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Frame();
+            UI_WorldMap map = UI_WorldMap.Instance;
+            Scenes.Tap(map.m_stageArr[1]);
+            Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
+
+            Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
+            Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
+            Assert.False(UISceneManager.IsInGame);
         }
 
         [Fact]
         public void CastingLessonIsCompletedAndSavedByTheCast()
         {
+            EnterSpot();
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonCasting;
             UserInfo.eCurrLesson_InGameCasting = UserInfo.LessonInGameCasting.Casting;
             Cast(0.5f);

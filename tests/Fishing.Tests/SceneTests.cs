@@ -115,105 +115,70 @@ namespace Fishing.Tests
         [Fact]
         public void MainCameraLooksDownOnACastAndRetryResetsIt()
         {
-            // Other tests' leftovers go first.
-            for (GameObject old; (old = GameObject.FindWithTag("MainCamera")) != null;) UnityEngine.Object.DestroyImmediate(old);
-            GameObject goScene = new GameObject("SceneMgr_InGame");
-            goScene.transform.parent = m_go.transform;
-            goScene.AddComponent<SceneMgr_InGame>().IsInGamePause = true;
-            Engine.RunFrame();
-            MainCamObject cam = goScene.GetComponentInChildren<MainCamObject>();
-            Camera main = Camera.main;
-            Assert.Same(cam.GetComponent<Camera>(), main);
-            Assert.Same(cam.GetRenderTexture(), main.targetTexture);
-            Assert.Equal(new[] { Screen.width, Screen.height, 256 }, new[] { main.targetTexture.width, main.targetTexture.height, cam.GetRenderTexture2nd().height });
+            using (new Game())
+            {
+                // Other tests' leftovers go first.
+                for (GameObject old; (old = GameObject.FindWithTag("MainCamera")) != null;) UnityEngine.Object.DestroyImmediate(old);
+                WhiteCat.MapInfo.m_strMapID = "BattleFront_11";
+                UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
+                SceneMgr_InGame.Instance.IsInGamePause = true;
+                Scenes.Frame();
+                MainCamObject cam = SceneMgr_InGame.Instance.GetComponentInChildren<MainCamObject>();
+                Camera main = Camera.main;
+                Assert.Same(cam.GetComponent<Camera>(), main);
+                Assert.Same(cam.GetRenderTexture(), main.targetTexture);
+                Assert.Equal(new[] { Screen.width, Screen.height, 256 }, new[] { main.targetTexture.width, main.targetTexture.height, cam.GetRenderTexture2nd().height });
 
-            cam.transform.eulerAngles = new Vector3(10f, 0f, 0f);
-            cam.SetCamState(MAIN_CAM_STATE.CastLookDown);
-            for (int i = 0; i < 40; i++) Engine.RunFrame(0.1f);
-            Assert.Equal(30f, cam.transform.eulerAngles.x, 0.5f);
-            Assert.Equal(37f, main.fieldOfView, 0.1f);
+                cam.transform.eulerAngles = new Vector3(10f, 0f, 0f);
+                cam.SetCamState(MAIN_CAM_STATE.CastLookDown);
+                for (int i = 0; i < 40; i++) Scenes.Frame(0.1f);
+                Assert.Equal(30f, cam.transform.eulerAngles.x, 0.5f);
+                Assert.Equal(37f, main.fieldOfView, 0.1f);
 
-            cam.SetCamState(MAIN_CAM_STATE.Retry);
-            Engine.RunFrame();
-            Engine.RunFrame();
-            Assert.Equal(MAIN_CAM_STATE.Idle, cam.GetCamState());
-            Assert.Equal(60f, main.fieldOfView);
-            Assert.Equal(MapEnvData.vMainCamInitPos, cam.transform.position);
+                cam.SetCamState(MAIN_CAM_STATE.Retry);
+                Scenes.Frame();
+                Scenes.Frame();
+                Assert.Equal(MAIN_CAM_STATE.Idle, cam.GetCamState());
+                Assert.Equal(60f, main.fieldOfView);
+                Assert.Equal(MapEnvData.vMainCamInitPos, cam.transform.position);
+            }
         }
 
+        // Start-up loads the sound, which follows the options, and the fish book.
         [Fact]
-        public void SoundManagerFollowsOptions()
+        public void StartUpLoadsTheSoundAndTheFishBookAndSoundFollowsOptions()
         {
-            m_go.SetActive(false);
-            FieldInfo instance = typeof(PreStart).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-            object before = instance.GetValue(null);
-            instance.SetValue(null, m_go.AddComponent<PreStart>());
-            // Other tests' leftovers go first.
-            for (GameObject old; (old = GameObject.Find("SoundForUI")) != null;) UnityEngine.Object.DestroyImmediate(old);
-            SoundManager manager = SoundManager.Instance;
-            try
+            using (new Game())
             {
-                // Parented under the inactive start object, it is moved out so that its loads run.
-                manager.transform.parent = null;
-                manager.LoadSound();
-                for (int i = 0; i < 4; i++) Engine.RunFrame();
+                SoundManager manager = SoundManager.Instance;
+                for (int i = 0; i < 100 && !manager.CheckSoundLoaded(); i++) Scenes.Frame();
                 Assert.True(manager.CheckSoundLoaded());
+                Assert.Equal(0, FishBookInfo.Instance.GetDataParam("BattleFront_11").m_iGotFishCount);
                 AudioSource[] sources = manager.GetComponents<AudioSource>();
                 AudioSource ui = sources[0], bgm = sources[1];
                 Assert.Equal("BackGround_Main", bgm.clip.name);
-
-                OptionInfo.ChangeVolumeBGMState(false);
-                OptionInfo.ChangeVolumeSFXState(false);
-                OptionInfo.ChangeVolumeBGM(70);
-                manager.PlayBGM();
-                Assert.True(bgm.isPlaying);
-                Assert.Equal(0f, bgm.volume);
-                Assert.Equal(0f, ui.volume);
-                OptionInfo.ChangeVolumeBGMState(true);
-                OptionInfo.ChangeVolumeSFXState(true);
-                OptionInfo.ChangeVolumeSFX(40);
-                Assert.Equal(0.7f, bgm.volume, 4);
-                Assert.Equal(0.4f, ui.volume, 4);
-            }
-            finally
-            {
-                OptionInfo.ChangeVolumeBGMState(true);
-                OptionInfo.ChangeVolumeSFXState(true);
-                OptionInfo.ChangeVolumeBGM(100);
-                OptionInfo.ChangeVolumeSFX(100);
-                UnityEngine.Object.DestroyImmediate(manager.gameObject);
-                instance.SetValue(null, before);
-            }
-        }
-
-        // The start scene as the start program builds it, in a fresh process: start-up loads the sound
-        // and the fish book.
-        [Fact]
-        public void StartUpLoadsTheSoundAndTheFishBook()
-        {
-            Application.persistentDataPath = m_dir;
-            typeof(FishBookInfo).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            typeof(_LocalizationData).GetField("isLoadCompleted", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            foreach (string name in new[] { "preStart", "SoundForUI" })
-                for (GameObject old; (old = GameObject.Find(name)) != null;) UnityEngine.Object.DestroyImmediate(old);
-            GameObject go = new GameObject("preStart");
-            go.SetActive(false);
-            Transform root = new GameObject("UI_Root", typeof(UIRoot)).transform;
-            root.parent = go.transform;
-            foreach (Type type in new[] { typeof(UI_BeginLoading), typeof(ViewTiny_Login), typeof(View_Loading) })
-                new GameObject(type.Name, type).transform.parent = root;
-            go.AddComponent<PreStart>().UIRoot = root;
-            go.SetActive(true);
-            for (int i = 0; i < 300 && !(UISceneManager.IsInMain && go.GetComponentsInChildren<AudioSource>().Length > 1); i++) Engine.RunFrame();
-            Prefab.EndScene();
-            try
-            {
-                Assert.Equal("BackGround_Main", go.GetComponentsInChildren<AudioSource>()[1].clip.name);
-                Assert.Equal(0, FishBookInfo.Instance.GetDataParam("BattleFront_11").m_iGotFishCount);
-            }
-            finally
-            {
-                UnityEngine.Object.DestroyImmediate(go);
+                try
+                {
+                    OptionInfo.ChangeVolumeBGMState(false);
+                    OptionInfo.ChangeVolumeSFXState(false);
+                    OptionInfo.ChangeVolumeBGM(70);
+                    manager.PlayBGM();
+                    Assert.True(bgm.isPlaying);
+                    Assert.Equal(0f, bgm.volume);
+                    Assert.Equal(0f, ui.volume);
+                    OptionInfo.ChangeVolumeBGMState(true);
+                    OptionInfo.ChangeVolumeSFXState(true);
+                    OptionInfo.ChangeVolumeSFX(40);
+                    Assert.Equal(0.7f, bgm.volume, 4);
+                    Assert.Equal(0.4f, ui.volume, 4);
+                }
+                finally
+                {
+                    OptionInfo.ChangeVolumeBGMState(true);
+                    OptionInfo.ChangeVolumeSFXState(true);
+                    OptionInfo.ChangeVolumeBGM(100);
+                    OptionInfo.ChangeVolumeSFX(100);
+                }
             }
         }
 

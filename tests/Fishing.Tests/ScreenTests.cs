@@ -1,87 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
-using static Fishing.Tests.Prefab;
 
 namespace Fishing.Tests
 {
-    // Each test builds the objects a screen looks up, as its prefab would, then fires its buttons (the world map's
-    // test moves to the world map's tests).
-    public class HandBuiltScreenTests : IDisposable
-    {
-        readonly List<GameObject> m_views = new List<GameObject>();
-
-        public HandBuiltScreenTests()
-        {
-            LoadTablesAndPlayer("screen");
-            if (PreStart.Instance == null)
-                new GameObject("preStart").AddComponent<PreStart>();
-        }
-
-        public void Dispose()
-        {
-            foreach (GameObject go in m_views)
-                UnityEngine.Object.DestroyImmediate(go);
-            EndScene();
-        }
-
-        // An inactive view object, so its Awake runs only once the test has wired it.
-        T View<T>(out GameObject go) where T : Component
-        {
-            go = new GameObject(typeof(T).Name);
-            m_views.Add(go);
-            go.SetActive(false);
-            return go.AddComponent<T>();
-        }
-
-        static void Click(Component button)
-        {
-            UICamera.Notify(button.gameObject, "OnClick", null);
-        }
-
-        [Fact]
-        public void WorldMapRefusesAMapAboveThePlayersLevel()
-        {
-            FishBookInfo.Instance.Init();
-            // The gift chests shown on the map are prefabs, not here: the gifts are taken as bought.
-            foreach (PayType gift in new[] { PayType.OneCentGift, PayType.ThreeDayTime, PayType.PayType_Timelimit_Sale1, PayType.PayType_Timelimit_Sale2, PayType.PayType_Timelimit_Sale3, PayType.PayType_Timelimit_Sale4, PayType.OnceTime })
-                UserInfo.GiftData.SetGiftBuy(gift);
-            View<UI_Main>(out GameObject main);
-            main.SetActive(true);
-            View_BarTop bar = Wire(View<View_BarTop>(out GameObject goBar));
-            Put<Transform>(goBar, "topBar/topBar");
-            Put<UISprite>(bar.m_btnBackOrPause.gameObject, "sprite");
-            goBar.SetActive(true);
-            UI_WorldMap map = View<UI_WorldMap>(out GameObject go);
-            map.m_mapList = new List<UISprite>();
-            map.m_stageArr = new GameObject[6];
-            for (int i = 0; i < 6; i++)
-            {
-                if (i % 3 == 0)
-                    map.m_mapList.Add(Put<UISprite>(go, "m_gridByMap/page" + i / 3));
-                map.m_stageArr[i] = Put<Transform>(map.m_mapList[i / 3].gameObject, "stage0" + (i % 3 + 1)).gameObject;
-            }
-            Wire(map);
-            Wire(map.m_viewWorldMapInfo);
-            Put<UILabel>(map.m_viewWorldMapInfo.gameObject, "LoadOver/lblTitle");
-            Put<UITexture>(map.m_viewWorldMapInfo.gameObject, "LoadOver/sprTitle");
-            Put<Transform>(go, "Container");
-            go.SetActive(true);
-
-            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
-            // Popups left open by other tests would hold the spot's popup back.
-            ((System.Collections.IList)typeof(TinyPanelMgr).GetField("s_list", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-            UICamera.Notify(map.m_stageArr[1], "OnClick", null);
-            Click(map.m_viewWorldMapInfo.m_btnEnter);
-
-            Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
-            Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
-            Assert.False(UISceneManager.IsInGame);
-        }
-    }
-
     // The bag, shop and chest screens in a started game, opened through their loaders and tapped as a player would.
     public class ScreenTests : IDisposable
     {
