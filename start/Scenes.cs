@@ -27,8 +27,9 @@ public static class Scenes
     public static void Frame(float dt = 1f / 30f)
     {
         string level = Application.loadedLevelName;
+        bool loading = Application.isLoadingLevel;
         Engine.RunFrame(dt);
-        if (Application.loadedLevelName != level)
+        if (loading || Application.loadedLevelName != level)
             Load(Application.loadedLevelName);
     }
 
@@ -49,9 +50,23 @@ public static class Scenes
         UICamera.Notify(go, "OnClick", null);
     }
 
-    // Builds the objects of a scene the code loads by name.
+    // Builds the objects of a scene the code loads by name. The tank scene (UnityScene.GoAquarium): its root
+    // AquaSceneManager, which leaving the tank destroys, holds the main camera that renders the fish (with the
+    // FishParentObj that a fish shown close up goes back to), the SubCamera that shows it close up, the tank's
+    // AquaUIManager and the close-up's iQuariumFishInfoCamera. Activated at the end, as a loaded scene wakes.
     static void Load(string level)
     {
+        if (level != "iQuariumV2Scene") return;
+        GameObject scene = new GameObject("AquaSceneManager");
+        scene.SetActive(false);
+        Transform camera = Child(scene.transform, "Main Camera", typeof(Camera), typeof(AquaRenderCamera));
+        camera.gameObject.tag = "MainCamera";
+        Child(camera, "FishParentObj");
+        Child(scene.transform, "SubCamera", typeof(Camera));
+        Child(scene.transform, "AquaUIManager", typeof(AquaUIManager));
+        Child(scene.transform, "iQuariumFishInfoCamera", typeof(iQuariumFishInfoCamera));
+        scene.AddComponent<AquaSceneManager>().m_AquaRenderCamera = camera.GetComponent<AquaRenderCamera>();
+        scene.SetActive(true);
     }
 
     static Transform Child(Transform parent, string name, params Type[] components)

@@ -40,6 +40,7 @@ public class UI_MoveToOtherAqua : IView_Tiny
 
     public void Show()
     {
+        In(Pose.Fast);
         m_listAquaID.Clear();
         foreach (FishingAquarium aqua in UserInfo.m_AquaData.m_listAquarium)
             if (aqua.m_strAquariumID != AquaCurData.m_strCurAquaID)
@@ -48,7 +49,6 @@ public class UI_MoveToOtherAqua : IView_Tiny
             EventDelegate.Set(go.GetComponent<UIButton>().onClick, delegate { Move(m_listAquaID[nIndex]); }));
         for (int i = 0; i < m_listAquaID.Count; i++)
             _TCommonFunc.FindChildInObject(m_listItem[i], "View_AquaCommon").GetComponent<View_AquaCommon>().Init(m_listAquaID[i]);
-        In(Pose.Fast);
     }
 
     void Move(string strNewAqua)

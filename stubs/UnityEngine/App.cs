@@ -26,6 +26,8 @@ namespace UnityEngine
         /// <summary>The scene loaded last; the start program builds a loaded scene's objects after the frame that loads it.</summary>
         public static string loadedLevelName { get; internal set; } = "preStart";
         public static void LoadLevel(string name) => Engine.pendingLevel = name;
+        /// <summary>A level is asked for and loads at the end of the frame (the same one may be loaded again).</summary>
+        public static bool isLoadingLevel => Engine.pendingLevel != null;
         public static void LoadLevel(int index) => Engine.pendingLevel = index.ToString();
         public static void RegisterLogCallback(LogCallback handler) => s_log = handler;
         /// <summary>Ends the application at the end of the frame: scripts get OnApplicationPause(true), OnApplicationQuit, then OnDestroy.</summary>

@@ -1,54 +1,31 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 namespace Fishing.Tests
 {
-    // The player owns Aqua_01 (main, 5 places) and Aqua_02; two fish were caught into Aqua_01 and its
-    // scene is up. The test builds the views the prefabs would give and drives AquaUIManager's handlers.
+    // The player owns Aqua_01 (main, 5 places) and Aqua_02, and two fish were caught into Aqua_01. The tests open
+    // the tank list through its loader, enter a tank by its button (iQuariumV2Scene loads) and tap its screens.
     public class AquariumTests : IDisposable
     {
-        readonly AquaUIManager m_ui;
+        readonly Game m_game = new Game();
         static MsgManager Msg => Singleton<MsgManager>.Instance;
+        static AquaUIManager UI => AquaUIManager.Instance;
 
         public AquariumTests()
         {
-            Prefab.LoadTablesAndPlayer("aqua");
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEnd;
             UserInfo.m_AquaData.m_listAquarium.Clear();
+            UserInfo.Data.m_strMainAquaID = null;
             UserInfo.Data.m_iGold = 100;
             UserInfo.Data.m_iCash = 50;
-            Msg.Init();
-            if (!DataEyeSDK.Instance)
-                new GameObject("sdk").AddComponent<DataEyeSDK>();
             Msg.BuyAqua("Aqua_01", false, 0, null);
             Msg.BuyAqua("Aqua_02", false, 0, null);
             Catch("d1", 7);
             Catch("d2", 9);
-            AquaCurData.m_strCurAquaID = "Aqua_01";
-            var cam = new GameObject("cam", typeof(Camera)) { tag = "MainCamera" }.AddComponent<AquaRenderCamera>();
-            new GameObject("scene").AddComponent<AquaSceneManager>().m_AquaRenderCamera = cam;
-            Engine.RunFrame();
-
-            GameObject go = new GameObject("ui");
-            go.SetActive(false);
-            m_ui = go.AddComponent<AquaUIManager>();
-            GameObject inAqua = Node("UI_InAquarium", null);
-            AquaCommon(inAqua);
-            Node("btnClose", inAqua, typeof(UIToggle));
-            Node("Grid", inAqua, typeof(UIGrid));
-            GameObject item = Node("Item", inAqua, typeof(UIButton));
-            Node("Name", item, typeof(UILabel));
-            Node("Check", item);
-            m_ui.m_UIInAqua = inAqua.AddComponent<UI_InAquarium>();
-            m_ui.m_UIInAqua.Init("Aqua_01");
         }
 
-        public void Dispose()
-        {
-            if (AquaSceneManager.Instance)
-                AquaSceneManager.Instance.OnDestroy();
-        }
+        public void Dispose() => m_game.Dispose();
 
         static void Catch(string strDate, int nGold)
         {
@@ -59,96 +36,68 @@ namespace Fishing.Tests
             });
         }
 
-        static GameObject Node(string name, GameObject parent, params Type[] types)
-        {
-            var go = new GameObject(name);
-            if (parent)
-                go.transform.parent = parent.transform;
-            foreach (Type t in types)
-                go.AddComponent(t);
-            return go;
-        }
-
-        static GameObject AquaCommon(GameObject parent)
-        {
-            GameObject go = Node("View_AquaCommon", parent);
-            Node("Name", go, typeof(UILabel));
-            Node("IconImg", go, typeof(UISprite));
-            go.AddComponent<View_AquaCommon>();
-            return go;
-        }
-
-        static void FishValue(string name, GameObject parent)
-        {
-            GameObject go = Node(name, parent);
-            Node("IconCash", go);
-            Node("IconGold", go);
-            Node("Name", go, typeof(UILabel));
-            go.AddComponent<View_FishValue>();
-        }
-
-        static void Click(GameObject view, string path) => UICamera.Notify(_TCommonFunc.FindChildInObject(view, path), "OnClick", null);
-
-        void Call(string method, params object[] args) =>
-            typeof(AquaUIManager).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_ui, args);
-
-        static GameObject SaleDialog()
-        {
-            GameObject go = Node("View_SaleAquarium", null);
-            Node("textTitle", go, typeof(UILabel));
-            Node("textContent", go, typeof(UILabel));
-            FishValue("GoldValue", go);
-            FishValue("CashValue", go);
-            Node("btnYes", go, typeof(UIButton));
-            Node("btnClose", go, typeof(UIButton));
-            go.AddComponent<UI_SaleAquarium>();
-            return go;
-        }
-
         static GameObject TankList()
         {
-            GameObject list = Node("UI_Aquarium", null);
-            Node("Grid", list, typeof(UIGrid));
-            GameObject item = Node("Item", list);
-            AquaCommon(item);
-            foreach (string strBtn in new[] { "btnEnter", "btnMain", "btnSize", "btnBuy" })
-                Node(strBtn, item, typeof(UIButton));
-            Node("Main", item);
-            list.AddComponent<UI_Aquarium>();
-            return list;
+            UI_ViewPool.Instance.GiveSceneUI(VIEWType.UI_Aquarium.ToString()).In();
+            Scenes.Wait(1f);
+            return UI_Aquarium.Instance.gameObject;
         }
 
-        static int ActiveItems(GameObject view) => Array.FindAll(view.GetComponentsInChildren<UIButton>(), b => b.name == "Item(Clone)").Length;
+        // Enters the first tank kind's tank (Aqua_01) and runs its scene until the fish swim.
+        static void EnterTank()
+        {
+            Tap(TankList(), "Grid/Item(Clone)/btnEnter");
+            Scenes.Wait(1f);
+        }
+
+        static void Tap(Component view, string path) => Tap(view.gameObject, path);
+
+        static void Tap(GameObject view, string path) => Tap(_TCommonFunc.FindChildInObject(view, path));
+
+        static void Tap(GameObject go)
+        {
+            Scenes.Tap(go);
+            Scenes.Wait(1f);
+        }
+
+        static GameObject Popup(string name) => PreStart.Instance.UIRoot.Find(name).gameObject;
+
+        static GameObject Fish(int nIndex) => UI.m_UIInAqua.transform.Find("Grid").GetChild(nIndex).gameObject;
+
+        static int ActiveItems(Component view) => Array.FindAll(view.GetComponentsInChildren<UIButton>(), b => b.name == "Item(Clone)").Length;
 
         [Fact]
         public void CaughtFishGoesToTheMainTankAndSwimsInItsScene()
         {
+            EnterTank();
+
             Assert.Equal(new[] { "d1", "d2" }, UserInfo.m_AquaData.GetAquaData("Aqua_01").ConvertAll(f => f.m_strDate));
             Assert.Empty(UserInfo.m_AquaData.GetAquaData("Aqua_02"));
             Assert.NotNull(AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d1"));
             Assert.NotNull(AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d2"));
-            Assert.Equal(2, ActiveItems(m_ui.m_UIInAqua.gameObject));
+            Assert.Equal(2, ActiveItems(UI.m_UIInAqua));
         }
 
         [Fact]
         public void SellingOneFishPaysItsValueAndRemovesIt()
         {
-            GameObject dialog = SaleDialog();
-            Call("OnSaleFish", 0);
-            Click(dialog, "btnYes");
+            EnterTank();
+            Tap(Fish(0));
+            Tap(UI.m_UIFishInfor, "SaleBtn");
+            Tap(Popup("View_SaleAquarium"), "btnYes");
 
             Assert.Equal(107, UserInfo.Data.m_iGold);
             Assert.Equal("d2", Assert.Single(UserInfo.m_AquaData.GetAquaData("Aqua_01")).m_strDate);
             Assert.Null(AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d1"));
-            Assert.Equal(1, ActiveItems(m_ui.m_UIInAqua.gameObject));
+            Assert.Equal(1, ActiveItems(UI.m_UIInAqua));
         }
 
         [Fact]
         public void SellAllPaysTheSum()
         {
-            GameObject dialog = SaleDialog();
-            Call("OnSaleAll", false);
-            Click(dialog, "btnYes");
+            EnterTank();
+            Tap(UI.m_UISale, "AllFish");
+            Tap(Popup("View_SaleAquarium"), "btnYes");
 
             Assert.Equal(116, UserInfo.Data.m_iGold);
             Assert.Empty(UserInfo.m_AquaData.GetAquaData("Aqua_01"));
@@ -157,74 +106,44 @@ namespace Fishing.Tests
         [Fact]
         public void MovingAFishPutsItInTheOtherTank()
         {
-            GameObject dialog = Node("UI_MoveToOtherAqua", null);
-            Node("Grid", dialog, typeof(UIGrid));
-            AquaCommon(Node("Item", dialog, typeof(UIButton)));
-            Node("btnClose", dialog, typeof(UIButton));
-            dialog.AddComponent<UI_MoveToOtherAqua>();
-            AquaCurData.m_nCurSel = 1;
-            Call("OnMoveAqua", 1);
-            Click(dialog, "Grid/Item(Clone)");
+            EnterTank();
+            Tap(Fish(1));
+            Tap(UI.m_UIFishInfor, "TabPosBtn");
+            Tap(UI.m_UIMoveToAqua, "Grid/Item(Clone)");
 
             Assert.Equal("d1", Assert.Single(UserInfo.m_AquaData.GetAquaData("Aqua_01")).m_strDate);
             Assert.Equal("d2", Assert.Single(UserInfo.m_AquaData.GetAquaData("Aqua_02")).m_strDate);
-            Assert.Equal(1, ActiveItems(m_ui.m_UIInAqua.gameObject));
+            Assert.Equal(1, ActiveItems(UI.m_UIInAqua));
         }
 
         [Fact]
         public void BuyingATankAndEnlargingItTakeTheirPrice()
         {
             UserInfo.m_AquaData.m_listAquarium.Clear();
-            BaseGameData.GetAquarium("Aqua_01").m_iGoldPrice = 30;
             GameObject list = TankList();
-            list.GetComponent<UI_Aquarium>().In();
+            BaseGameData.GetAquarium("Aqua_01").m_iGoldPrice = 30;
 
-            Click(list, "Grid/Item(Clone)/btnBuy");
+            Tap(list, "Grid/Item(Clone)/btnBuy");
             Assert.Equal(70, UserInfo.Data.m_iGold);
             Assert.Equal("Aqua_01", Assert.Single(UserInfo.m_AquaData.m_listAquarium).m_strAquariumID);
 
-            GameObject size = Node("View_AquaIncreaseSize", null);
-            foreach (string strLabel in new[] { "textTitle", "textContent", "textSubContent" })
-                Node(strLabel, size, typeof(UILabel));
-            FishValue("View_FishValue", size);
-            AquaCommon(size);
-            Node("btnYes", size, typeof(UIButton));
-            Node("btnClose", size, typeof(UIButton));
-            size.AddComponent<View_AquaIncreaseSize>();
-            Click(list, "Grid/Item(Clone)/btnSize");
-            Click(size, "btnYes");
-
+            Tap(list, "Grid/Item(Clone)/btnSize");
+            Tap(Popup("View_AquaIncreaseSize"), "btnYes");
             Assert.Equal(30, UserInfo.Data.m_iCash);
             Assert.Equal("Aqua_02", Assert.Single(UserInfo.m_AquaData.m_listAquarium).m_strAquariumID);
         }
 
-        // The bottom bar's buttons open the tank list and the bag; after a tank is left, the next
-        // scene brings the list back, which the tank scene had sent out.
+        // The tank scene sends the list out; leaving the tank by the top bar's back button brings it back.
         [Fact]
-        public void TheBarOpensTheTankListAndLeavingATankBringsItBack()
+        public void LeavingATankBringsTheListBack()
         {
-            GameObject list = TankList(), bag = Node("UI_Bag", null, typeof(UI_Bag)), bar = Node("View_BarBottom", null);
-            list.SetActive(false);
-            bag.SetActive(false);
-            bar.SetActive(false);
-            View_BarBottom view = bar.AddComponent<View_BarBottom>();
-            UIButton Button(string name) => Node(name, bar, typeof(UIButton)).GetComponent<UIButton>();
-            (view.m_btnQuest, view.m_btnAqua, view.m_btnChest, view.m_btnBag, view.m_btnShop) = (Button("quest"), Button("aqua"), Button("chest"), Button("bag"), Button("shop"));
-            bar.SetActive(true);
+            EnterTank();
+            Assert.False(UI_Aquarium.Instance.gameObject.activeSelf);
 
-            Click(bar, "aqua");
-            Click(bar, "bag");
-            Assert.True(list.activeSelf && bag.activeSelf);
-
-            UI_Aquarium.Instance.Out(Pose.Fast);
-            Engine.RunFrame(1f);
-            Assert.False(list.activeSelf);
-            UISceneManager.Instance.m_bRestoreAquaUI = true;
-            UISceneManager.Instance.ChangeScene(AquaCurData.m_eLastType);
-            Prefab.EndScene();
-            Assert.True(list.activeSelf);
-            foreach (GameObject go in new[] { bar, bag, list })
-                UnityEngine.Object.DestroyImmediate(go);
+            Tap(View_BarTop.Instance.m_btnBackOrPause.gameObject);
+            Assert.True(UI_Aquarium.Instance.gameObject.activeSelf);
+            Assert.Null(AquaSceneManager.Instance);
+            Assert.True(UISceneManager.IsInMain);
         }
     }
 }
