@@ -133,6 +133,19 @@ namespace Fishing.Tests
             Assert.Equal("Aqua_02", Assert.Single(UserInfo.m_AquaData.m_listAquarium).m_strAquariumID);
         }
 
+        [Fact]
+        public void RenamingTheTankShowsAndKeepsTheName()
+        {
+            EnterTank();
+            Tap(UI.m_UISale, "ChangeNames");
+            GameObject dialog = Popup("View_NamesChange");
+            _TCommonFunc.FindChildInObject(dialog, "Input").GetComponent<UIInput>().value = " Reef ";
+            Tap(dialog, "btnYes");
+
+            Assert.Equal("Reef", UserInfo.m_AquaData.GetAquaName("Aqua_01"));
+            Assert.Equal("Reef", _TCommonFunc.FindChildInObject(UI.m_UIInAqua.gameObject, "View_AquaCommon/Name").GetComponent<UILabel>().text);
+        }
+
         // The tank scene sends the list out; leaving the tank by the top bar's back button brings it back.
         [Fact]
         public void LeavingATankBringsTheListBack()
