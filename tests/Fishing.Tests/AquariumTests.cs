@@ -5,7 +5,7 @@ using Xunit;
 namespace Fishing.Tests
 {
     // The player owns Aqua_01 (main, 5 places) and Aqua_02, and two fish were caught into Aqua_01. The tests open
-    // the tank list through its loader, enter a tank by its button (iQuariumV2Scene loads) and tap its screens.
+    // the tank list from the bottom bar, enter a tank by its button (iQuariumV2Scene loads) and tap its screens.
     public class AquariumTests : IDisposable
     {
         readonly Game m_game = new Game();
@@ -36,10 +36,11 @@ namespace Fishing.Tests
             });
         }
 
+        // The tank list from the bottom bar, shown as the main screen shows it.
         static GameObject TankList()
         {
-            UI_ViewPool.Instance.GiveSceneUI(VIEWType.UI_Aquarium.ToString()).In();
-            Scenes.Wait(1f);
+            View_BarBottom.Instance.In();
+            Tap(View_BarBottom.Instance.m_btnAqua.gameObject);
             return UI_Aquarium.Instance.gameObject;
         }
 
