@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The in-game scene view. It hands the in-game panels of its prefab to InGameProc and makes the
-/// scene manager, which starts a fishing session; going out ends it.
+/// The in-game scene view. It hands the in-game panels of its prefab to InGameProc, brings in the
+/// in-game top icons and makes the scene manager, which starts a fishing session; going out ends it.
 /// </summary>
 public class UI_InGame : IView_UI
 {
@@ -38,12 +38,14 @@ public class UI_InGame : IView_UI
 	public override void In(Pose pose = Pose.Normal)
 	{
 		base.In(pose);
+		View_MenuInGame.Instance.In();
 		new GameObject("SceneMgr_InGame").AddComponent<SceneMgr_InGame>();
 	}
 
 	public override void Out(Pose pose = Pose.Normal)
 	{
 		base.Out(pose);
+		View_MenuInGame.Instance.Out();
 		Destroy(SceneMgr_InGame.Instance.gameObject);
 	}
 

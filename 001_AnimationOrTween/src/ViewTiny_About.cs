@@ -22,6 +22,8 @@ public class ViewTiny_About : IView_Tiny
 	protected override void Awake()
 	{	
 		base.Awake();
+		EventDelegate.Add(m_btnClose.onClick, () => Out(Pose.Fast));
+		EventDelegate.Add(m_btnYes.onClick, () => Out(Pose.Fast));
 	}
 
 	public void Show()

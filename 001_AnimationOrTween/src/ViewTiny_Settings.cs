@@ -172,6 +172,8 @@ public class ViewTiny_Settings : IView_Tiny
             _Close();
         }));
 
+        EventDelegate.Add(m_btnLanuageSettings.onClick, () => ViewTiny_LanguageSettings.Instance.Show());
+
         m_iPutCode = _TCommonFunc.FindChildInObject(this.gameObject, "InputCode", false).GetComponent<UIInput>();
         m_btnConfigmCode = _TCommonFunc.FindChildInObject(this.gameObject, "ExchangeButton", false).GetComponent<UIButton>();
         m_sUUIDforShow = _TCommonFunc.FindChildInObject(this.gameObject, "UUID/Label", true).GetComponent<UILabel>();

@@ -30,4 +30,9 @@ public class View_DialogCtrl
     {
         GetDialog().Show_FirstStage();
     }
+
+    public void ShowDialog_Tutorial(DIALOG_MODE eMode)
+    {
+        GetDialog().Show_Tutorial(eMode);
+    }
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The icons at the top of the fishing scene; the bag icon carries the quest mark.</summary>
+/// <summary>The icons at the top of the fishing scene: the bag icon opens the bag and carries the quest mark.</summary>
 public class View_MenuInGame : IViewInner
 {
     public UIButton m_btnBag;
@@ -9,6 +9,12 @@ public class View_MenuInGame : IViewInner
     public static View_MenuInGame Instance
     {
         get { return InstantiateIt("View_MenuInGame") as View_MenuInGame; }
+    }
+
+    protected override void Awake()
+    {
+        base.Awake();
+        EventDelegate.Add(m_btnBag.onClick, () => ShopInfo.Instance.ShowGotoInMy(-9999, BagViewItemType.All));
     }
 
     /// <summary>Marks the bag while an equipment quest runs.</summary>

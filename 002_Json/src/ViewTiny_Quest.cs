@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The quest screen: the map rows of main quests in six grids, one map open at a time. A map row
+/// The quest screen: the map rows of main quests in six grids, one map open at a time, and a close button. A map row
 /// opens its quests (made by ViewTiny_MapQuest) under it and closes them again.
 /// </summary>
 public class ViewTiny_Quest : IView_Tiny
@@ -10,11 +10,18 @@ public class ViewTiny_Quest : IView_Tiny
     public UIGrid m_gridByMainQuest1, m_gridByMainQuest2, m_gridByMainQuest3, m_gridByMainQuest4, m_gridByMainQuest5, m_gridByMainQuest6;
     public static ViewItem_MapQuest m_oldOpenMap;
     public ViewItem_MapQuest CurrectIndexQuest;
+    public UIButton m_btnClose;
     QUEST_MODE m_eMode;
 
     public static ViewTiny_Quest Instance
     {
         get { return InstantiateIt("ViewTiny_Quest") as ViewTiny_Quest; }
+    }
+
+    protected override void Awake()
+    {
+        base.Awake();
+        EventDelegate.Add(m_btnClose.onClick, () => Out(Pose.Fast));
     }
 
     public void SetPopupMode(QUEST_MODE eMode)

@@ -10,12 +10,72 @@ namespace Fishing.Tests
 
         public void Dispose() => m_game.Dispose();
 
+        // A new player taps the main lesson's dialog on; the boat it brings goes to the world map, and the main
+        // screen's bars go out with it.
+        [Fact]
+        public void TheBoatTakesANewPlayerToTheWorldMap()
+        {
+            Assert.False(UI_Main.Instance.m_goBoat.activeSelf);
+            Scenes.Wait(2f);
+            Scenes.Tap(IViewInner.InstantiateIt("ViewTiny_Dialog").GetComponent<ViewTiny_Dialog>().m_sprBlackBg.gameObject);
+            Scenes.Tap(UI_Main.Instance.m_goBoat);
+            Scenes.Wait(0.5f);
+
+            Assert.True(UISceneManager.IsInWorldMap);
+            Assert.True(UI_WorldMap.Instance.gameObject.activeSelf);
+            Assert.False(View_BarBottom.Instance.gameObject.activeSelf);
+        }
+
+        // A player past the lessons finds the boat on the main screen.
+        [Fact]
+        public void ThePlayerPastTheLessonsFindsTheBoat()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEnd;
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_Main);
+
+            Assert.True(UI_Main.Instance.m_goBoat.activeSelf);
+        }
+
+        [Fact]
+        public void EachMainMenuIconShowsItsScreen()
+        {
+            View_MenuMain menu = View_MenuMain.Instance;
+            var icons = new (UIButton, System.Func<IViewBase>)[]
+            {
+                (menu.m_btnSettings, () => ViewTiny_Settings.Instance), (menu.m_btnAbout, () => ViewTiny_About.Instance),
+                (menu.m_btnDailyReset, () => ViewTiny_DailyReset.Instance), (menu.m_btnFishBook, () => UI_FishBook.Instance),
+                (menu.m_btnAchievement, () => UI_Achievement.Instance), (menu.m_btnUserInfo, () => View_UserInfo_TopBar.Info_Instance),
+            };
+            foreach ((UIButton icon, System.Func<IViewBase> screen) in icons)
+            {
+                Scenes.Tap(icon.gameObject);
+                Scenes.Wait(0.5f);
+                Assert.True(screen().Running, icon.name);
+            }
+        }
+
+        // The fishing scene brings in its top icons; their bag icon opens the bag.
+        [Fact]
+        public void TheInGameBagIconOpensTheBag()
+        {
+            WhiteCat.MapInfo.m_strMapID = WorldMapData.GetMapName();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
+            Scenes.Frame();
+            View_MenuInGame menu = View_MenuInGame.Instance;
+            Assert.True(menu.gameObject.activeInHierarchy);
+
+            Scenes.Tap(menu.m_btnBag.gameObject);
+            Scenes.Wait(0.5f);
+            Assert.True(ShopInfo.Instance.Running);
+        }
+
         [Fact]
         public void SettingsVolumeAndLanguageAreSaved()
         {
+            Scenes.Tap(View_MenuMain.Instance.m_btnSettings.gameObject);
             ViewTiny_Settings settings = ViewTiny_Settings.Instance;
+            Scenes.Tap(settings.m_btnLanuageSettings.gameObject);
             ViewTiny_LanguageSettings language = ViewTiny_LanguageSettings.Instance;
-            language.Show();
             Scenes.Wait(0.5f);
 
             settings.m_SliderBGMSound.value = 0.4f;
@@ -34,9 +94,8 @@ namespace Fishing.Tests
         {
             UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_02", m_fFishLength = 0.4f });
             FishBookInfo.Instance.Init();
+            Scenes.Tap(View_MenuMain.Instance.m_btnFishBook.gameObject);
             UI_FishBook book = UI_FishBook.Instance;
-            book.Show();
-            Scenes.Frame();
 
             ViewItem_FishBookMain row = book.m_gridByMainList.GetComponentInChildren<ViewItem_FishBookMain>();
             Assert.Equal("[FFFFFF]1[FFFFFF]/3", row.m_lblProgress.text);
@@ -47,9 +106,8 @@ namespace Fishing.Tests
         public void QuestListShowsACompletedQuestsReward()
         {
             QuestInfo.Instance.GetQuest_ByID("Quest_11_01").m_param.m_strParam = QuestInfo.CompleteParam;
+            Scenes.Tap(View_BarBottom.Instance.m_btnQuest.gameObject);
             ViewTiny_Quest quest = ViewTiny_Quest.Instance;
-            quest.Show();
-            Scenes.Frame();
 
             Scenes.Tap(quest.m_gridByMainQuest.GetComponentInChildren<ViewItem_MapQuest>().m_btn.gameObject);
             ViewTiny_MapQuest map = ViewTiny_MapQuest.Instance;
