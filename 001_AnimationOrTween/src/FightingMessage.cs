@@ -17,6 +17,7 @@ public class FightingMessage : MonoBehaviour
     /// </summary>
     private BCryptFloat __m_fStunSavedDamege = new BCryptFloat(true,0.0f);	
     private IMAGE_EFFECT_TYPE m_eSavedEffectType = IMAGE_EFFECT_TYPE.Invalid;
+    private ISubscriber m_subNotice;
 
     private float m_fStunSavedDamege
     {
@@ -72,6 +73,17 @@ public class FightingMessage : MonoBehaviour
     private void Init()
     {
         m_tmFightingMsg = base.transform;
+        // The notices are shown on the free panel's label.
+        m_subNotice = EventManager.Subscribe(UIEvent_Actor.COMBO);
+        m_subNotice.Handler = (object[] args) => m_tmFightingMsg.FindChild(m_strPanelType[GetEmptyPanel()]).GetComponent<UILabel>().text = (string)args[0];
+    }
+
+    private void OnDestroy()
+    {
+        if (m_subNotice != null)
+        {
+            m_subNotice.Unsubscribe();
+        }
     }
 
     private void SendMessage( int nIdx, IMAGE_EFFECT_TYPE eImgEffectType, FIGHTING_MSG eFightingMsg )

@@ -31,6 +31,7 @@ public class InGameProc
 	public ViewInGame_Success m_uiSuccess;
 	public ViewInGame_FailV2 m_uiFail;
 	public LessonCtrl m_LessonCtrl;
+	public MainCamObject m_MainCamObject;
 
 	public FishObject m_FishObject;
 	public GameObject m_objFish;
@@ -53,6 +54,7 @@ public class InGameProc
 	private float m_fBiteTime;
 	private float m_fCastDist;
 	private Vector3 m_vShopBtnPos;
+	private int m_iPowerZoneHits;
 
 	public FISHING_STATE m_eFishingState
 	{
@@ -99,6 +101,14 @@ public class InGameProc
 			break;
 		case FISHING_STATE.FIGHTING:
 		case FISHING_STATE.TUT_FIGHTING:
+			if (!FightingInfo.m_bActivePowerZone)
+			{
+				m_iPowerZoneHits = 0;
+			}
+			if (m_uiInGamePanel.m_bReelBtnDn && !m_bPrevReelBtnDn)
+			{
+				Hit();
+			}
 			// The fish is landed once it is reeled in to the rod's length.
 			if (_TargetFishInfo.m_fVirtualDist <= _EquipInfo.m_fDrivingDist)
 			{
@@ -122,6 +132,7 @@ public class InGameProc
 			m_FishingState.ChangeState(Singleton<FirstReadyState>.Instance);
 			break;
 		case FISHING_STATE.PRE_SLOT:
+			m_MainCamObject.SetCamState(MAIN_CAM_STATE.Ready);
 			ActiveInGamePanel(true);
 			if (ePrev != FISHING_STATE.CASTING)
 			{
@@ -145,10 +156,12 @@ public class InGameProc
 			break;
 		case FISHING_STATE.FIGHTING:
 			m_RodObject.SetRodState(ROD_STATE.Pulling);
+			m_MainCamObject.SetCamState(MAIN_CAM_STATE.FishChase);
 			m_FishingState.ChangeState(Singleton<FightingState>.Instance);
 			break;
 		case FISHING_STATE.TUT_FIGHTING:
 			m_RodObject.SetRodState(ROD_STATE.Pulling);
+			m_MainCamObject.SetCamState(MAIN_CAM_STATE.FishChase);
 			m_FishingState.ChangeState(Singleton<TutFightingState>.Instance);
 			break;
 		case FISHING_STATE.RESULT_FAIL:
@@ -172,6 +185,7 @@ public class InGameProc
 			ChangeFishingState(FISHING_STATE.FIGHTING);
 			break;
 		case FISHING_STATE.DEPART:
+			m_MainCamObject.SetCamState(MAIN_CAM_STATE.Retry);
 			ChangeFishingState(FISHING_STATE.CASTING);
 			break;
 		case FISHING_STATE.StandUp:
@@ -207,6 +221,7 @@ public class InGameProc
 			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
 		}
 		m_RodObject.SetRodState(ROD_STATE.Casting);
+		m_MainCamObject.SetCamState(CastingResultData.bPerfect ? MAIN_CAM_STATE.PerfectCasting : MAIN_CAM_STATE.CastLookUp);
 		PlayEffectSound(INGAME_EFFECT_SOUND.RodCasting);
 
 		EquipInfo.ResetAbility();
@@ -227,6 +242,12 @@ public class InGameProc
 		_TargetFishInfo.m_iFishExp = res.m_iRewardExp;
 		_TargetFishInfo.m_iFishGold = res.m_iRewardGold;
 		_TargetFishInfo.m_iFishPoint = res.m_iRewardPoint;
+		_TargetFishInfo.m_bNight = m_DayNightCycle.IsNightTime();
+		// The map's boss, a fish longer than the large-fish length and a rare one (four stars and up, as the
+		// achievements count it) are marked for the fight's sound and the catch's stamps.
+		_TargetFishInfo.m_bBossHit = res.m_strFishID == MapInfo.currentMap.m_strBossFishID;
+		_TargetFishInfo.m_bBigHit = res.m_fFishLength > FishDefData.fLargeFishLen;
+		_TargetFishInfo.m_bSpecialHit = _TargetFishInfo.currentFish.m_iRareRate >= 4;
 		foreach (MapFishData mapFish in MapInfo.currentMap.m_fishes)
 		{
 			if (mapFish.m_strFishID == res.m_strFishID)
@@ -249,11 +270,14 @@ public class InGameProc
 	}
 
 	/// <summary>
-	/// The bite: the fight starts from the cast distance with the fish at full health.
+	/// The bite: the fight starts from the cast distance with the fish at full health, pulling with its
+	/// stamina; a big fish turns the camera before the chase.
 	/// </summary>
 	public void Hooking()
 	{
 		FightingInfo.Reset();
+		QuestInfo.Instance.Reset_ValueOfQuestCount();
+		_TargetFishInfo.m_fPower = _TargetFishInfo.currentFish.m_fStamina;
 		FightingProcData.fDamage = 0f;
 		_TargetFishInfo.m_fHP = _TargetFishInfo.currentFish.m_fStamina;
 		_TargetFishInfo.m_fCurrHP = _TargetFishInfo.m_fHP;
@@ -268,7 +292,34 @@ public class InGameProc
 		m_FishObject.SetFightingCycleState(FIGHTING_LOOPSTATE.FIGHTING_STEADY);
 		m_RodObject.SetRodState(ROD_STATE.Hooking);
 		m_InGameTension.SetStunDamageState(STUN_DAMAGE_STATE.DEFAULT);
+		m_MainCamObject.SetCamState(_TargetFishInfo.m_bBigHit ? MAIN_CAM_STATE.BigFishLookYaw : MAIN_CAM_STATE.FishChase);
 		PlayEffectSound(INGAME_EFFECT_SOUND.Hooking);
+	}
+
+	/// <summary>
+	/// A press of the reel button in the fight hits the fish, with the hit sound. Inside an open power zone
+	/// the hits are graded by their count in it: the first GOOD, the second GREAT, the third EXCELLENT and
+	/// every later one PERFECT, each filling more of the stun gauge. A press while the fish jerks answers the
+	/// jerk: the player drags it back to its steady pull.
+	/// </summary>
+	private void Hit()
+	{
+		PlayEffectSound(INGAME_EFFECT_SOUND.NormalHit);
+		if (_TargetFishInfo.m_eCycleState == FIGHTING_LOOPSTATE.FIGHTING_JERKING || _TargetFishInfo.m_eCycleState == FIGHTING_LOOPSTATE.FIGHTING_JERKING_NOBACK)
+		{
+			QuestInfo.UseDraggingCount++;
+			AchievementInfo.UpdateAchievementDragging();
+			m_FishObject.SetFightingCycleState(FIGHTING_LOOPSTATE.FIGHTING_STEADY);
+		}
+		FIGHTING_MSG eMessage = FightingInfo.m_bActivePowerZone ? FIGHTING_MSG.POWER_ZONE_GOOD + Mathf.Min(m_iPowerZoneHits++, 3) : FIGHTING_MSG.HITTING;
+		if (UserInfo.LessonEnd)
+		{
+			SendFightingMessage(eMessage);
+		}
+		else
+		{
+			SendTutFightingMessage(eMessage);
+		}
 	}
 
 	private void Landing()
@@ -278,6 +329,7 @@ public class InGameProc
 		_TargetFishInfo.m_fRunTime = Time.time - _TargetFishInfo.m_fHookingTime;
 		m_FishObject.SetFishState(FISH_STATE.Landing);
 		m_RodObject.SetRodState(ROD_STATE.Landing);
+		m_MainCamObject.SetCamState(MAIN_CAM_STATE.Landing);
 		m_SoundObject.StopFightingSound();
 		PlayEffectSound(INGAME_EFFECT_SOUND.LandingFish001);
 		ActiveInGamePanel(false);

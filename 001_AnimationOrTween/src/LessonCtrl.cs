@@ -420,6 +420,12 @@ public class LessonCtrl : MonoBehaviour
 		case UserInfo.LessonInGamePowerZone.Start :
 			SetLessonUIState(TUTORIAL_UI_STATE.START);
 			break;
+
+			// The fish info blinks at the next change of the fish's state, which leads on to Summary.
+		case UserInfo.LessonInGamePowerZone.PostFind :
+			PlayFishInfoAnimation();
+			SetLessonUIState(TUTORIAL_UI_STATE.RESET );
+			break;
 			
 		default :
 			SetLessonUIState(TUTORIAL_UI_STATE.RESET );
@@ -450,6 +456,7 @@ public class LessonCtrl : MonoBehaviour
 			break;
 
 		case UserInfo.LessonInGameStun.Use :
+			PlayFishInfoAnimation();
 			SetLessonUIState(TUTORIAL_UI_STATE.INPUT_STUN);
 			break;
 

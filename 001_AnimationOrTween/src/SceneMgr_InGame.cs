@@ -1,8 +1,9 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The in-game scene: the rod, lure, weather, sound, main camera and particle objects, the start of the session and
-/// the per-frame drive of InGameProc, which stops while IsInGamePause is set. Instance is set only while the scene is up.
+/// The in-game scene: the rod, lure, weather, sound, main camera and particle objects, the sky, water, lights and
+/// their day-night cycle, the start of the session and the per-frame drive of InGameProc, which stops while IsInGamePause is set. Instance is set only while the scene is up.
 /// </summary>
 public class SceneMgr_InGame : MonoBehaviour
 {
@@ -23,7 +24,14 @@ public class SceneMgr_InGame : MonoBehaviour
 		proc.m_SoundObject = Part<SoundObject>("Sound");
 		GameObject goCam = Part<Camera>("Main Camera").gameObject;
 		goCam.tag = "MainCamera";
-		goCam.AddComponent<MainCamObject>();
+		proc.m_MainCamObject = goCam.AddComponent<MainCamObject>();
+		proc.m_tmSky = Part<Renderer>("Sky").transform;
+		proc.m_tmMainLight = Part<Light>("Main Light").transform;
+		proc.m_tm1stLandingLight = Part<Light>("Landing Light 1").transform;
+		proc.m_tm2ndLandingLight = Part<Light>("Landing Light 2").transform;
+		proc.m_tmWaterSurface = Part<MeshFilter>("Water Surface").transform;
+		proc.m_SpriteTexObject = proc.m_tmWaterSurface.gameObject.AddComponent<SpriteTexObject>();
+		proc.m_DayNightCycle = gameObject.AddComponent<DayNightCycle>();
 		proc.m_SoundObject.Init(SCENE_PROC.SCENE_INGAME, (bool bResult) =>
 		{
 			proc.PlayAmbientSound();
@@ -41,11 +49,14 @@ public class SceneMgr_InGame : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The session starts once the scene and the in-game panels have started.
+	/// The session starts once the scene and the in-game panels have started, the day-night cycle a frame later,
+	/// after its own Start.
 	/// </summary>
-	void Start()
+	IEnumerator Start()
 	{
 		Singleton<InGameProc>.Instance.Init();
+		yield return null;
+		Singleton<InGameProc>.Instance.m_DayNightCycle.InitDayNightCycle(true);
 	}
 
 	void Update()

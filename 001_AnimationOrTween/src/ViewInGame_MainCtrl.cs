@@ -15,10 +15,19 @@ public class ViewInGame_MainCtrl : MonoBehaviour
 	private float m_fRotAngle;
 	private float m_fTotRotAngle;
 	private Vector3 m_vReelBtnPos;
+	private ISubscriber m_subInGame;
 
 	void Awake()
 	{
 		m_vReelBtnPos = m_tmReelButton.localPosition;
+		// The reel lights up when the fight starts.
+		m_subInGame = EventManager.Subscribe(UIEvent_Actor.INGAME_MAIN);
+		m_subInGame.Handler = (object[] args) => ActiveReelEffect((UI_STATE_INGAME)args[0] == UI_STATE_INGAME.Fighting);
+	}
+
+	void OnDestroy()
+	{
+		m_subInGame.Unsubscribe();
 	}
 
 	/// <summary>

@@ -199,6 +199,8 @@ public class ViewInGame_Success : MonoBehaviour
         mGo = base.gameObject;
         goDropGray = m_goDropItemCollider.transform.FindChild("gray").gameObject;
         m_subDropItem = EventManager.Subscribe(UIEVENT.TouchFish.ToString());
+        // A touch on the drop item claims it.
+        m_goDropItemCollider.AddComponent<UIEventListener>().onClick = (GameObject go) => EventManager.Notify(UIEVENT.TouchFish.ToString());
         // The drop reward is claimed once per opening. m_bDropOpen is set only in _OnPlayFinish
         // when the catch has a drop.
         m_subDropItem.Handler = delegate(object[] a)

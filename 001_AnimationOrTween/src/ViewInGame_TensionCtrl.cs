@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Tension bar and stun gauge. Fight messages fill the gauge; when it is full the fish is stunned
-/// for m_fStunTime seconds (state DRAGGING, the line cannot break), then the gauge starts over.
+/// for m_fStunTime seconds (state DRAGGING, the line cannot break), then the gauge starts over. Each
+/// stun counts toward the skill quests and the stun achievements.
 /// </summary>
 public class ViewInGame_TensionCtrl : MonoBehaviour
 {
@@ -65,6 +66,8 @@ public class ViewInGame_TensionCtrl : MonoBehaviour
 			m_eStunState = STUN_DAMAGE_STATE.DRAGGING;
 			m_fStunLeft = m_fStunTime;
 			_InGameInfo.m_bStunDamaged = true;
+			QuestInfo.UseStunCount++;
+			AchievementInfo.UpdateAchievementStun();
 			Singleton<InGameProc>.Instance.m_FishObject.SetFightingCycleState(FIGHTING_LOOPSTATE.FIGHTING_STUNNING);
 		}
 	}

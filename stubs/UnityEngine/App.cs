@@ -107,8 +107,8 @@ namespace UnityEngine
     {
         internal static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        /// <summary>Prefab files come back as asset GameObjects (or the root's component of an asked type); text/bytes
-        /// files as TextAsset; missing art of an asked type as a blank placeholder; missing prefabs as null.</summary>
+        /// <summary>Prefab files come back as asset GameObjects (or the root's component of an asked type); images as blank
+        /// textures; text/bytes files as TextAsset; missing art of an asked type as a blank placeholder; missing prefabs as null.</summary>
         public static Object Load(string path, Type systemTypeInstance = null)
         {
             string dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? "");
@@ -118,6 +118,8 @@ namespace UnityEngine
                 GameObject prefab = PrefabFile.Load(file);
                 return systemTypeInstance == null || systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject) ? prefab : prefab.GetComponent(systemTypeInstance);
             }
+            if (file != null && file.EndsWith(".png"))
+                return new Texture2D(1, 1) { name = Path.GetFileName(path) };
             if (file != null && (systemTypeInstance == null || systemTypeInstance.IsAssignableFrom(typeof(TextAsset))))
                 return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
             return Placeholder(systemTypeInstance, Path.GetFileName(path));

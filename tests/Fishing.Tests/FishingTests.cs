@@ -70,6 +70,23 @@ namespace Fishing.Tests
             Assert.Equal(FISHING_STATE.BRAKING, FishingManager.eFishingState);
         }
 
+        // Casts, lets the fish run out and starts the fight 30 m out.
+        void Fight()
+        {
+            CastUntilBraking();
+            _TargetFishInfo.m_fRunAwayCurrDist = 0f;
+            _TargetFishInfo.m_fVirtualDist = 30f;
+            Frames(1, 0.05f);
+            Assert.Equal(FISHING_STATE.FIGHTING, FishingManager.eFishingState);
+        }
+
+        // Reels while the line is under 60% tension and lets out line above it.
+        void Reel()
+        {
+            Press(_EquipInfo.m_fCurrTensionRatio < 0.6f);
+            Frames(1, 0.05f);
+        }
+
         [Fact]
         public void CastResultFollowsPointerTime()
         {
@@ -99,37 +116,67 @@ namespace Fishing.Tests
         [Fact]
         public void SlackLineFails()
         {
-            CastUntilBraking();
-            _TargetFishInfo.m_fRunAwayCurrDist = 0f;
-            _TargetFishInfo.m_fVirtualDist = 30f;
-            Frames(1, 0.05f);
-            Assert.Equal(FISHING_STATE.FIGHTING, FishingManager.eFishingState);
+            Fight();
             _EquipInfo.m_fCurrTensionGage = 0f;
             Frames(1, 0.05f);
             Assert.Equal(FISHING_STATE.RESULT_FAIL_LINE_STRENOTH, FishingManager.eFishingState);
             Assert.Equal(_TargetFishInfo.LineBreakReason.InitPairBreak, _TargetFishInfo.LastLineBreakReason);
         }
 
+        // The camera looks down on the landing.
         [Fact]
         public void FishReeledToTheRodIsLandedAndRewarded()
         {
-            CastUntilBraking();
-            _TargetFishInfo.m_fRunAwayCurrDist = 0f;
-            _TargetFishInfo.m_fVirtualDist = 30f;
-            // Reel while the line is under 60% tension, let out line above it.
+            Fight();
             for (int i = 0; i < 3000 && FishingManager.eFishingState <= FISHING_STATE.FIGHTING; i++)
-            {
-                Press(_EquipInfo.m_fCurrTensionRatio < 0.6f);
-                Frames(1, 0.05f);
-            }
+                Reel();
             Press(false);
             Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
+            Assert.Equal(MAIN_CAM_STATE.LandingLookDown, m_proc.m_MainCamObject.GetCamState());
 
             int iCatch = UserInfo.PlayData.m_iCatchCount;
             Scenes.Wait(1f);
             Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
             Scenes.Wait(1f);
             Assert.Equal(iCatch + 1, UserInfo.PlayData.m_iCatchCount);
+        }
+
+        [Fact]
+        public void HitDuringAFightFillsTheStunGauge()
+        {
+            Fight();
+            UISprite gauge = m_proc.m_InGameTension.m_sprStunGauge;
+            Assert.Equal(0f, gauge.fillAmount);
+            Press(true);
+            Frames(1, 0.05f);
+            Assert.Equal(StunDamage.fValue[(int)FIGHTING_MSG.HITTING] / m_proc.m_InGameTension.m_fStunMax, gauge.fillAmount, 3);
+        }
+
+        // The reel turns but the fish comes no nearer while it is in the air.
+        [Fact]
+        public void JumpingFishIsNotReeledIn()
+        {
+            Fight();
+            // A fish that always jumps when its jump time comes, and never tires.
+            _TargetFishInfo.currentFish.m_fJumpPercent = 1f;
+            _TargetFishInfo.m_fCurrHP = 1e6f;
+            for (int i = 0; i < 200 && !_TargetFishInfo.m_bJump; i++)
+                Reel();
+            Assert.True(_TargetFishInfo.m_bJump);
+            float fDist = _TargetFishInfo.m_fVirtualDist;
+            Press(true);
+            Frames(5, 0.05f);
+            Assert.True(_TargetFishInfo.m_bJump);
+            Assert.True(_TargetFishInfo.m_fVirtualDist >= fDist);
+        }
+
+        [Fact]
+        public void StunCountsTowardTheSkillQuests()
+        {
+            Fight();
+            m_proc.SetStunDamage(m_proc.m_InGameTension.m_fStunMax);
+            Assert.Equal(STUN_DAMAGE_STATE.DRAGGING, m_proc.m_InGameTension.GetStunDamageState());
+            Assert.Equal(1, QuestInfo.UseStunCount);
         }
 
         // The world map's spot popup enters the in-game scene, which starts fishing.

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -11,8 +10,6 @@ namespace Fishing.Tests
     {
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "scene-" + Guid.NewGuid().ToString("N"));
         readonly GameObject m_go = new GameObject("scene");
-        readonly UserInfo.LessonInGame m_eLesson = UserInfo.eCurrLesson_InGame;
-        readonly int m_iMapPage = WorldMapData.nSelMapPage;
 
         public SceneTests()
         {
@@ -22,40 +19,19 @@ namespace Fishing.Tests
         public void Dispose()
         {
             UnityEngine.Object.DestroyImmediate(m_go);
-            InGameProc proc = Singleton<InGameProc>.Instance;
-            proc.m_tmSky = proc.m_tmWaterSurface = proc.m_tmMainLight = proc.m_tm1stLandingLight = proc.m_tm2ndLandingLight = null;
-            proc.m_SoundObject = null;
-            UserInfo.eCurrLesson_InGame = m_eLesson;
-            WorldMapData.nSelMapPage = m_iMapPage;
             Directory.Delete(m_dir, true);
         }
 
-        static Transform NewPart<T>(Transform parent) where T : Component
+        // The day-night cycle of the in-game scene, opened through the scene loader in the lesson given.
+        static DayNightCycle InGameCycle(UserInfo.LessonInGame eLesson)
         {
-            GameObject go = new GameObject(typeof(T).Name);
-            go.transform.parent = parent;
-            return go.AddComponent<T>().transform;
-        }
-
-        // A cycle of the in-game scene, started; the sky textures and water wave prefabs are art that is
-        // not here: blank textures named as the files stand in for the first, and the second fails last.
-        DayNightCycle NewCycle(UserInfo.LessonInGame eLesson)
-        {
-            InGameProc proc = Singleton<InGameProc>.Instance;
-            proc.m_tmSky = NewPart<Renderer>(m_go.transform);
-            proc.m_tmWaterSurface = NewPart<MeshFilter>(m_go.transform);
-            proc.m_tmMainLight = NewPart<Light>(m_go.transform);
-            proc.m_tm1stLandingLight = NewPart<Light>(m_go.transform);
-            proc.m_tm2ndLandingLight = NewPart<Light>(m_go.transform);
             UserInfo.eCurrLesson_InGame = eLesson;
             WorldMapData.nSelMapPage = 0;
-            DayNightCycle cycle = m_go.AddComponent<DayNightCycle>();
-            string[] arrName = { "tex_day_000", "tex_day_001", "tex_night_000", "tex_sunset_000", "tex_sunset_001" };
-            typeof(DayNightCycle).GetField("arrSky", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(cycle, Array.ConvertAll(arrName, n => new Texture2D(1, 1) { name = n }));
-            Engine.RunFrame();
-            try { cycle.InitDayNightCycle(true); } catch (ArgumentException) { }
-            return cycle;
+            WhiteCat.MapInfo.m_strMapID = "BattleFront_11";
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
+            Scenes.Frame();
+            Scenes.Frame();
+            return Singleton<InGameProc>.Instance.m_DayNightCycle;
         }
 
         // Where the clock puts the map: 20 min day, sunset and night, each followed by a 10 s blend.
@@ -70,7 +46,8 @@ namespace Fishing.Tests
         [Fact]
         public void ClockSetsPhaseAndLightOnEveryMapPage()
         {
-            DayNightCycle cycle = NewCycle(UserInfo.LessonInGame.LessonEnd);
+            using Game game = new Game();
+            DayNightCycle cycle = InGameCycle(UserInfo.LessonInGame.LessonEnd);
             Light main = Singleton<InGameProc>.Instance.m_tmMainLight.GetComponent<Light>();
             // Pages start the map's hour 15 minutes apart, so the four always see day, sunset and night.
             for (int page = 0; page < 4; page++)
@@ -81,7 +58,7 @@ namespace Fishing.Tests
                 {
                     eExpected = Expected(page);
                     cycle.InitSetting();
-                    Engine.RunFrame();
+                    Scenes.Frame();
                 }
                 while (eExpected != Expected(page));
 
@@ -95,15 +72,15 @@ namespace Fishing.Tests
         [Fact]
         public void LightningFlashesAtNightInLessons()
         {
-            DayNightCycle cycle = NewCycle(UserInfo.LessonInGame.LessonCasting);
-            Singleton<InGameProc>.Instance.m_SoundObject = m_go.AddComponent<SoundObject>();
+            using Game game = new Game();
+            DayNightCycle cycle = InGameCycle(UserInfo.LessonInGame.LessonCasting);
             OptionInfo.m_bSFX = false;
             cycle.InitCheatSetting();
             cycle.SetDayNightState(DAY_NIGHT_CYCLE.StartNightTime);
             bool bFlashed = false;
             for (int i = 0; i < 12 && !bFlashed; i++)
             {
-                Engine.RunFrame(1f);
+                Scenes.Frame(1f);
                 bFlashed = cycle.GetLightState() == LIGHTNING_STATE.LightingEnd;
             }
             OptionInfo.m_bSFX = true;
@@ -121,6 +98,9 @@ namespace Fishing.Tests
                 for (GameObject old; (old = GameObject.FindWithTag("MainCamera")) != null;) UnityEngine.Object.DestroyImmediate(old);
                 WhiteCat.MapInfo.m_strMapID = "BattleFront_11";
                 UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
+                // The session starts, goes on by itself to the cast, then stops.
+                Scenes.Frame();
+                for (int i = 0; i < 30 && FishingManager.eFishingState != FISHING_STATE.CASTING; i++) Scenes.Frame();
                 SceneMgr_InGame.Instance.IsInGamePause = true;
                 Scenes.Frame();
                 MainCamObject cam = SceneMgr_InGame.Instance.GetComponentInChildren<MainCamObject>();
