@@ -50,6 +50,17 @@ public class BaseGameData
 	public static ItemEtcData GetItemEtc(string id) { return s_listEtc.Find(d => d.m_strID == id); }
 	public static ItemEtcData GetItemDrink(string id) { return IsBooster(id) ? GetItemEtc(id) : null; }
 
+	/// <summary>The IDs of every rod, reel, lure, line and other item, table by table.</summary>
+	public static List<string> GetItemIDs()
+	{
+		List<string> ids = s_listRod.ConvertAll(d => d.m_strID);
+		ids.AddRange(s_listReel.ConvertAll(d => d.m_strID));
+		ids.AddRange(s_listBait.ConvertAll(d => d.m_strID));
+		ids.AddRange(s_listLine.ConvertAll(d => d.m_strID));
+		ids.AddRange(s_listEtc.ConvertAll(d => d.m_strID));
+		return ids;
+	}
+
 	public static bool IsFish(string id) { return GetFish(id) != null; }
 	public static bool IsMap(string id) { return GetMap(id) != null; }
 	public static bool IsQuest(string id) { return s_listQuest.Exists(d => d.m_strID == id); }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Builds fish models by fish id from the model named in the fish table ("FishPatches/model").
-/// A model that is not there gives a blank body of that name: one model node whose Animation holds
+/// Builds fish models by fish id from the model named in the fish table ("FishPatches/model"); an id
+/// the table has no row for (a chest's key) names the model itself. A model that is not there gives a blank body of that name: one model node whose Animation holds
 /// an empty Swim clip, as the fish views read from child 0.
 /// </summary>
 public class CreateFish
@@ -11,7 +11,8 @@ public class CreateFish
 
 	public void LoadFish(string strFishID, System.Action<GameObject> delLoaded)
 	{
-		string strModel = BaseGameData.GetFish(strFishID).m_strModel;
+		FishData fish = BaseGameData.GetFish(strFishID);
+		string strModel = fish != null ? fish.m_strModel : strFishID;
 		PatchLoader2.LoadingPatchRod(FileType.FishPatches, strModel, (Object obj) =>
 		{
 			GameObject go = obj != null ? (GameObject)Object.Instantiate(obj) : new GameObject(strModel);

@@ -162,6 +162,24 @@ public class PhantomOfService : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Pays a finished quest's reward (gold, exp and its items) once: while it waits in QuestInfo's
+	/// list of finished quests, which it then leaves. Returns whether it was paid.
+	/// </summary>
+	public bool QuestReward(string strQuestID)
+	{
+		QuestDataAndParam qp = QuestInfo.Instance.GetQuestList_Complete().Find(q => q.m_data.m_strID == strQuestID);
+		if (qp == null)
+			return false;
+		QuestInfo.Instance.GetQuestList_Complete().Remove(qp);
+		Give(CommonValue.GOLD_ID, qp.m_data.m_iRewardGold, null, DataEyeSDK.Quest);
+		Singleton<MsgManager>.Instance.AddExp(qp.m_data.m_iRewardExp);
+		for (int i = 0; i < qp.m_data.m_arrRewardItem.Count; i++)
+			Give(qp.m_data.m_arrRewardItem[i], qp.m_data.m_arrRewardItemParam[i], null, DataEyeSDK.Quest);
+		UserInfo.Save();
+		return true;
+	}
+
+	/// <summary>
 	/// One chest draw: the screen drew the item from the chest's gacha table; the price is paid in
 	/// gold, cash or keys (codes -2 to -6 of FishingResGacha when short) and the item is given.
 	/// </summary>

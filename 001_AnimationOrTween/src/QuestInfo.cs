@@ -625,16 +625,12 @@ public class QuestInfo : QuestAndAchievementCommon
             qp = GetQuestDaily_Random(13);
             _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
 
-            // The saved daily params are replaced only after all three draws, with empty progress
-            // and in dictionary enumeration order.
+            // The saved daily params are replaced only after all three draws, by the drawn quests' own
+            // (empty) params in dictionary enumeration order, so the progress they make is saved.
             UserInfo.Data.m_listQuestDailyParam.Clear();
 
-            FishingQuestParam param = null;
             foreach (var m in _dicCurrDailyQuest.Values)
-            {
-                param = new FishingQuestParam { m_strQuestID = m.m_param.m_strQuestID, m_strParam = string.Empty };
-                UserInfo.Data.m_listQuestDailyParam.Add(param);
-            }
+                UserInfo.Data.m_listQuestDailyParam.Add(m.m_param);
 
             // The refresh date only moves if it has already passed, so a forced redraw earlier
             // keeps the old date.

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The bag and shop screen. It does what the item detail popups ask: buy, buy more, equip, repair,
-/// upgrade or sell the item, or go to the chests.
+/// The bag and shop screen: a row per item of its tab (the shop's goods, or the player's items), a tap
+/// on a row opening the item's detail popup. It does what the item detail popups ask: buy, buy more,
+/// equip, repair, upgrade or sell the item, or go to the chests.
 /// </summary>
 public class UI_Bag : IView_Tiny
 {
@@ -25,12 +27,26 @@ public class UI_Bag : IView_Tiny
     public static UI_Bag Instance { get { return _instance; } }
 
     public Action m_delegateHide;
+    public UIButton m_btnClose;
+    /// <summary>The tabs, by BagViewItemType (All to Etc).</summary>
+    public UIButton[] m_arrBtnTab;
+    public UIGrid m_grid;
+    public GameObject m_goItem;
     ISubscriber m_subDetail;
+    readonly List<GameObject> m_listRow = new List<GameObject>();
+    readonly List<GameObject> m_listMark = new List<GameObject>();
+    readonly List<ShopItemData> m_listData = new List<ShopItemData>();
 
     protected override void Awake()
     {
         base.Awake();
         _instance = this;
+        EventDelegate.Add(m_btnClose.onClick, Hide);
+        for (int i = 0; i < m_arrBtnTab.Length; i++)
+        {
+            BagViewItemType eType = (BagViewItemType)i;
+            EventDelegate.Add(m_arrBtnTab[i].onClick, () => { Bag_ShopType.ITEMTYPE = eType; ShowList(); });
+        }
         m_subDetail = EventManager.Subscribe(UIEVENT.OnBagDetailEvent.ToString());
         m_subDetail.Handler = OnBagDetailEvent;
     }
@@ -58,6 +74,7 @@ public class UI_Bag : IView_Tiny
             case BagDetailEvent.EquipIt:
                 UserInfo.Instance.Equip(data.m_nItemUID);
                 UserInfo.Save();
+                ShowList();
                 break;
             case BagDetailEvent.GoChest:
                 ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
@@ -71,7 +88,10 @@ public class UI_Bag : IView_Tiny
                 PhantomOfService.Instance.SellItem(data.m_nItemUID, res =>
                 {
                     if (!res.IsReturnFail)
+                    {
                         ViewInner_BagItemInfo.Instance._Out();
+                        ShowList();
+                    }
                 });
                 break;
             case BagDetailEvent.UpgradeIt:
@@ -115,22 +135,30 @@ public class UI_Bag : IView_Tiny
             else if (res.IsReturn(-4))
                 ViewTiny_Common.FastType_BagSlotFull();
             else if (!res.IsReturnFail)
+            {
                 SoundManager.Instance.PlayUISound(UI_SOUND.PURCHASE);
+                Instance.ShowList();
+            }
         });
     }
 
     public void Show()
     {
         In(Pose.Fast);
+        ShowList();
     }
 
     public void ShowGotoInMy(int nItemUID, BagViewItemType eType)
     {
+        Bag_ShopType.VIEWTYPE = BagViewType.Bag;
+        Bag_ShopType.ITEMTYPE = eType;
         Show();
     }
 
     public void ShowGotoInShop(int nItemUID, BagViewItemType eType)
     {
+        Bag_ShopType.VIEWTYPE = BagViewType.Shop;
+        Bag_ShopType.ITEMTYPE = eType;
         Show();
     }
 
@@ -139,6 +167,58 @@ public class UI_Bag : IView_Tiny
         Out(Pose.Fast);
         if (m_delegateHide != null)
             m_delegateHide();
+    }
+
+    public override void OnTinyEscape()
+    {
+        Hide();
+    }
+
+    /// <summary>
+    /// The rows of the tab: in the shop, the goods of its kind that have a price or a chest, by shop
+    /// order; in the bag, the player's items of its kind.
+    /// </summary>
+    void ShowList()
+    {
+        m_listData.Clear();
+        bool bShop = Bag_ShopType.VIEWTYPE == BagViewType.Shop;
+        if (bShop)
+            foreach (string strID in BaseGameData.GetItemIDs())
+                m_listData.Add(ShopItemData.Create(strID));
+        else
+            foreach (FishingItem item in UserInfo.Data.m_listItem)
+            {
+                ShopItemData data = ShopItemData.Create(item.m_strItemID);
+                data.UpdateMyItem(item);
+                m_listData.Add(data);
+            }
+        m_listData.RemoveAll(d => bShop && d.m_iGoldPrice <= 0 && d.m_iCashPrice <= 0 && !d.m_bConnectGacha);
+        m_listData.RemoveAll(d => Bag_ShopType.ITEMTYPE != BagViewItemType.All && d.m_viewItemType != Bag_ShopType.ITEMTYPE);
+        if (bShop)
+            m_listData.Sort(ShopItemData.CompareShopOrder);
+        ShowGridItems(m_grid, m_goItem, m_listRow, m_listData.Count, (go, i) =>
+        {
+            go.name = "Item" + i;
+            EventDelegate.Add(go.GetComponent<UIButton>().onClick, () => OnRow(i));
+            m_listMark.Add(null);
+        });
+        for (int i = 0; i < m_listData.Count; i++)
+        {
+            ShopItemData data = m_listData[i];
+            m_listRow[i].GetComponentInChildren<ViewInner_GoodsItem>().InitData(bShop ? data.m_iBuyCount : data.m_iHaveCount, data.m_iGrade, data.m_strIcon);
+            m_listRow[i].transform.FindChild("lblName").GetComponent<UILabel>().text = data.m_strName;
+        }
+        UpdateDoingQuestList();
+        UpdateQuestMarkInShop();
+    }
+
+    /// <summary>Opens the row's item in the detail popup.</summary>
+    void OnRow(int i)
+    {
+        ViewInner_BagItemInfo info = ViewInner_BagItemInfo.Instance;
+        info.m_data = m_listData[i];
+        info.m_viewType = Bag_ShopType.VIEWTYPE;
+        info._In();
     }
 
     public EquipAbilityInfo GetAbilityInfoMe()
@@ -170,19 +250,53 @@ public class UI_Bag : IView_Tiny
         return info;
     }
 
+    /// <summary>
+    /// In the equip lesson, the lesson's arrow points at what its step asks for: the first row, the
+    /// detail popup's gold button, then the close button.
+    /// </summary>
     public void InitTutArrow()
     {
+        Transform tmTarget = null;
+        if (UserInfo.eCurrLesson_InGameEquip == UserInfo.LessonInGameEquip.Select && m_listRow.Count > 0)
+            tmTarget = m_listRow[0].transform;
+        else if (UserInfo.eCurrLesson_InGameEquip == UserInfo.LessonInGameEquip.Detail)
+            tmTarget = ViewInner_BagItemInfo.Instance.m_btnBuyGold.transform;
+        else if (UserInfo.eCurrLesson_InGameEquip == UserInfo.LessonInGameEquip.Back)
+            tmTarget = m_btnClose.transform;
+        if (tmTarget != null && UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonEquip)
+            Singleton<InGameProc>.Instance.m_LessonCtrl.InitLessonArrow2(0f, new Vector3(0f, 90f, 0f), tmTarget);
     }
 
+    /// <summary>In the bag, marks the rows whose item a running equip or upgrade quest names.</summary>
     public void UpdateDoingQuestList()
     {
+        if (Bag_ShopType.VIEWTYPE == BagViewType.Bag)
+            MarkRows(id => QuestInfo.Instance.CheckQuest_EquipItem(id) || QuestInfo.Instance.CheckQuest_UpgradeItem(id));
     }
 
+    /// <summary>The level opens goods: the rows are shown again.</summary>
     public void UpdateLevelBonusInfo()
     {
+        if (Running)
+            ShowList();
     }
 
+    /// <summary>In the shop, marks the rows whose item a running buy quest names.</summary>
     public void UpdateQuestMarkInShop()
     {
+        if (Bag_ShopType.VIEWTYPE == BagViewType.Shop)
+            MarkRows(QuestInfo.Instance.CheckQuest_BuyItem);
+    }
+
+    void MarkRows(Predicate<string> quest)
+    {
+        for (int i = 0; i < m_listData.Count; i++)
+        {
+            bool bMark = quest(m_listData[i].m_strItemID);
+            if (bMark && m_listMark[i] == null)
+                m_listMark[i] = UnityUtil.LoadQuestMark(m_listRow[i].transform, new Vector3(0f, 40f, 0f));
+            else if (!bMark && m_listMark[i] != null)
+                Destroy(m_listMark[i]);
+        }
     }
 }

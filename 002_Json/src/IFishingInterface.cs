@@ -46,12 +46,22 @@ public enum UI_SOUND
     /// this member.
     /// </summary>
     UI_SOUND_MAX,
-    ACHIEVE_PROMPT, BACK, BATTLE_FRONT, BOX_GET, BTN, BTN_0, BTN_1, BTN_3, BTN_WORLDMAP_PAGE, BTN_YES, BUTTON_CONFIRM,
-    BUY_TICKET, B_GotoBack, B_GotoBag, BoxClick, BoxKaiFX, BoxMove, BtnCommon, CANCLE, CLICK, CLICK1, CLICK2, CLICK_YES,
-    CLOSE, CLOSE_SOUND, CONFIRM, EQUIPUPDATE, EXIT_BUTTON, GET_FISH_REWARD, GetKeyFX, GetKeyFXFinish, Landing_Success_Aqua,
-    NEW_RECORD, OK_BTN, PAUSE_CANCEL_BTN, PURCHASE, PURCHASING_COMPLETE, PanelSlide, RewardFocus, SELL_CLOSE_BTN,
-    SELL_OK_BTN, STAMPING, StampClick, SuccessBtnSell, UI_SOUND_BTN, UI_SOUND_SELL, U_btnFail_OK, U_btnFail_shop,
-    U_btn_MainUInextpage, U_btn_back, WINDOW_CLOSE, WINDOW_OPEN,
+    // The names the screens play: one with no sound of its own, then each for the sound above it means.
+    GetKeyFXFinish,
+    BTN = BtnPress, BTN_0 = BtnPress, BTN_1 = BtnPress, BTN_3 = BtnPress, BtnCommon = BtnPress, CLICK = BtnPress, CLICK1 = BtnPress,
+    CLICK2 = BtnPress, UI_SOUND_BTN = BtnPress, BoxClick = BtnPress, U_btn_MainUInextpage = BtnPress,
+    BTN_YES = BtnConfirm, BUTTON_CONFIRM = BtnConfirm, CLICK_YES = BtnConfirm, CONFIRM = BtnConfirm, OK_BTN = BtnConfirm,
+    SELL_OK_BTN = BtnConfirm, U_btnFail_OK = BtnConfirm,
+    BACK = BtnCancel, B_GotoBack = BtnCancel, CANCLE = BtnCancel, CLOSE = BtnCancel, CLOSE_SOUND = BtnCancel, EXIT_BUTTON = BtnCancel,
+    PAUSE_CANCEL_BTN = BtnCancel, SELL_CLOSE_BTN = BtnCancel, U_btn_back = BtnCancel, WINDOW_CLOSE = BtnCancel,
+    WINDOW_OPEN = BtnPopUp, ACHIEVE_PROMPT = BtnPopUp,
+    PURCHASE = BtnBuy, PURCHASING_COMPLETE = BtnBuy, BUY_TICKET = BtnBuy,
+    UI_SOUND_SELL = BtnSell, SuccessBtnSell = BtnSell,
+    BATTLE_FRONT = BtnGoFishing, BTN_WORLDMAP_PAGE = BtnSlide, PanelSlide = BtnSlide, BoxMove = BtnSlide,
+    B_GotoBag = BtnGoShop, U_btnFail_shop = BtnGoShop, Landing_Success_Aqua = BtnGoAqua, EQUIPUPDATE = BtnReelEquip,
+    GET_FISH_REWARD = EarnGold, BOX_GET = EarnGold, RewardFocus = EarnGold,
+    NEW_RECORD = RecordStamp, STAMPING = RecordStamp, StampClick = RecordStamp,
+    GetKeyFX = KeyFly, BoxKaiFX = BoxOpen,
 };
 
 public enum SCENE_PROC

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// The quest screen: the map rows of main quests in six grids, one map open at a time, and a close button. A map row
-/// opens its quests (made by ViewTiny_MapQuest) under it and closes them again.
+/// opens its quests (made by ViewTiny_MapQuest) under it and closes them again. Below, a row per daily quest, whose
+/// button claims a finished one's reward.
 /// </summary>
 public class ViewTiny_Quest : IView_Tiny
 {
@@ -11,6 +14,9 @@ public class ViewTiny_Quest : IView_Tiny
     public static ViewItem_MapQuest m_oldOpenMap;
     public ViewItem_MapQuest CurrectIndexQuest;
     public UIButton m_btnClose;
+    public UIGrid m_gridByDailyQuest;
+    public ViewItem_DailyQuest m_prefabDailyQuest;
+    readonly List<GameObject> m_listDailyQuest = new List<GameObject>();
     QUEST_MODE m_eMode;
 
     public static ViewTiny_Quest Instance
@@ -42,6 +48,19 @@ public class ViewTiny_Quest : IView_Tiny
             rows[i].m_delDelete = row => Array.ForEach(row.GetComponentsInChildren<ViewItem_MainQuest>(true), quest => Destroy(quest.gameObject));
         }
         m_gridByMainQuest.repositionNow = true;
+        ShowDailyQuest();
         In(Pose.Fast);
+    }
+
+    void ShowDailyQuest()
+    {
+        List<QuestDataAndParam> daily = QuestInfo.Instance.GetQuestList_Daily();
+        ShowGridItems(m_gridByDailyQuest, m_prefabDailyQuest.gameObject, m_listDailyQuest, daily.Count, (go, i) =>
+        {
+            go.name = "Daily" + i;
+            go.GetComponent<ViewItem_DailyQuest>().m_callBack = qp => PhantomOfService.Instance.QuestReward(qp.m_data.m_strID);
+        });
+        for (int i = 0; i < daily.Count; i++)
+            m_listDailyQuest[i].GetComponent<ViewItem_DailyQuest>().Init(daily[i]);
     }
 }

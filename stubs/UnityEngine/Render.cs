@@ -164,7 +164,9 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = clip != null;
         public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip clip) { }
+        /// <summary>The clip PlayOneShot played last: what the stand-in's listener heard.</summary>
+        public AudioClip lastOneShot { get; private set; }
+        public void PlayOneShot(AudioClip clip) => lastOneShot = clip;
     }
 
     public class AnimationCurve

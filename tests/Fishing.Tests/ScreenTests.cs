@@ -4,63 +4,72 @@ using Xunit;
 
 namespace Fishing.Tests
 {
-    // The bag, shop and chest screens in a started game, opened through their loaders and tapped as a player would.
+    // The bag, shop, chest, quest and achievement screens in a started game, opened through their loaders and tapped as
+    // a player would.
     public class ScreenTests : IDisposable
     {
         readonly Game m_game = new Game();
 
         public void Dispose() => m_game.Dispose();
 
-        // A button of the bottom bar, shown as the main screen shows it, tapped.
+        // A button of the main screen's bottom bar, tapped.
         static void TapBar(Func<View_BarBottom, UIButton> button)
         {
-            View_BarBottom.Instance.In();
             Scenes.Tap(button(View_BarBottom.Instance).gameObject);
         }
 
-        // The bag opened from the bottom bar, showing the item's panel as it shows a row's.
-        static ViewInner_BagItemInfo BagItemPanel(FishingItem item)
+        // The bag or the shop opened from the bottom bar, on the tab, with the row tapped: the row's item popup.
+        static ViewInner_BagItemInfo TapRow(Func<View_BarBottom, UIButton> button, BagViewItemType eTab, int iRow)
         {
-            UserInfo.Instance.AddItem_Enhance(item);
-            TapBar(bar => bar.m_btnBag);
-            ViewInner_BagItemInfo info = ViewInner_BagItemInfo.Instance;
-            info.m_data = ShopItemData.Create(item.m_strItemID);
-            info.m_data.UpdateMyItem(item);
-            info.m_viewType = BagViewType.Bag;
-            info._In();
+            TapBar(button);
+            Scenes.Tap(UI_Bag.Instance.m_arrBtnTab[(int)eTab].gameObject);
+            Scenes.Tap(UI_Bag.Instance.m_grid.GetChild(iRow).gameObject);
             Scenes.Wait(0.5f);
-            return info;
+            return ViewInner_BagItemInfo.Instance;
         }
 
         [Fact]
-        public void BagItemPanelEquipsTheItem()
+        public void BagRowEquipsTheItem()
         {
             FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
-            Scenes.Tap(BagItemPanel(rod).m_btnEquipIt.gameObject);
+            UserInfo.Instance.AddItem_Enhance(rod);
+            Scenes.Tap(TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1).m_btnEquipIt.gameObject);
 
             Assert.Equal(rod.m_nItemUID, UserInfo.Data.m_equipment.m_nRodUID);
         }
 
         [Fact]
-        public void BagItemPanelSellsTheItem()
+        public void BagRowSellsTheItem()
         {
             FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
-            ViewInner_BagItemInfo info = BagItemPanel(rod);
+            UserInfo.Instance.AddItem_Enhance(rod);
             int iGold = UserInfo.Data.m_iGold;
-            Scenes.Tap(info.m_btnSell.gameObject);
+            Scenes.Tap(TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1).m_btnSell.gameObject);
 
             Assert.Equal(iGold + BaseGameData.GetItemRod("Rod_02").m_iSellGold, UserInfo.Data.m_iGold);
             Assert.Null(UserInfo.Instance.GetItem(rod.m_nItemUID));
+            Assert.False(UI_Bag.Instance.m_grid.GetChild(1).gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ShopRowBuysWithGold()
+        {
+            UserInfo.Data.m_iGold = 1000;
+            ViewInner_BagItemInfo info = TapRow(bar => bar.m_btnShop, BagViewItemType.Etc, 0);
+            Scenes.Tap(info.m_btnBuyGold.gameObject);
+
+            Assert.Equal("Drink_01", info.m_data.m_strItemID);
+            Assert.Equal(1000 - BaseGameData.GetItemEtc("Drink_01").m_iBuyGold, UserInfo.Data.m_iGold);
+            Assert.Equal(1, UserInfo.Instance.FindItem("Drink_01").m_iCount);
         }
 
         [Fact]
         public void ShopBuyPopupBuysWithGold()
         {
             ItemLineData line = BaseGameData.GetItemLine("FishLine_02");
-            FishingItem owned = new FishingItem { m_strItemID = line.m_strID, m_iCount = 1, m_strAttr = string.Empty };
-            ViewInner_BagItemInfo info = BagItemPanel(owned);
+            UserInfo.Instance.AddItem_Enhance(new FishingItem { m_strItemID = line.m_strID, m_iCount = 1, m_strAttr = string.Empty });
             UserInfo.Data.m_iGold = 1000;
-            Scenes.Tap(info.m_btnBuyMore.gameObject);
+            Scenes.Tap(TapRow(bar => bar.m_btnBag, BagViewItemType.Line, 1).m_btnBuyMore.gameObject);
             ViewTiny_ShopBuy buy = (ViewTiny_ShopBuy)IView_Tiny.InstantiateIt("ViewTiny_ShopBuy");
             Scenes.Tap(buy.m_btnBuyGold.gameObject);
 
@@ -70,7 +79,7 @@ namespace Fishing.Tests
         }
 
         [Fact]
-        public void TreasureChestPullsOnceForAKey()
+        public void TreasureChestPullSpendsAKeyAndShowsItsModel()
         {
             TapBar(bar => bar.m_btnChest);
             ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
@@ -79,10 +88,55 @@ namespace Fishing.Tests
             Scenes.Wait(1f);
             UserInfo.Data.m_iBoxKey_Copper = 1;
             Scenes.Tap(chest.m_btnLucky.gameObject);
+            Scenes.Wait(1f);
 
             Assert.Equal(0, UserInfo.Data.m_iBoxKey_Copper);
             Assert.Equal("X0", chest.m_arrLblKeyCount[2].text);
             Assert.True(UserInfo.Instance.FindItem("Stosh_02") != null ^ UserInfo.Data.m_iGold > 0);
+            Assert.True(chest.transform.Find("Bottom/Key_01_01_01").gameObject.activeSelf);
+            Scenes.Tap(ViewTiny_ItemDetail.Instance.m_ensure.gameObject);
+            Scenes.Wait(0.5f);
+            Assert.Null(chest.transform.Find("Bottom/Key_01_01_01"));
+        }
+
+        [Fact]
+        public void DailyQuestRowClaimsAFinishedQuestOnce()
+        {
+            QuestInfo.Instance.GetQuestList_Daily().Find(q => q.m_data.m_strID == "Daily_03").m_param.m_strParam = "1";
+            UserInfo.CheckQuestCompleteAndShow();
+            int iGold = UserInfo.Data.m_iGold;
+            TapBar(bar => bar.m_btnQuest);
+            foreach (ViewItem_DailyQuest row in ViewTiny_Quest.Instance.m_gridByDailyQuest.GetComponentsInChildren<ViewItem_DailyQuest>())
+                if (row.GetItemQuestId() == "Daily_03")
+                {
+                    Scenes.Tap(row.m_btnBlue.gameObject);
+                    Scenes.Tap(row.m_btnBlue.gameObject);
+                }
+
+            Assert.Equal(iGold + 40, UserInfo.Data.m_iGold);
+            Assert.Equal(1, UserInfo.Data.m_iBoxKey_Copper);
+        }
+
+        [Fact]
+        public void AchievementRowClaimsItsReward()
+        {
+            UserInfo.Data.m_iGold = 10;
+            Scenes.Tap(View_MenuMain.Instance.m_btnAchievement.gameObject);
+            Scenes.Wait(0.5f);
+            Scenes.Tap(UI_Achievement.Instance.m_grid.GetChild(0).GetComponent<UI_AchievementItem>().m_IconBtn.gameObject);
+
+            Assert.Equal(110, UserInfo.Data.m_iGold);
+            Assert.Contains(UserInfo.Data.m_listAchievementComplete, kv => kv.m_strID == "Achieve_01");
+        }
+
+        [Fact]
+        public void ScreenButtonPlaysItsClickSound()
+        {
+            // Effect sounds on, as a new player has them (other tests' games turn them off).
+            OptionInfo.ChangeVolumeSFXState(true);
+            TapBar(bar => bar.m_btnChest);
+
+            Assert.Equal("together_button01", SoundManager.Instance.GetComponent<AudioSource>().lastOneShot.name);
         }
     }
 }
