@@ -538,17 +538,19 @@ public class UserInfo
 			return nIndex >= 0 && nIndex < list.Count ? list[nIndex] : null;
 		}
 
-		/// <summary>Minutes since the fish went into the tank, and how far it has grown, 0 to 100.</summary>
+		/// <summary>Minutes since the fish went into the tank, and how far it has grown over all its
+		/// growth steps (m_iGrowMax, each m_iTotalGrowTime minutes long), 0 to 100.</summary>
 		static int GetGrowth(FishingAquaFish fish, out int nPro)
 		{
 			int nMinute = (int)(DateTime.Now - _UnityUtil.SafeDateParse(fish.m_strFishMoveDate)).TotalMinutes;
-			nPro = fish.m_iTotalGrowTime <= 0 ? 100 : Mathf.Clamp(nMinute * 100 / fish.m_iTotalGrowTime, 0, 100);
+			int nTotalTime = fish.m_iTotalGrowTime * fish.m_iGrowMax;
+			nPro = nTotalTime <= 0 ? 100 : Mathf.Clamp(nMinute * 100 / nTotalTime, 0, 100);
 			return nMinute;
 		}
 
 		/// <summary>
-		/// A fish fully grown is worth its catch gold plus its growth gold, or its table's growth
-		/// cash when it grows for cash (m_bBoosterGold false).
+		/// A fish fully grown is worth its catch gold plus the growth gold of each of its steps, or its
+		/// table's growth cash when it grows for cash (m_bBoosterGold false).
 		/// </summary>
 		public bool GetTotalMoney(string strAquaID, int nIndex, out bool bCash, out int nTotalMoney)
 		{
@@ -558,7 +560,7 @@ public class UserInfo
 			if (fish == null)
 				return false;
 			FishData data = BaseGameData.GetFish(fish.m_strFishID);
-			nTotalMoney = !bCash ? fish.m_iFishGold + fish.m_iTotalGrowGold : data == null ? 0 : data.m_iGrowthCompleteCash;
+			nTotalMoney = !bCash ? fish.m_iFishGold + fish.m_iTotalGrowGold * fish.m_iGrowMax : data == null ? 0 : data.m_iGrowthCompleteCash;
 			return true;
 		}
 
@@ -571,7 +573,7 @@ public class UserInfo
 				return false;
 			FishingAquaFish fish = FishAt(strAquaID, nIndex);
 			GetGrowth(fish, out nPro);
-			nCurMoney = bCash ? nTotal * nPro / 100 : fish.m_iFishGold + fish.m_iTotalGrowGold * nPro / 100;
+			nCurMoney = bCash ? nTotal * nPro / 100 : fish.m_iFishGold + (nTotal - fish.m_iFishGold) * nPro / 100;
 			return true;
 		}
 
@@ -580,7 +582,7 @@ public class UserInfo
 		{
 			FishingAquaFish fish = FishAt(strAquaID, nIndex);
 			int nPro;
-			nTotalTime = fish == null ? 0 : fish.m_iTotalGrowTime;
+			nTotalTime = fish == null ? 0 : fish.m_iTotalGrowTime * fish.m_iGrowMax;
 			nLeftTime = fish == null ? -1 : Math.Max(0, nTotalTime - GetGrowth(fish, out nPro));
 		}
 	}

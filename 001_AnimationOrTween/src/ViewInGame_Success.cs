@@ -449,7 +449,8 @@ public class ViewInGame_Success : MonoBehaviour
                 aquarium.m_iTotalGrowTime = fishData.m_iGrowthMinute;
                 aquarium.m_iGrowMax = fishData.m_iGrowthMax;//养成上限增加    
                 aquarium.m_iTotalGrowGold = arrGold[fishRes.m_iFishGrade];
-                aquarium.m_strDate = _UnityUtil.GetDate8Now();
+                // The fish's key in the tank: the moment it went in, to the tick, so two catches differ.
+                aquarium.m_strDate = DateTime.Now.ToString("o");
 
                 Singleton<MsgManager>.Instance.RequesetPutAqua(aquaTankID, aquarium);
             }

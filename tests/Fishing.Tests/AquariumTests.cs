@@ -31,7 +31,7 @@ namespace Fishing.Tests
         {
             Msg.RequesetPutAqua(Msg.GetPutAquaID(), new FishingAquaFish
             {
-                m_strFishID = "Fish_01", m_strDate = strDate, m_iFishGold = nGold, m_iTotalGrowGold = 10, m_iTotalGrowTime = 30,
+                m_strFishID = "Fish_01", m_strDate = strDate, m_iFishGold = nGold, m_iTotalGrowGold = 10, m_iTotalGrowTime = 30, m_iGrowMax = 5,
                 m_bBoosterGold = true, m_strFishMoveDate = _UnityUtil.GetLeftTimeDateStr(0),
             });
         }

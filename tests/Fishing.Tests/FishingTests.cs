@@ -64,6 +64,12 @@ namespace Fishing.Tests
         void CastUntilBraking()
         {
             EnterSpot();
+            Hook();
+        }
+
+        // A good cast, then frames until the fish is hooked.
+        void Hook()
+        {
             Cast(0.5f);
             for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.BRAKING; i++)
                 Frames(1, 0.1f);
@@ -123,15 +129,21 @@ namespace Fishing.Tests
             Assert.Equal(_TargetFishInfo.LineBreakReason.InitPairBreak, _TargetFishInfo.LastLineBreakReason);
         }
 
+        // Reels the fighting fish in until it lands.
+        void Land()
+        {
+            for (int i = 0; i < 3000 && FishingManager.eFishingState <= FISHING_STATE.FIGHTING; i++)
+                Reel();
+            Press(false);
+            Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
+        }
+
         // The camera looks down on the landing.
         [Fact]
         public void FishReeledToTheRodIsLandedAndRewarded()
         {
             Fight();
-            for (int i = 0; i < 3000 && FishingManager.eFishingState <= FISHING_STATE.FIGHTING; i++)
-                Reel();
-            Press(false);
-            Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
+            Land();
             Assert.Equal(MAIN_CAM_STATE.LandingLookDown, m_proc.m_MainCamObject.GetCamState());
 
             int iCatch = UserInfo.PlayData.m_iCatchCount;
@@ -177,6 +189,28 @@ namespace Fishing.Tests
             m_proc.SetStunDamage(m_proc.m_InGameTension.m_fStunMax);
             Assert.Equal(STUN_DAMAGE_STATE.DRAGGING, m_proc.m_InGameTension.GetStunDamageState());
             Assert.Equal(1, QuestInfo.UseStunCount);
+        }
+
+        // Each catch put into the tank keeps its own key there, however close the catches; a fish grown through all
+        // its steps is worth what the landing screen showed.
+        [Fact]
+        public void TwoCatchesPutInTheTankStayTwoFish()
+        {
+            Singleton<MsgManager>.Instance.BuyAqua("Aqua_01", false, 0, null);
+            for (int i = 0; i < 2; i++)
+            {
+                Fight();
+                Land();
+                Scenes.Wait(1f);
+                Scenes.Tap(m_proc.m_uiSuccess.m_btnPushAqua.gameObject);
+                Scenes.Wait(1f);
+            }
+
+            BCryptList<FishingAquaFish> tank = UserInfo.m_AquaData.GetAquaData("Aqua_01");
+            Assert.Equal(2, tank.Count);
+            Assert.NotEqual(tank[0].m_strDate, tank[1].m_strDate);
+            UserInfo.m_AquaData.GetTotalMoney("Aqua_01", 1, out bool bCash, out int nTotal);
+            Assert.Equal(LocalizationFish.GetRealCurrency(nTotal), m_proc.m_uiSuccess.m_lblMaxGrowGoldNew.text);
         }
 
         // The world map's spot popup enters the in-game scene, which starts fishing.
