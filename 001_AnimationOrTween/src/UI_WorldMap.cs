@@ -529,6 +529,7 @@ public class UI_WorldMap : IView_UI
 		m_iCurrMapPage = 0; 
 		//input state
 		m_bValidInput = false;
+		m_viewWorldMapInfo.m_bLoading = false;
 		//ticket active
 		m_bGuideMode = false;
 		//WorldMapData -> m_iCurrMapPage(page number)
@@ -1115,6 +1116,9 @@ public class UI_WorldMap : IView_UI
 		{
 			SoundManager.Instance.PlayUISound(UI_SOUND.BATTLE_FRONT);
 			
+			// The popup goes out as the fishing scene loads; the map coming back ends the loading.
+			view.m_bLoading = true;
+			view.Hide();
 			UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
 			WhiteCat.MapInfo.m_bGotCurrentMapBoss = view.IsGotBoss();
 		}

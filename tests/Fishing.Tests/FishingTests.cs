@@ -32,6 +32,12 @@ namespace Fishing.Tests
             WhiteCat.MapInfo.m_strMapID = WorldMapData.GetMapName();
             UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
             Scenes.Frame();
+            StartFishing();
+        }
+
+        // Taps through the spot's first-visit dialog until the casting starts.
+        void StartFishing()
+        {
             for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.CASTING; i++)
             {
                 Scenes.Tap(m_proc.m_npcDialog.m_sprBlackBg.gameObject);
@@ -61,15 +67,11 @@ namespace Fishing.Tests
             Press(false);
         }
 
-        void CastUntilBraking()
+        // Enters the first spot, unless the player fishes there already, and casts until the fish is hooked.
+        void CastUntilBraking(bool bEnter = true)
         {
-            EnterSpot();
-            Hook();
-        }
-
-        // A good cast, then frames until the fish is hooked.
-        void Hook()
-        {
+            if (bEnter)
+                EnterSpot();
             Cast(0.5f);
             for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.BRAKING; i++)
                 Frames(1, 0.1f);
@@ -77,9 +79,9 @@ namespace Fishing.Tests
         }
 
         // Casts, lets the fish run out and starts the fight 30 m out.
-        void Fight()
+        void Fight(bool bEnter = true)
         {
-            CastUntilBraking();
+            CastUntilBraking(bEnter);
             _TargetFishInfo.m_fRunAwayCurrDist = 0f;
             _TargetFishInfo.m_fVirtualDist = 30f;
             Frames(1, 0.05f);
@@ -199,7 +201,7 @@ namespace Fishing.Tests
             Singleton<MsgManager>.Instance.BuyAqua("Aqua_01", false, 0, null);
             for (int i = 0; i < 2; i++)
             {
-                Fight();
+                Fight(i == 0);
                 Land();
                 Scenes.Wait(1f);
                 Scenes.Tap(m_proc.m_uiSuccess.m_btnPushAqua.gameObject);
@@ -226,6 +228,34 @@ namespace Fishing.Tests
             Assert.True(UISceneManager.IsInGame);
             Assert.Equal("BattleFront_11", WhiteCat.MapInfo.currentMap.m_strID);
             Assert.Equal(FISHING_STATE.READY_00, FishingManager.eFishingState);
+        }
+
+        // Back on the world map after a trip (a lost fish, the gift offer closed, the fail panel's quit), a tapped spot
+        // opens its own popup: the popup that entered the first spot went out with it.
+        [Fact]
+        public void BackOnTheWorldMapATappedSpotOpensItsOwnPopup()
+        {
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Frame();
+            UI_WorldMap map = UI_WorldMap.Instance;
+            Scenes.Tap(map.m_stageArr[0]);
+            Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
+            Scenes.Frame();
+            StartFishing();
+            Fight(false);
+            _EquipInfo.m_fCurrTensionGage = 0f;
+            Frames(1, 0.05f);
+            Scenes.Wait(1f);
+            Scenes.Tap(ViewTiny_FirstChest.Instance.m_btnClose.gameObject);
+            Scenes.Wait(1f);
+            Scenes.Tap(m_proc.m_uiFail.m_btnQuit.gameObject);
+            Scenes.Wait(1f);
+            Assert.True(UISceneManager.IsInWorldMap);
+
+            Scenes.Tap(map.m_stageArr[1]);
+            Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
+            Assert.True(map.m_viewWorldMapInfo.gameObject.activeSelf);
+            Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
         }
 
         [Fact]
