@@ -131,7 +131,7 @@ public class PhantomOfService : MonoBehaviour
 
 	/// <summary>
 	/// Pays a fish book's reward for a grade once: the grade taken is kept in the player's fish
-	/// book list, and a grade at or below it is refused.
+	/// book list, and in the fish book the screen reads, and a grade at or below it is refused.
 	/// </summary>
 	public void SendRequest(FishingReqFishBookReward req, FishingReqFishBookReward.ResFunc func)
 	{
@@ -156,6 +156,7 @@ public class PhantomOfService : MonoBehaviour
 				UserInfo.Data.m_listFishbook.Add(book);
 			}
 			book.m_strValue = req.m_iRewardGrade.ToString();
+			FishBookInfo.Instance.GetDataParam(strBookID).m_iRewardGrade = req.m_iRewardGrade;
 			UserInfo.Save();
 		}
 		func(res);

@@ -90,5 +90,19 @@ namespace Fishing.Tests
 
             Assert.Equal(iCount, UserInfo.Data.m_iGold);
         }
+
+        // Each claim asks for the grade after the one the fish book holds, as the book's screen does.
+        [Fact]
+        public void AFishBooksThirdClaimInARunIsPaid()
+        {
+            for (int i = 1; i <= 3; i++)
+            {
+                FishingReqFishBookReward req = new FishingReqFishBookReward { m_strFishbookID = "FishBook_01", m_iRewardGrade = FishBookInfo.Instance.GetRewardNextGrade("FishBook_01") };
+                PhantomOfService.Instance.SendRequest(req, res => Assert.False(res.IsReturnFail));
+            }
+
+            FishBookInfo.Instance.GetRewardItemInfo("FishBook_01", 3, out string strItemID, out int iCount);
+            Assert.Equal(iCount, UserInfo.Instance.FindItem(strItemID).m_iCount);
+        }
     }
 }
