@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The tank scene's root. Published while the scene is up; once every object has woken it loads
-/// the fish of the tank in AquaCurData into the scene's render camera. Leaving the tank releases
-/// the fish and the scene.
+/// The tank scene's root. Published while the scene is up, with the tank's water sound; once every
+/// object has woken it loads the fish of the tank in AquaCurData into the scene's render camera.
+/// Leaving the tank releases the fish and the scene.
 /// </summary>
 public class AquaSceneManager : MonoBehaviour
 {
@@ -16,6 +16,9 @@ public class AquaSceneManager : MonoBehaviour
     {
         Instance = this;
         m_InAquaProc = Singleton<iQuariumProc>.Instance;
+        SoundObject sound = new GameObject("Sound").AddComponent<SoundObject>();
+        sound.transform.parent = transform;
+        sound.Init(SCENE_PROC.SCENE_AQUARIUM, bResult => sound.PlayAmbientSound());
     }
 
     void Start()

@@ -312,9 +312,10 @@ public class PreStart : MonoBehaviour {
 
     IEnumerator _ElseLoad()
     {
-        // The loading view is hidden one frame before the main scene is requested.
+        // The loading view is hidden one frame before the main scene is requested, once the sounds
+        // are in, so the main scene starts with its music.
         View_Loading.Instance.mGo.SetActive(false);
-        yield return null;
+        yield return new WaitUntil(SoundManager.Instance.CheckSoundLoaded);
         UISceneManager.Instance.ChangeScene(SCENEType.UI_Main);
 
     }

@@ -27,8 +27,13 @@ public class UISceneManager
         return Instance.m_bHasScene && Instance.m_eCurScene == eType;
     }
 
+    /// <summary>The main music plays over every scene but the fishing scene and the tank, which have their own sound.</summary>
     public void ChangeScene(SCENEType eType)
     {
+        if (eType == SCENEType.UI_InGame || eType == SCENEType.View_AquariumTop)
+            SoundManager.Instance.StopBGM();
+        else
+            SoundManager.Instance.PlayBGM();
         if (m_viewScene)
             m_viewScene.Out(Pose.Fast);
         m_bHasScene = true;

@@ -147,15 +147,21 @@ namespace Fishing.Tests
             Assert.Equal("Reef", _TCommonFunc.FindChildInObject(UI.m_UIInAqua.gameObject, "View_AquaCommon/Name").GetComponent<UILabel>().text);
         }
 
-        // The tank scene sends the list out; leaving the tank by the top bar's back button brings it back.
+        static AudioSource MainMusic => Array.Find(SoundManager.Instance.GetComponents<AudioSource>(), a => a.clip && a.clip.name == "BackGround_Main");
+
+        // The tank scene sends the list out and plays its water instead of the main music; leaving the tank by the top
+        // bar's back button brings both back.
         [Fact]
         public void LeavingATankBringsTheListBack()
         {
             EnterTank();
             Assert.False(UI_Aquarium.Instance.gameObject.activeSelf);
+            Assert.True(AquaSceneManager.Instance.GetComponentInChildren<AudioSource>().isPlaying);
+            Assert.False(MainMusic.isPlaying);
 
             Tap(View_BarTop.Instance.m_btnBackOrPause.gameObject);
             Assert.True(UI_Aquarium.Instance.gameObject.activeSelf);
+            Assert.True(MainMusic.isPlaying);
             Assert.Null(AquaSceneManager.Instance);
             Assert.True(UISceneManager.IsInMain);
         }
