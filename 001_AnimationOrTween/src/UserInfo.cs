@@ -412,9 +412,12 @@ public class UserInfo
 		}
 	}
 
+	/// <summary>Each main quest completed is paid here, once; a daily one waits for its row's claim.</summary>
 	public static void CheckQuestCompleteAndShow()
 	{
 		CompleteQuests();
+		foreach (QuestDataAndParam q in QuestInfo.Instance.GetQuestList_Complete().FindAll(q => q.Type == QuestType.Main))
+			PhantomOfService.Instance.QuestReward(q.m_data.m_strID);
 		QuestInfo.Instance.UpdateQuestMark();
 	}
 

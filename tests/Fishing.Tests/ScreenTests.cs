@@ -117,6 +117,22 @@ namespace Fishing.Tests
             Assert.Equal(1, UserInfo.Data.m_iBoxKey_Copper);
         }
 
+        // A main quest found finished at a purchase pays its reward once.
+        [Fact]
+        public void FinishedMainQuestIsPaidOnceAtAPurchase()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEnd;
+            QuestInfo.Instance.GetQuest_ByID("Quest_11_01").m_param.m_strParam = "1";
+            UserInfo.Data.m_iGold = 1000;
+            int iExp = UserInfo.Data.m_iExp, iStone = UserInfo.Instance.FindItem("Stosh_01")?.m_iCount ?? 0;
+            for (int i = 0; i < 2; i++)
+                Scenes.Tap(TapRow(bar => bar.m_btnShop, BagViewItemType.Etc, 0).m_btnBuyGold.gameObject);
+
+            Assert.Equal(1000 - 2 * BaseGameData.GetItemEtc("Drink_01").m_iBuyGold + 50, UserInfo.Data.m_iGold);
+            Assert.Equal(iExp + 20, UserInfo.Data.m_iExp);
+            Assert.Equal(iStone + 5, UserInfo.Instance.FindItem("Stosh_01").m_iCount);
+        }
+
         [Fact]
         public void AchievementRowClaimsItsReward()
         {
