@@ -20,34 +20,22 @@ public class ViewItem_FishBookSub : IViewItem
 	public FishBookSubInSub[] 			m_arrSubInSub			= null;
 	[System.NonSerialized]
 	public UISprite						m_imgBGItem				= null;
-	[System.NonSerialized]
 	public GameObject 					m_goCompleteStamp		= null;
 	
 	[System.NonSerialized]
 	public GameObject					m_goCompleteWhite		= null;	
 
-	[System.NonSerialized]
 	public UILabel						m_lblFishBookTitle		= null;
-	[System.NonSerialized]
 	public UIButton						m_btnRewardInfo			= null;
-	[System.NonSerialized]
 	public UILabel 						m_lblRewardInfoDes		= null;
-	[System.NonSerialized]
 	public GameObject					m_goGetReward			= null;
-	[System.NonSerialized]
 	public UILabel 						m_lblGetRewardDes		= null;
-	[System.NonSerialized]
 	public UISprite						m_sprRewardBg			= null;
-	[System.NonSerialized]
 	public UISprite						m_sprCompleteWhite		= null;
 
-	[System.NonSerialized]
 	public UILabel						m_lblRewardItemName		= null;
-	[System.NonSerialized]
 	public UILabel						m_lblRewardItemCount	= null;
-	[System.NonSerialized]
 	public UISprite						m_sprRewardItemIcon		= null;
-	[System.NonSerialized]
 	public UISprite						m_sprRewardGrade		= null;
 
 	[System.NonSerialized]

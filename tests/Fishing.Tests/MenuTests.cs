@@ -100,6 +100,12 @@ namespace Fishing.Tests
             ViewItem_FishBookMain row = book.m_gridByMainList.GetComponentInChildren<ViewItem_FishBookMain>();
             Assert.Equal("[FFFFFF]1[FFFFFF]/3", row.m_lblProgress.text);
             Assert.Equal(1f / 3, row.transform.Find("sprProgress").GetComponent<UISprite>().fillAmount, 4);
+
+            // The book's page names the caught fish in its row.
+            Scenes.Tap(row.m_btnEnter.gameObject);
+            Scenes.Wait(1f);
+            ViewItem_FishBookSub page = book.m_gridBySubList.GetComponentInChildren<ViewItem_FishBookSub>();
+            Assert.Contains(LocalizationFish.Get("Fish_02"), System.Array.ConvertAll(page.m_arrSubInSub, s => s.m_lblFishName.text));
         }
 
         [Fact]
