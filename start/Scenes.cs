@@ -1,5 +1,5 @@
 // The engine's part of the game's scenes: Unity would load them from scene files, which are not written here, so
-// this builds the script objects that the code looks up in them (../shared/prefabs.md, Scenes), and runs frames.
+// this builds the script objects that the code looks up in them (by name, tag or static Instance), and runs frames.
 // The start program and the tests use it alike.
 using System;
 using UnityEngine;

@@ -2,8 +2,8 @@ using System;
 using System.Text;
 
 /// <summary>
-/// Where the program protected its resource files. As DESIGN.md says, data passes through
-/// unchanged; Base64 and string-to-byte conversions are plain encodings and work.
+/// Where the program protected its resource files. Their protection is not rebuilt: data passes
+/// through unchanged; Base64 and string-to-byte conversions are plain encodings and work.
 /// </summary>
 public class DataProtect
 {

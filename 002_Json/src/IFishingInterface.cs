@@ -895,7 +895,7 @@ public enum PayType
     /// Equals the number of pay types above it; the values PAY_PRICE1 to PAY_PRICE5 are 0 to 4.
     /// </summary>
     Max,
-    None, PayType_Com01, PayType_Com04, PayType_FirstTime, PayType_GunLan_3, PayType_GunLan_4, PayType_GunLan_5,
+    PayType_Com01, PayType_Com04, PayType_FirstTime, PayType_GunLan_3, PayType_GunLan_4, PayType_GunLan_5,
     PayType_Pubushuicao, Aquarium, Stage, _ItemCode1, _ReqAlva, _ReqBestoJogik, _ReqHsLife, _ReqKanaize, _ReqStarCraft,
     // gift bags: NewUser (below every type, so the redeem codes' types 0 to 4 and _Req* are gift bags too) up to
     // GiftBagCount, the time-limited ones from ThreeDayTime to OnceTime

@@ -67,9 +67,10 @@ public class TweenScale : UITweener<Vector3>
     public static TweenScale Begin(GameObject go, float duration, Vector3 scale) => Begin<TweenScale>(go, duration, scale);
 }
 
-public class TweenRotation : UITweener
+public class TweenRotation : UITweener<Vector3>
 {
-    protected override void OnUpdate(float f) { transform.localRotation = Quaternion.Euler(Vector3.zero); }
+    protected override Vector3 value { get => transform.localEulerAngles; set => transform.localRotation = Quaternion.Euler(value); }
+    protected override void OnUpdate(float f) { value = Vector3.Lerp(from, to, f); }
 }
 
 public class TweenAlpha : UITweener<float>

@@ -21,14 +21,11 @@ namespace UnityEngine
     }
     public struct Matrix4x4 { public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33; }
     public struct BoneWeight { public int boneIndex0, boneIndex1, boneIndex2, boneIndex3; public float weight0, weight1, weight2, weight3; }
-    public struct Plane
-    {
-        public Vector3 normal; public float distance;
-        public Plane(Vector3 inNormal, Vector3 inPoint) { normal = inNormal.normalized; distance = -Vector3.Dot(normal, inPoint); }
-    }
+    public struct Plane { public Vector3 normal; public float distance; }
     public struct Ray
     {
-        public Ray(Vector3 origin, Vector3 direction) { }
+        public Vector3 origin, direction;
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
     }
     public struct LayerMask
     {

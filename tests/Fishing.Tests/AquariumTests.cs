@@ -147,7 +147,7 @@ namespace Fishing.Tests
             Assert.Equal("Reef", _TCommonFunc.FindChildInObject(UI.m_UIInAqua.gameObject, "View_AquaCommon/Name").GetComponent<UILabel>().text);
         }
 
-        static AudioSource MainMusic => Array.Find(SoundManager.Instance.GetComponents<AudioSource>(), a => a.clip && a.clip.name == "BackGround_Main");
+        static AudioSource MainMusic => Array.Find(SoundManager.Instance.gameObject.GetComponents<AudioSource>(), a => a.clip && a.clip.name == "BackGround_Main");
 
         // The tank scene sends the list out and plays its water instead of the main music; leaving the tank by the top
         // bar's back button brings both back.

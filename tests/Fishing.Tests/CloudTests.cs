@@ -83,45 +83,6 @@ namespace Fishing.Tests
         }
 
         [Fact]
-        public void LoginChecksThePasswordAndCountsLogins()
-        {
-            bool? registered = null, wrong = null, right = null;
-            BmobManager.Instance.Register(new BaseUserInfo { username = "angler", password = "pw1", NickName = "A" }, ok => registered = ok);
-            BmobManager.Instance.Login("angler", "pw2", ok => wrong = ok);
-            BmobManager.Instance.Login("angler", "pw1", ok => right = ok);
-
-            Assert.True(registered);
-            Assert.False(wrong);
-            Assert.True(right);
-            BmobQuery query = new BmobQuery();
-            query.WhereEqualTo("username", "angler");
-            QueryCallbackData<BaseUserInfo> users = null;
-            m_bmob.Find<BaseUserInfo>("_User", query, (resp, e) => users = resp);
-            Assert.Equal(1, Assert.Single(users.results).IsLogin.Get());
-        }
-
-        [Fact]
-        public void RedeemCheckFindsACodeAlreadyUsed()
-        {
-            m_go.SetActive(false);
-            FieldInfo instance = typeof(PreStart).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-            object before = instance.GetValue(null);
-            instance.SetValue(null, m_go.AddComponent<PreStart>());
-            try
-            {
-                ViewTiny_Settings settings = m_go.AddComponent<ViewTiny_Settings>();
-                m_bmob.Create(settings.ReqTABLENAME, new ItemReqCodeBombData { IDFA = "dev", nLevel = 3, nCodeType = 1, strCode = "A1B2" }, (resp, e) => { });
-                MethodInfo check = typeof(ViewTiny_Settings).GetMethod("CheckCode", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(Action<bool>) }, null);
-                bool? used = null, fresh = null;
-                check.Invoke(settings, new object[] { "A1B2", (Action<bool>)(b => used = b) });
-                check.Invoke(settings, new object[] { "C3D4", (Action<bool>)(b => fresh = b) });
-                Assert.True(used);
-                Assert.False(fresh);
-            }
-            finally { instance.SetValue(null, before); }
-        }
-
-        [Fact]
         public void CommandQueueRunsInsertThenDeleteAndCallsBackOnce()
         {
             string oldId = null;

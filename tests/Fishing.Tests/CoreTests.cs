@@ -80,7 +80,7 @@ namespace Fishing.Tests
         {
             Assert.True(MathUtil.IntersectLineWaterPlane(new Vector3(0, 10, 0), new Vector3(0, -2, 1), out Vector3 hit));
             Assert.True(MathUtil.IsVector3ValueEqual(new Vector3(0, 0, 5), hit));
-            Assert.True(MathUtil.IntersectLinePlane(new Vector3(0, 0, -4), new Vector3(0, 0, 1), new Plane(Vector3.forward, new Vector3(0, 0, 2)), out hit));
+            Assert.True(MathUtil.IntersectLinePlane(new Vector3(0, 0, -4), new Vector3(0, 0, 1), new Plane { normal = Vector3.forward, distance = -2 }, out hit));
             Assert.Equal(2f, hit.z, 4);
             Vector3 mid = MathUtil.LeBezierCurve(new[] { Vector3.zero, new Vector3(1, 2, 0), new Vector3(2, 0, 0) }, 0.5f, 2);
             Assert.True(MathUtil.IsVector3ValueEqual(new Vector3(1, 1, 0), mid));

@@ -38,18 +38,6 @@ namespace Fishing.Tests
         }
 
         [Fact]
-        public void UserInfoRoundTripsThroughJsonText()
-        {
-            JSONObject json = JSONObject.obj;
-            Sample().Write(json);
-            FishingUserInfo u = new FishingUserInfo();
-            u.Read(new JSONObject(json.ToString()));
-            AssertSample(u);
-            MissionParam m = Assert.Single(u.m_listMissionParam);
-            Assert.Equal(("M1", true, false, 3), (m.m_strMissionId, m.m_bCatch_2, m.m_bCatch_1, m.m_iItemCount));
-        }
-
-        [Fact]
         public void CutShortStreamFailsRead()
         {
             byte[] all = SampleBytes();

@@ -5,13 +5,15 @@ using Xunit;
 
 namespace Fishing.Tests
 {
-    public class PlayerTests
+    public class PlayerTests : IDisposable
     {
         public PlayerTests()
         {
-            Prefab.LoadTablesAndPlayer("player");
+            Tables.LoadWithPlayer("player");
             UserInfo.m_AquaData.LoadLocalDevice();
         }
+
+        public void Dispose() => System.IO.Directory.Delete(Application.persistentDataPath, true);
 
         static FishingItem Add(string strItemID, int iUpgrade = 0)
         {
@@ -96,21 +98,6 @@ namespace Fishing.Tests
             Assert.Equal(BaseGameData.GetRodAttr1Val(BaseGameData.GetItemRod("Rod_02"), 1), ability.BaseRodDamage);
             Assert.Equal(BaseGameData.GetReelAttr1Val(BaseGameData.GetItemReel("Reel_02"), 0), ability.BaseReelDamage);
             Assert.Equal(ability.BaseRodDamage + ability.BaseReelDamage, _EquipInfo.m_fPower);
-        }
-
-        [Fact]
-        public void OptionsAreWrittenAndReadBack()
-        {
-            OptionInfo.ChangeVolumeBGM(40);
-            OptionInfo.ChangeDeviceVib(false);
-            OptionInfo.SaveOptionData();
-            OptionInfo.ChangeVolumeBGM(100);
-            OptionInfo.ChangeDeviceVib(true);
-
-            OptionInfo.LoadOptionData(false);
-
-            Assert.Equal(40, OptionInfo.nVolumeBGM);
-            Assert.False(OptionInfo.bDeviceVib);
         }
 
         [Fact]

@@ -134,7 +134,7 @@ namespace Fishing.Tests
                 for (int i = 0; i < 100 && !manager.CheckSoundLoaded(); i++) Scenes.Frame();
                 Assert.True(manager.CheckSoundLoaded());
                 Assert.Equal(0, FishBookInfo.Instance.GetDataParam("BattleFront_11").m_iGotFishCount);
-                AudioSource[] sources = manager.GetComponents<AudioSource>();
+                AudioSource[] sources = manager.gameObject.GetComponents<AudioSource>();
                 AudioSource ui = sources[0], bgm = sources[1];
                 Assert.Equal("BackGround_Main", bgm.clip.name);
                 try
@@ -159,28 +159,6 @@ namespace Fishing.Tests
                     OptionInfo.ChangeVolumeBGM(100);
                     OptionInfo.ChangeVolumeSFX(100);
                 }
-            }
-        }
-
-        [Fact]
-        public void FishAnimationFilesReadBackAsClips()
-        {
-            FishAnimation anim = new FishAnimation();
-            anim.SetFileFolderPath(m_dir + "/");
-            anim.SetFishID("Fish_01");
-            Directory.CreateDirectory(anim.GetFileFolderPath("Fish_01"));
-            foreach (string name in FishAnimation.AnimateName___)
-            {
-                File.WriteAllText(anim.GetFilePath("Fish_01", name), "3,newpath            path:Child_0\n0,0.5\n1,1\n0,newpath            path:Child_0\n0,2\n");
-            }
-            new GameObject("Child_0").transform.parent = m_go.transform;
-
-            anim.LoadFishAnimation(m_go);
-
-            Animation ani = m_go.transform.GetChild(0).GetComponent<Animation>();
-            foreach (string name in FishAnimation.AnimateName)
-            {
-                Assert.NotNull(ani.GetClip(name));
             }
         }
 

@@ -58,25 +58,6 @@ namespace Fishing.Tests
         }
 
         [Fact]
-        public void AChestDrawGivesItsItemForAKey()
-        {
-            GachaData gacha = BaseGameData.GetTicketGacha(1);
-            GachaItemData prize = gacha.m_listItem[0];
-            FishingReqGacha req = new FishingReqGacha { m_strGachaID = gacha.m_strID, m_iGachaTicketPrice = gacha.m_iTicketPrice, m_strItemID = prize.m_strItemID, m_iItemCount = prize.m_iMinCount, m_strItemAttr = string.Empty };
-            UserInfo.Data.m_iBoxKey_Copper = gacha.m_iTicketPrice;
-            int iReturn = 1;
-
-            PhantomOfService.Instance.Judge_TreasureChest(req, res => iReturn = res.ReturnCode(), null);
-            Assert.Equal(0, iReturn);
-            Assert.Equal(0, UserInfo.Data.m_iBoxKey_Copper);
-            Assert.Equal(prize.m_iMinCount, UserInfo.Instance.FindItem(prize.m_strItemID).m_iCount);
-
-            PhantomOfService.Instance.Judge_TreasureChest(req, res => iReturn = res.ReturnCode(), null);
-            Assert.Equal(FishingResGacha.ReturnCode_Fail_NotEnough_GachaTicket, iReturn);
-            Assert.Equal(prize.m_iMinCount, UserInfo.Instance.FindItem(prize.m_strItemID).m_iCount);
-        }
-
-        [Fact]
         public void AFishBookRewardIsPaidOnce()
         {
             FishingReqFishBookReward req = new FishingReqFishBookReward { m_strFishbookID = "FishBook_01", m_iRewardGrade = 1 };

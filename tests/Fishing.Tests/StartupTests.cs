@@ -92,15 +92,7 @@ namespace Fishing.Tests
         {
             // The payment SDK answers the one object named preStart: other tests' leftovers go first.
             for (GameObject old; (old = GameObject.Find("preStart")) != null;) UnityEngine.Object.DestroyImmediate(old);
-            GameObject go = new GameObject("preStart");
-            go.SetActive(false);
-            GameObject root = new GameObject("UIRoot", typeof(UIRoot));
-            root.transform.parent = go.transform;
-            new GameObject("UI_BeginLoading", typeof(UI_BeginLoading)).transform.parent = root.transform;
-            new GameObject("ViewTiny_Login").transform.parent = root.transform;
-            PreStart start = go.AddComponent<PreStart>();
-            start.UIRoot = root.transform;
-            return start;
+            return Scenes.PreStart().GetComponent<PreStart>();
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace Fishing.Tests
         [Fact]
         public void LoadBuildsTablesAndJoinsThem()
         {
-            GameData.Load(Prefab.Asset("data.unity3d"));
+            GameData.Load(Tables.Asset("data.unity3d"));
 
             MapData map = BaseGameData.GetMap("BattleFront_11");
             Assert.True(BaseGameData.ListFish.Count >= 2);
@@ -29,7 +29,7 @@ namespace Fishing.Tests
         [Fact]
         public void FishGradeAtBoundary()
         {
-            GameData.Load(Prefab.Asset("data.unity3d"));
+            GameData.Load(Tables.Asset("data.unity3d"));
 
             Assert.Equal(3, GameData.GetFishGrade("Fish_01", 0.3f));
             Assert.Equal(2, GameData.GetFishGrade("Fish_01", 0.29f));
@@ -41,7 +41,7 @@ namespace Fishing.Tests
         [Fact]
         public void RodOptionsDrawnParsedAndApplied()
         {
-            GameData.Load(Prefab.Asset("data.unity3d"));
+            GameData.Load(Tables.Asset("data.unity3d"));
 
             List<RodOptionValue> drawn = GameData.ParsingRodOption(BaseGameData.GetRandomRodOption(2));
             Assert.Equal(2, drawn.Count);
@@ -58,7 +58,7 @@ namespace Fishing.Tests
         public void LocalizationInBothLanguagesAndFormattedValues()
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            _LocalizationData.OnDownLoadData(Prefab.Asset("font.unity3d"));
+            _LocalizationData.OnDownLoadData(Tables.Asset("font.unity3d"));
             try
             {
                 LocalizationFish.ChangeLocalization(LANGUAGE_OPTION.ENGLISH);
