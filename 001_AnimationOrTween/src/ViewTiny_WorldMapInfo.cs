@@ -33,9 +33,10 @@ public class ViewTiny_WorldMapInfo : IView_Tiny
         In(Pose.Fast);
     }
 
+    /// <summary>Greys Enter on a locked spot; a tap on it still goes to the map's judge, which offers the ticket.</summary>
     public void EnterBtnEnable(bool bEnable)
     {
-        m_btnEnter.isEnabled = bEnable;
+        m_lblBtnEnter.color = bEnable ? Color.white : Color.gray;
     }
 
     /// <summary>Whether the player has caught this spot's boss.</summary>

@@ -255,7 +255,6 @@ namespace Fishing.Tests
             Scenes.Tap(map.m_stageArr[1]);
             Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
             Assert.True(map.m_viewWorldMapInfo.gameObject.activeSelf);
-            Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
         }
 
         [Fact]
@@ -268,7 +267,6 @@ namespace Fishing.Tests
             Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
 
             Assert.Equal("BattleFront_12", WhiteCat.MapInfo.currentMap.m_strID);
-            Assert.False(map.m_viewWorldMapInfo.m_btnEnter.isEnabled);
             Assert.False(UISceneManager.IsInGame);
         }
 

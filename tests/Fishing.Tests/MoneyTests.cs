@@ -110,13 +110,11 @@ namespace Fishing.Tests
             UI_WorldMap map = UI_WorldMap.Instance;
             ViewTiny_WorldMapInfo info = map.m_viewWorldMapInfo;
             Scenes.Tap(map.m_stageArr[1]);
-            Assert.False(info.m_btnEnter.isEnabled);
 
-            // The spot's enter handler, which its disabled button holds back, offers the ticket.
-            info.m_delegateCommand(info, true);
+            // Enter on the locked spot offers the ticket.
+            Scenes.Tap(info.m_btnEnter.gameObject);
             Scenes.Tap(PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_Buy>().m_btnBuy.gameObject);
             Assert.Equal(100 - BaseGameData.GetMap("BattleFront_12").m_iReqCash, UserInfo.Data.m_iCash);
-            Assert.True(info.m_btnEnter.isEnabled);
             Scenes.Tap(info.m_btnEnter.gameObject);
             Scenes.Frame();
             Assert.True(UISceneManager.IsInGame);
