@@ -96,11 +96,12 @@ public class InGameProc
 		case FISHING_STATE.BRAKING:
 			if (_TargetFishInfo.m_fRunAwayCurrDist <= 0f)
 			{
-				ChangeFishingState(UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonEnd ? FISHING_STATE.FIGHTING : FISHING_STATE.TUT_FIGHTING);
+				ChangeFishingState(FISHING_STATE.FIGHTING);
 			}
 			break;
 		case FISHING_STATE.FIGHTING:
 		case FISHING_STATE.TUT_FIGHTING:
+			UpdateReelingLesson();
 			if (!FightingInfo.m_bActivePowerZone)
 			{
 				m_iPowerZoneHits = 0;
@@ -117,6 +118,27 @@ public class InGameProc
 			break;
 		}
 		m_bPrevReelBtnDn = m_uiInGamePanel.m_bReelBtnDn;
+	}
+
+	/// <summary>
+	/// The reeling lesson's steps that wait on the player go on once the line is reeled up to the tension the
+	/// lesson holds it under, then let down to the one it holds it over, each showing the next step's page; then
+	/// a press of the reel starts the lesson's fight, which has no page.
+	/// </summary>
+	private void UpdateReelingLesson()
+	{
+		switch (UserInfo.eCurrLesson_InGameReeling)
+		{
+		case UserInfo.LessonInGameReeling.ReelPressOn when _EquipInfo.m_fCurrTensionRatio >= 0.97f:
+		case UserInfo.LessonInGameReeling.ReelPressOff when _EquipInfo.m_fCurrTensionRatio <= 0.3f:
+			m_npcDialog.GoNext();
+			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame, 0f);
+			break;
+		case UserInfo.LessonInGameReeling.Start when m_uiInGamePanel.m_bReelBtnDn:
+			m_npcDialog.GoNext();
+			m_LessonCtrl.UpdateTutorialUIState();
+			break;
+		}
 	}
 
 	public void ChangeFishingState(FISHING_STATE eState)
@@ -151,8 +173,13 @@ public class InGameProc
 			m_FishingState.ChangeState(Singleton<HookingState>.Instance);
 			break;
 		case FISHING_STATE.BRAKING:
-		case FISHING_STATE.READY_DRAG:
 			m_FishingState.ChangeState(Singleton<BrakingState>.Instance);
+			break;
+		case FISHING_STATE.READY_DRAG:
+			// The reeling and dragging lessons show their dialog after the bite; their fight starts when it goes.
+			m_FishingState.ChangeState(Singleton<BrakingState>.Instance);
+			m_npcDialog.m_delHide = () => { m_npcDialog.m_delHide = null; ChangeFishingState(FISHING_STATE.TUT_FIGHTING); };
+			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
 			break;
 		case FISHING_STATE.FIGHTING:
 			m_RodObject.SetRodState(ROD_STATE.Pulling);
@@ -193,9 +220,8 @@ public class InGameProc
 			UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
 			break;
 		case FISHING_STATE.SHUTDOWN:
-			// A lesson session ends with its catch; the next visit starts the next lesson.
+			// A lesson session ends with its catch; the next visit goes on with the lesson the dialog has reached.
 			m_FishingState.ChangeState(null);
-			m_npcDialog.SetTutNextChapter();
 			UISceneManager.Instance.ChangeScene(SCENEType.UI_Main);
 			break;
 		}
@@ -357,6 +383,8 @@ public class InGameProc
 		case UserInfo.LessonInGame.LessonStun:
 			UserInfo.eCurrLesson_InGameStun = UserInfo.LessonInGameStun.Complete;
 			break;
+		default:
+			return;
 		}
 		m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
 	}

@@ -234,7 +234,7 @@ public class ViewTiny_Dialog : IViewInner
     /// mode ends its sequence at the first page number with no localization tag, so with pages _01
     /// to _03 the fourth tap closes the dialog. FirstStage, CUSTOM and the quest modes simply
     /// close, Tut_Main and WorldMap go through OutGoNext, and Tut_InGame through
-    /// RequestRewardAndOut.
+    /// RequestRewardAndOut, then GoNext to its next step.
     /// </summary>
     void SetNextDesc()
     {
@@ -300,7 +300,10 @@ public class ViewTiny_Dialog : IViewInner
                 Debug.Log("DIALOG_MODE.Tut_InGame");
 
                 if (SetTut_InGameContent() == false)
+                {
                     RequestRewardAndOut();
+                    GoNext();
+                }
                 break;
 
             case DIALOG_MODE.WorldMap:

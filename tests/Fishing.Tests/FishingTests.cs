@@ -270,15 +270,22 @@ namespace Fishing.Tests
             Assert.False(UISceneManager.IsInGame);
         }
 
+        // A new player's cast ends the casting lesson; the reeling lesson's dialog after the bite leads into its
+        // fight, where the line reeled tight and the reel kept pressed land the fish and pay the lesson's gold.
         [Fact]
-        public void CastingLessonIsCompletedAndSavedByTheCast()
+        public void NewPlayersReelingLessonLandsTheFish()
         {
-            EnterSpot();
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonCasting;
-            UserInfo.eCurrLesson_InGameCasting = UserInfo.LessonInGameCasting.Casting;
-            Cast(0.5f);
-            Assert.Equal(UserInfo.LessonInGameCasting.Complete, UserInfo.eCurrLesson_InGameCasting);
+            EnterSpot();
+            int iGold = UserInfo.Data.m_iGold;
+            Press(true);
+            for (int i = 0; i < 2000 && FishingManager.eFishingState != FISHING_STATE.Landing; i++)
+                Frames(1, 0.05f);
+            Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonCasting));
+            Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonReeling));
+            Assert.Equal(UserInfo.LessonInGame.LessonEquip, UserInfo.eCurrLesson_InGame);
+            Assert.Equal(iGold + 5000, UserInfo.Data.m_iGold);
         }
     }
 }
