@@ -40,11 +40,12 @@ public static class Scenes
             Frame();
     }
 
-    /// <summary>A touch on the object, as NGUI's camera delivers one: pressed, released, clicked.</summary>
+    /// <summary>A touch on the object, as NGUI's camera delivers one: pressed for a frame, released, clicked.</summary>
     public static void Tap(GameObject go)
     {
         UICamera.currentTouch.pressed = go;
         UICamera.Notify(go, "OnPress", true);
+        Frame();
         UICamera.currentTouch.pressed = null;
         UICamera.Notify(go, "OnPress", false);
         UICamera.Notify(go, "OnClick", null);
