@@ -72,7 +72,7 @@ namespace Fishing.Tests
             UserInfo.Data.m_iGold = 5000;
             UserInfo.SaveNow();
 
-            PreStart preStart = new GameObject("preStart").AddComponent<PreStart>();
+            PreStart preStart = Scenes.PreStart().GetComponent<PreStart>();
             typeof(PreStart).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preStart, null);
             UnityEngine.Object.DestroyImmediate(preStart.gameObject);
 
