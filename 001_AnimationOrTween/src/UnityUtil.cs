@@ -5,8 +5,7 @@ public static class UnityUtil
 {
     public static GameObject LoadQuestMark(Transform parent, Vector3 vPos)
     {
-        Object prefab = Resources.Load("UI/Common/QuestMark");
-        GameObject go = prefab ? Object.Instantiate(prefab) as GameObject : new GameObject("QuestMark");
+        GameObject go = Object.Instantiate(Resources.Load("UI/Common/QuestMark")) as GameObject;
         go.transform.parent = parent;
         go.transform.localPosition = vPos;
         go.transform.localScale = Vector3.one;
