@@ -75,6 +75,7 @@ public class UI_Bag : IView_Tiny
                 UserInfo.Instance.Equip(data.m_nItemUID);
                 UserInfo.Save();
                 ShowList();
+                NextLessonStep(UserInfo.LessonInGameEquip.Equip, UserInfo.LessonInGameEquip.Back);
                 break;
             case BagDetailEvent.GoChest:
                 ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
@@ -138,14 +139,36 @@ public class UI_Bag : IView_Tiny
             {
                 SoundManager.Instance.PlayUISound(UI_SOUND.PURCHASE);
                 Instance.ShowList();
+                NextLessonStep(UserInfo.LessonInGameEquip.Detail, UserInfo.LessonInGameEquip.Equip);
             }
         });
+    }
+
+    /// <summary>
+    /// The equip lesson's steps go on when the player does what each asks, as nothing in the lesson sends them:
+    /// the shop opened, a row picked, an item bought, one equipped, the screen closed. The pages between them
+    /// (Introduce, Desc, Complete), which the lesson hides or shows only in the fishing scene, are passed over; the
+    /// lesson is saved as done as it ends.
+    /// </summary>
+    static void NextLessonStep(UserInfo.LessonInGameEquip eStep, UserInfo.LessonInGameEquip eTo)
+    {
+        if (UserInfo.eCurrLesson_InGame != UserInfo.LessonInGame.LessonEquip || UserInfo.eCurrLesson_InGameEquip != eStep)
+            return;
+        UserInfo.eCurrLesson_InGameEquip = eTo;
+        if (eTo == UserInfo.LessonInGameEquip.Max)
+        {
+            ViewTiny_Dialog dialog = IViewInner.InstantiateIt("ViewTiny_Dialog") as ViewTiny_Dialog;
+            dialog.SaveInGameEquipTutorialComplete();
+            dialog.SetTutNextChapter();
+        }
     }
 
     public void Show()
     {
         In(Pose.Fast);
         ShowList();
+        if (Bag_ShopType.VIEWTYPE == BagViewType.Shop)
+            NextLessonStep(UserInfo.LessonInGameEquip.EnterShop, UserInfo.LessonInGameEquip.Select);
     }
 
     public void ShowGotoInMy(int nItemUID, BagViewItemType eType)
@@ -165,6 +188,7 @@ public class UI_Bag : IView_Tiny
     public void Hide()
     {
         Out(Pose.Fast);
+        NextLessonStep(UserInfo.LessonInGameEquip.Back, UserInfo.LessonInGameEquip.Max);
         if (m_delegateHide != null)
             m_delegateHide();
     }
@@ -219,6 +243,7 @@ public class UI_Bag : IView_Tiny
         info.m_data = m_listData[i];
         info.m_viewType = Bag_ShopType.VIEWTYPE;
         info._In();
+        NextLessonStep(UserInfo.LessonInGameEquip.Select, UserInfo.LessonInGameEquip.Detail);
     }
 
     public EquipAbilityInfo GetAbilityInfoMe()

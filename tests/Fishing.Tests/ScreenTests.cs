@@ -63,6 +63,22 @@ namespace Fishing.Tests
             Assert.Equal(1, UserInfo.Instance.FindItem("Drink_01").m_iCount);
         }
 
+        // The equip lesson goes on by the player's taps: the shop opened, a row picked and bought with gold, the item
+        // equipped in the bag and the bag closed; it is saved and the dragging lesson is next.
+        [Fact]
+        public void EquipLessonGoesOnByTheShopAndBagTaps()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEquip;
+            UserInfo.Data.m_iGold = 1000;
+            Scenes.Tap(TapRow(bar => bar.m_btnShop, BagViewItemType.Etc, 0).m_btnBuyGold.gameObject);
+            Scenes.Tap(UI_Bag.Instance.m_btnClose.gameObject);
+            Scenes.Tap(TapRow(bar => bar.m_btnBag, BagViewItemType.Etc, 0).m_btnEquipIt.gameObject);
+            Scenes.Tap(UI_Bag.Instance.m_btnClose.gameObject);
+
+            Assert.Equal(UserInfo.LessonInGame.LessonDragging, UserInfo.eCurrLesson_InGame);
+            Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonEquip));
+        }
+
         [Fact]
         public void ShopBuyPopupBuysWithGold()
         {
