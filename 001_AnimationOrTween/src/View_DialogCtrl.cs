@@ -26,9 +26,19 @@ public class View_DialogCtrl
         GetDialog().Show_Custom(strBaseTag, style);
     }
 
+    /// <summary>
+    /// A map entered before has no dialog: the cast starts at once, and the close action, which would run on the
+    /// next dialog's close (a lesson page's), goes.
+    /// </summary>
     public void ShowDialog_FirstStage()
     {
-        GetDialog().Show_FirstStage();
+        ViewTiny_Dialog dialog = GetDialog();
+        dialog.Show_FirstStage();
+        if (FishingManager.eFishingState == FISHING_STATE.CASTING)
+        {
+            ActHide = null;
+            dialog.m_delHide = null;
+        }
     }
 
     public void ShowDialog_Tutorial(DIALOG_MODE eMode)

@@ -287,5 +287,18 @@ namespace Fishing.Tests
             Assert.Equal(UserInfo.LessonInGame.LessonEquip, UserInfo.eCurrLesson_InGame);
             Assert.Equal(iGold + 5000, UserInfo.Data.m_iGold);
         }
+        // A spot visited before skips its first-visit dialog and casts at once; the next dialog's close (a lesson page)
+        // does not start the cast again.
+        [Fact]
+        public void SecondVisitLeavesNoCloseActionToTheNextDialog()
+        {
+            EnterSpot();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_Main);
+            Scenes.Frame();
+            EnterSpot();
+            m_proc.m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
+            Frames(3, 0.1f);
+            Assert.Equal(FISHING_STATE.CASTING, FishingManager.eFishingState);
+        }
     }
 }
