@@ -8,7 +8,8 @@ using UnityEngine;
 /// more than half its stamina and pattern 2 after. A step may instead be a jerk, by the jerking
 /// ratios; a jerk the player does not answer pulls the fish away by its run-away distance when the
 /// step ends. Every min..max jump time it jumps, by its jump percent, for JUMP_TIME seconds.
-/// A stunned or groggy fish does neither; a jump ends on time whatever the fish does.
+/// A stunned fish does neither; a groggy one fights on from the end of its step, as braking leaves a
+/// hooked fish worn out; a jump ends on time whatever the fish does.
 /// </summary>
 public class FishObject : MonoBehaviour
 {
@@ -43,7 +44,7 @@ public class FishObject : MonoBehaviour
 		{
 			StopFishJump();
 		}
-		if (IsPauseForBeginner || eState != FISHING_STATE.FIGHTING && eState != FISHING_STATE.TUT_FIGHTING || !bJerk && (eCycle < FIGHTING_LOOPSTATE.Fighting1StepCycle || eCycle > FIGHTING_LOOPSTATE.Fighting3StepCycle))
+		if (IsPauseForBeginner || eState != FISHING_STATE.FIGHTING && eState != FISHING_STATE.TUT_FIGHTING || !bJerk && (eCycle < FIGHTING_LOOPSTATE.Fighting1StepCycle || eCycle > FIGHTING_LOOPSTATE.GroggyCycle))
 		{
 			return;
 		}

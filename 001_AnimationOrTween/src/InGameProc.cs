@@ -101,7 +101,7 @@ public class InGameProc
 			break;
 		case FISHING_STATE.FIGHTING:
 		case FISHING_STATE.TUT_FIGHTING:
-			UpdateReelingLesson();
+			UpdateLessonSteps();
 			if (!FightingInfo.m_bActivePowerZone)
 			{
 				m_iPowerZoneHits = 0;
@@ -121,12 +121,21 @@ public class InGameProc
 	}
 
 	/// <summary>
-	/// The reeling lesson's steps that wait on the player go on once the line is reeled up to the tension the
-	/// lesson holds it under, then let down to the one it holds it over, each showing the next step's page; then
-	/// a press of the reel starts the lesson's fight, which has no page.
+	/// The lesson steps that wait on the player go on when he does what the step asks, showing the next step's
+	/// page, or the lesson's look for a step with none. The reeling lesson's go on once the line is reeled up to
+	/// the tension the lesson holds it under, then let down to the one it holds it over; then a press of the reel
+	/// starts the lesson's fight. Nothing moves the other lessons' on, so they go on by what their names ask: in
+	/// the dragging lesson, the reel pressed after the summary and each tension warning, while the fish jerks (the
+	/// drag), and to reel in; in the power-zone lesson, the reel pressed after its first page and again, then the
+	/// fish run out to the end of the line (its intro), which starts the lesson's fight; in the stun lesson, the
+	/// reel pressed for the first combo, the fish stunned by the combos, the stun worn off, the reel pressed for
+	/// the real fight and to start it, the fish stunned again (the stun to use) and the reel pressed to reel in.
 	/// </summary>
-	private void UpdateReelingLesson()
+	private void UpdateLessonSteps()
 	{
+		bool bPressed = m_uiInGamePanel.m_bReelBtnDn;
+		bool bJerk = _TargetFishInfo.m_eCycleState == FIGHTING_LOOPSTATE.FIGHTING_JERKING || _TargetFishInfo.m_eCycleState == FIGHTING_LOOPSTATE.FIGHTING_JERKING_NOBACK;
+		bool bStunned = m_InGameTension.GetStunDamageState() == STUN_DAMAGE_STATE.DRAGGING;
 		switch (UserInfo.eCurrLesson_InGameReeling)
 		{
 		case UserInfo.LessonInGameReeling.ReelPressOn when _EquipInfo.m_fCurrTensionRatio >= 0.97f:
@@ -134,9 +143,45 @@ public class InGameProc
 			m_npcDialog.GoNext();
 			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame, 0f);
 			break;
-		case UserInfo.LessonInGameReeling.Start when m_uiInGamePanel.m_bReelBtnDn:
+		case UserInfo.LessonInGameReeling.Start when bPressed:
 			m_npcDialog.GoNext();
 			m_LessonCtrl.UpdateTutorialUIState();
+			break;
+		}
+		switch (UserInfo.eCurrLesson_InGameDragging)
+		{
+		case UserInfo.LessonInGameDraggin.PostSummary when bPressed:
+		case UserInfo.LessonInGameDraggin.HighTension when bPressed:
+		case UserInfo.LessonInGameDraggin.LowTension when bPressed:
+		case UserInfo.LessonInGameDraggin.Jerking when bPressed && bJerk:
+		case UserInfo.LessonInGameDraggin.Reeling when bPressed:
+			m_npcDialog.GoNext();
+			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame, 0f);
+			break;
+		}
+		switch (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonPowerZone ? UserInfo.eCurrLesson_InGamePowerZone : UserInfo.LessonInGamePowerZone.Max)
+		{
+		case UserInfo.LessonInGamePowerZone.Start when bPressed:
+		case UserInfo.LessonInGamePowerZone.PreIntro when bPressed:
+		case UserInfo.LessonInGamePowerZone.Intro when _TargetFishInfo.m_fVirtualDist >= _EquipInfo.m_fTotalLineLength - 5f:
+			m_npcDialog.GoNext();
+			m_LessonCtrl.UpdateTutorialUIState();
+			break;
+		}
+		switch (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonStun ? UserInfo.eCurrLesson_InGameStun : UserInfo.LessonInGameStun.Max)
+		{
+		case UserInfo.LessonInGameStun.FirstCombo when bPressed:
+		case UserInfo.LessonInGameStun.Combo when bStunned:
+		case UserInfo.LessonInGameStun.ExCombo when !bStunned:
+		case UserInfo.LessonInGameStun.PreRealFighting when bPressed:
+		case UserInfo.LessonInGameStun.RealFighting when bStunned:
+		case UserInfo.LessonInGameStun.Reeling when bPressed:
+			m_npcDialog.GoNext();
+			m_LessonCtrl.UpdateTutorialUIState();
+			break;
+		case UserInfo.LessonInGameStun.Start when bPressed:
+			m_npcDialog.GoNext();
+			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame, 0f);
 			break;
 		}
 	}
@@ -185,6 +230,11 @@ public class InGameProc
 			m_RodObject.SetRodState(ROD_STATE.Pulling);
 			m_MainCamObject.SetCamState(MAIN_CAM_STATE.FishChase);
 			m_FishingState.ChangeState(Singleton<FightingState>.Instance);
+			// The power-zone lesson's first page shows as its fight starts.
+			if (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonPowerZone && UserInfo.eCurrLesson_InGamePowerZone == UserInfo.LessonInGamePowerZone.Start)
+			{
+				m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
+			}
 			break;
 		case FISHING_STATE.TUT_FIGHTING:
 			m_RodObject.SetRodState(ROD_STATE.Pulling);
@@ -382,6 +432,8 @@ public class InGameProc
 			break;
 		case UserInfo.LessonInGame.LessonStun:
 			UserInfo.eCurrLesson_InGameStun = UserInfo.LessonInGameStun.Complete;
+			// Its reward page follows, and ends the lessons.
+			m_npcDialog.m_delHide = () => { m_npcDialog.m_delHide = null; m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame); };
 			break;
 		default:
 			return;

@@ -157,6 +157,15 @@ public sealed class TutFightingState : FSMState<FishingState>
                 });
             }
             break;
+        case UserInfo.LessonInGame.LessonPowerZone:
+            // The lesson's fight starts at its Find step, which shows its page.
+            if (UserInfo.eCurrLesson_InGamePowerZone == UserInfo.LessonInGamePowerZone.Find)
+            {
+                this.SetReqDialogState(TutFightingState.RequestDialogState.Request, delegate
+                {
+                });
+            }
+            break;
         }
         // Kept non-null so CheckRotationMessage can call it without a check.
         this.m_delRotationMsgAfter = delegate

@@ -287,6 +287,63 @@ namespace Fishing.Tests
             Assert.Equal(UserInfo.LessonInGame.LessonEquip, UserInfo.eCurrLesson_InGame);
             Assert.Equal(iGold + 5000, UserInfo.Data.m_iGold);
         }
+        // The dragging lesson goes on with the reel pressed: past its summary and tension warnings, on a jerk of the
+        // fish, and to reel in, where its free fight begins.
+        [Fact]
+        public void DraggingLessonGoesOnWithTheReelPressed()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonDragging;
+            EnterSpot();
+            Press(true);
+            for (int i = 0; i < 2000 && UserInfo.eCurrLesson_InGameDragging < UserInfo.LessonInGameDraggin.FreeFighting; i++)
+                Frames(1, 0.05f);
+            Assert.Equal(UserInfo.LessonInGameDraggin.FreeFighting, UserInfo.eCurrLesson_InGameDragging);
+            Assert.Equal(FISHING_STATE.TUT_FIGHTING, FishingManager.eFishingState);
+        }
+
+        // The power-zone lesson's first page shows as its fight starts; the reel pressed and the fish run out to the
+        // line's end lead to its own fight, where the fish info blinks at the worn-out fish's next move and the
+        // summary leads to the exercise.
+        [Fact]
+        public void PowerZoneLessonReachesItsExercise()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonPowerZone;
+            EnterSpot();
+            for (int i = 0; i < 2000 && UserInfo.eCurrLesson_InGamePowerZone < UserInfo.LessonInGamePowerZone.PostSummary; i++)
+            {
+                Press(FishingManager.eFishingState == FISHING_STATE.CASTING ? i % 4 == 0 : i / 20 % 2 == 0);
+                Frames(1, 0.05f);
+            }
+            Assert.Equal(UserInfo.LessonInGamePowerZone.PostSummary, UserInfo.eCurrLesson_InGamePowerZone);
+            Assert.Equal(FISHING_STATE.TUT_FIGHTING, FishingManager.eFishingState);
+        }
+
+        // In the stun lesson the combos' stun, its end, the reel pressed and a second stun lead to the stun's use; the
+        // catch shows the lesson's last pages, which end the lessons and save them.
+        [Fact]
+        public void StunLessonGoesOnByTheStunsAndEndsTheLessons()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonStun;
+            UserInfo.eCurrLesson_InGameStun = UserInfo.LessonInGameStun.FirstCombo;
+            Fight();
+            m_proc.m_npcDialog.Show_Tutorial(DIALOG_MODE.NPCDialog);
+            m_proc.SetStunDamage(100f);
+            Frames(1, 0.05f);
+            Assert.Equal(UserInfo.LessonInGameStun.ExCombo, UserInfo.eCurrLesson_InGameStun);
+            m_proc.m_InGameTension.SetStunDamageState(STUN_DAMAGE_STATE.DEFAULT);
+            Press(true);
+            Frames(2, 0.05f);
+            Assert.Equal(UserInfo.LessonInGameStun.RealFighting, UserInfo.eCurrLesson_InGameStun);
+            m_proc.SetStunDamage(100f);
+            Frames(1, 0.05f);
+            Assert.Equal(UserInfo.LessonInGameStun.Use, UserInfo.eCurrLesson_InGameStun);
+
+            _TargetFishInfo.m_fVirtualDist = 0f;
+            Frames(3, 0.05f);
+            Assert.True(UserInfo.LessonEnd);
+            Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonStun));
+        }
+
         // A spot visited before skips its first-visit dialog and casts at once; the next dialog's close (a lesson page)
         // does not start the cast again.
         [Fact]
