@@ -38,6 +38,7 @@ public class UI_InGame : IView_UI
 	public override void In(Pose pose = Pose.Normal)
 	{
 		base.In(pose);
+		View_BarTop.Instance.InstanceBarTop(transform);
 		View_MenuInGame.Instance.In();
 		new GameObject("SceneMgr_InGame").AddComponent<SceneMgr_InGame>();
 	}

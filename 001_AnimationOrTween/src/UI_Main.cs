@@ -21,6 +21,8 @@ public class UI_Main : IView_UI
     {
         base.In(pose);
         View_BarTop.Instance.InstanceBarTop(transform);
+        // Again once in: the in-game top bar's pause, which brings this screen, puts the bar back under the in-game view.
+        mPanel.SetOnceAct_BringIn(() => View_BarTop.Instance.InstanceBarTop(transform));
         View_BarBottom.Instance.In();
         View_MenuMain.Instance.In();
         if (UserInfo.LessonEnd)
