@@ -116,7 +116,8 @@ public class UICamera : MonoBehaviour
         foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
             var m = mb.GetType().GetMethod(funcName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, args, null);
-            if (mb.enabled && m != null) m.Invoke(mb, obj == null ? null : new[] { obj });
+            try { if (mb.enabled && m != null) m.Invoke(mb, obj == null ? null : new[] { obj }); }
+            catch (System.Reflection.TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
         }
         currentTouch.current = null;
     }

@@ -216,10 +216,25 @@ namespace UnityEngine
         {
             if (src is Behaviour sb) ((Behaviour)dst).enabled = sb.enabled;
             for (Type t = src.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly)
-                        f.SetValue(dst, Remap(f.GetValue(src), map));
+                CopySerialized(t, src, dst, map);
         }
+
+        // The fields Unity serializes, and so copies: public or [SerializeField], of a type it serializes. The others
+        // keep the value the copy's constructor gave them.
+        static void CopySerialized(Type t, object src, object dst, Dictionary<Object, Object> map)
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly && Serialized(f.FieldType))
+                    f.SetValue(dst, Remap(f.GetValue(src), map));
+        }
+
+        // Plain values, strings, enums, structs, engine objects, [Serializable] classes, and arrays or lists of those;
+        // not delegates, dictionaries or other classes.
+        static bool Serialized(Type t) =>
+            t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+            || (t.IsArray ? Serialized(t.GetElementType())
+                : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? Serialized(t.GetGenericArguments()[0])
+                : t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t));
 
         static object Remap(object v, Dictionary<Object, Object> map)
         {
@@ -234,6 +249,10 @@ namespace UnityEngine
                     var list = (IList)Activator.CreateInstance(v.GetType());
                     foreach (object x in l) list.Add(Remap(x, map));
                     return list;
+                case object c when c is not string && !c.GetType().IsValueType:
+                    object copy = Activator.CreateInstance(c.GetType(), true);
+                    for (Type t = c.GetType(); t != null; t = t.BaseType) CopySerialized(t, c, copy, map);
+                    return copy;
                 default: return v;
             }
         }
