@@ -187,19 +187,30 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         readonly List<AnimationState> m_states = new List<AnimationState>();
-        // The clips a prefab gives the component (`Animation.m_Animations=Open,Close`), played by name.
+        // Its clips by name, kept as Unity serializes them, so that a copy has them too: a prefab's
+        // (`Animation.m_Animations=Open,Close`) and those added at run time.
         [SerializeField] AnimationClip[] m_Animations = new AnimationClip[0];
         string m_playing;
         float m_end;
         public AnimationClip clip;
         public bool playAutomatically = true;
         public WrapMode wrapMode;
-        void Awake() { foreach (AnimationClip c in m_Animations) AddClip(c, c.name); }
+        void Awake() { foreach (AnimationClip c in m_Animations) if (this[c.name] == null) m_states.Add(new AnimationState { name = c.name, clip = c }); }
         public AnimationState this[string name] => m_states.Find(s => s.name == name);
         // A non-looping clip stops playing once its length has passed on the stand-in clock.
         public bool isPlaying => m_playing != null && (Time.time < m_end || (this[m_playing]?.wrapMode ?? wrapMode) == WrapMode.Loop);
-        public void AddClip(AnimationClip clip, string newName) { RemoveClip(newName); m_states.Add(new AnimationState { name = newName, clip = clip }); }
-        public void RemoveClip(string clipName) => m_states.RemoveAll(s => s.name == clipName);
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            RemoveClip(newName);
+            if (clip.name != newName) clip = new AnimationClip { name = newName, length = clip.length };
+            m_Animations = m_Animations.Append(clip).ToArray();
+            m_states.Add(new AnimationState { name = newName, clip = clip });
+        }
+        public void RemoveClip(string clipName)
+        {
+            m_states.RemoveAll(s => s.name == clipName);
+            m_Animations = m_Animations.Where(c => c.name != clipName).ToArray();
+        }
         public AnimationClip GetClip(string name) => this[name]?.clip;
         public bool Play() => Play(clip ? clip.name : null);
         public bool Play(string animation)
