@@ -8,6 +8,12 @@ public class View_UserInfo_TopBar : IViewInner
         get { return InstantiateIt("View_UserInfo_TopBar") as View_UserInfo_TopBar; }
     }
 
+    // While shown, the bar follows the player's values.
+    void Update()
+    {
+        UpdateValueWithInActive();
+    }
+
     /// <summary>Shows the values now, even while the bar is hidden.</summary>
     public void UpdateValueWithInActive()
     {

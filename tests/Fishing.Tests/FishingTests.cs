@@ -228,6 +228,13 @@ namespace Fishing.Tests
             Assert.True(UISceneManager.IsInGame);
             Assert.Equal("BattleFront_11", WhiteCat.MapInfo.currentMap.m_strID);
             Assert.Equal(FISHING_STATE.READY_00, FishingManager.eFishingState);
+
+            // The top bar came in with the fishing scene; its pause leads back to the main screen, which takes it back.
+            Scenes.Wait(1f);
+            Scenes.Tap(View_BarTop.Instance.m_btnBackOrPause.gameObject);
+            Scenes.Wait(1f);
+            Assert.True(UISceneManager.IsInMain);
+            Assert.Equal(UI_Main.Instance.transform, View_BarTop.Instance.transform.parent);
         }
 
         // Back on the world map after a trip (a lost fish, the gift offer closed, the fail panel's quit), a tapped spot

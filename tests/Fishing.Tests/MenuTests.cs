@@ -52,6 +52,10 @@ namespace Fishing.Tests
                 Scenes.Wait(0.5f);
                 Assert.True(screen().Running, icon.name);
             }
+            // The player's info bar follows the player's gold while it is shown.
+            UserInfo.Data.m_iGold = 1234;
+            Scenes.Frame();
+            Assert.Equal(1234.ToString("n0"), View_UserInfo_TopBar.Info_Instance.m_lblGold.text);
         }
 
         // The fishing scene brings in its top icons; their bag icon opens the bag.

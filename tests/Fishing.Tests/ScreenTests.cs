@@ -51,6 +51,21 @@ namespace Fishing.Tests
             Assert.False(UI_Bag.Instance.m_grid.GetChild(1).gameObject.activeSelf);
         }
 
+        // The item panel copied into the popup answers for the item shown, not for its template.
+        [Fact]
+        public void BagRowUpgradesTheItemForGold()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = string.Empty };
+            UserInfo.Instance.AddItem_Enhance(rod);
+            UserInfo.Data.m_iGold = 1000;
+            ViewInner_BagItemInfo info = TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1);
+            Scenes.Tap(info.m_goContainerViewInner.GetComponentInChildren<ViewInner_ItemInfo>().m_btnRodUpgrade.gameObject);
+            Scenes.Tap(PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_ShopBuy>().m_btnBuyGold.gameObject);
+
+            Assert.Equal(1, UserInfo.Instance.GetItem(rod.m_nItemUID).m_iUpgrade);
+            Assert.Equal(1000 - BaseGameData.GetItemRod("Rod_02").m_iUpgradeGoldPrice, UserInfo.Data.m_iGold);
+        }
+
         [Fact]
         public void ShopRowBuysWithGold()
         {
