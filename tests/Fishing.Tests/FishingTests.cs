@@ -294,6 +294,7 @@ namespace Fishing.Tests
             Assert.Equal(UserInfo.LessonInGame.LessonEquip, UserInfo.eCurrLesson_InGame);
             Assert.Equal(iGold + 5000, UserInfo.Data.m_iGold);
         }
+
         // The dragging lesson goes on with the reel pressed: past its summary and tension warnings, on a jerk of the
         // fish, and to reel in, where its free fight begins.
         [Fact]
