@@ -43,12 +43,18 @@ public static class Scenes
     /// <summary>A touch on the object, as NGUI's camera delivers one: pressed for a frame, released, clicked.</summary>
     public static void Tap(GameObject go)
     {
+        Hold(go, 1f / 30f);
+        UICamera.Notify(go, "OnClick", null);
+    }
+
+    /// <summary>The object pressed while that much game time passes, then released.</summary>
+    public static void Hold(GameObject go, float seconds)
+    {
         UICamera.currentTouch.pressed = go;
         UICamera.Notify(go, "OnPress", true);
-        Frame();
+        Wait(seconds);
         UICamera.currentTouch.pressed = null;
         UICamera.Notify(go, "OnPress", false);
-        UICamera.Notify(go, "OnClick", null);
     }
 
     // Builds the objects of a scene the code loads by name. The tank scene (UnityScene.GoAquarium): its root
