@@ -88,10 +88,13 @@ namespace Fishing.Tests
             Assert.Equal(FISHING_STATE.FIGHTING, FishingManager.eFishingState);
         }
 
-        // Reels while the line is under 60% tension and lets out line above it.
+        // Taps the reel, which hits the fish, until it is stunned or groggy, then holds it to reel in; lets out line
+        // near full tension.
         void Reel()
         {
-            Press(_EquipInfo.m_fCurrTensionRatio < 0.6f);
+            FIGHTING_LOOPSTATE eState = _TargetFishInfo.m_eCycleState;
+            bool bStunned = eState == FIGHTING_LOOPSTATE.FIGHTING_STUNNING || eState == FIGHTING_LOOPSTATE.GroggyCycle;
+            Press(_EquipInfo.m_fCurrTensionRatio < 0.97f && (bStunned || UICamera.currentTouch.pressed == null));
             Frames(1, 0.05f);
         }
 
@@ -215,6 +218,54 @@ namespace Fishing.Tests
             Assert.Equal(LocalizationFish.GetRealCurrency(nTotal), m_proc.m_uiSuccess.m_lblMaxGrowGoldNew.text);
         }
 
+        // Steady fishing at Quiet Bay brings its boss within some casts, with the boss stamp; caught after the sea
+        // bream, it completes the bay's fish book entry.
+        [Fact]
+        public void QuietBaysBossBitesWithinSomeCastsAndCompletesItsBook()
+        {
+            for (int i = 0; !_TargetFishInfo.m_bBossHit || !FishBookInfo.Instance.IsComplete("FishBook_01"); i++)
+            {
+                Assert.True(i < 60);
+                if (i > 0)
+                    Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
+                Scenes.Wait(1f);
+                Fight(i == 0);
+                Land();
+                Scenes.Wait(1f);
+            }
+            Assert.Equal("Fish_02", UserInfo.LastFishRes.m_strFishID);
+            Assert.True(m_proc.m_uiSuccess.m_StampTargetSlot04.gameObject.activeSelf);
+        }
+
+        // Each spot of the world map shows its own level, name and boss; the last one, entered by a level-5 player,
+        // fishes its own fish.
+        [Fact]
+        public void EachWorldMapSpotShowsItsRowsAndFishesItsOwnFish()
+        {
+            UserInfo.Data.m_iLevel = 5;
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Frame();
+            UI_WorldMap map = UI_WorldMap.Instance;
+            MapData data = null;
+            for (int i = 0; i < 6; i++)
+            {
+                data = BaseGameData.GetMap($"BattleFront_{i / 3 + 1}{i % 3 + 1}");
+                Assert.Equal("Lv." + data.m_iRequiresLevel, map.m_stageArr[i].transform.Find("lblLv").GetComponent<UILabel>().text);
+                Assert.Equal(LocalizationFish.Get(data.m_strID + "_Name"), map.m_stageArr[i].transform.Find("lblName").GetComponent<UILabel>().text);
+                Scenes.Tap(map.m_stageArr[i]);
+                Assert.Equal(LocalizationFish.Get(data.m_strBossFishID), map.m_viewWorldMapInfo.m_lblBossName.text);
+                if (i < 5)
+                    Scenes.Tap(map.m_viewWorldMapInfo.m_btnClose.gameObject);
+            }
+            Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
+            Scenes.Frame();
+            StartFishing();
+            Fight(false);
+            Land();
+            Assert.Equal("BattleFront_23", WhiteCat.MapInfo.currentMap.m_strID);
+            Assert.Contains(data.m_fishes, d => d.m_strFishID == UserInfo.LastFishRes.m_strFishID);
+        }
+
         // The world map's spot popup enters the in-game scene, which starts fishing.
         [Fact]
         public void WorldMapEntryStartsFishing()
@@ -237,8 +288,8 @@ namespace Fishing.Tests
             Assert.Equal(UI_Main.Instance.transform, View_BarTop.Instance.transform.parent);
         }
 
-        // Back on the world map after a trip (a lost fish, the gift offer closed, the fail panel's quit), a tapped spot
-        // opens its own popup: the popup that entered the first spot went out with it.
+        // Back on the world map after a trip (the spot's gift closed, a lost fish, the gift offer closed, the fail
+        // panel's quit), a tapped spot opens its own popup: the popup that entered the first spot went out with it.
         [Fact]
         public void BackOnTheWorldMapATappedSpotOpensItsOwnPopup()
         {
@@ -249,6 +300,7 @@ namespace Fishing.Tests
             Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
             Scenes.Frame();
             StartFishing();
+            Scenes.Tap(GameObject.Find("preStart/UI_Root/ViewTiny_ShopBuy(Clone)/bg/btnClose"));
             Fight(false);
             _EquipInfo.m_fCurrTensionGage = 0f;
             Frames(1, 0.05f);

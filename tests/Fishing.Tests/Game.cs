@@ -8,7 +8,7 @@ namespace Fishing.Tests
     // The game as the start program runs it: the preStart scene built by Scenes, started and run until the main
     // scene is in, with its own folder as persistentDataPath. Disposing quits it (the player is saved) and
     // removes the folder. What a process keeps from an earlier game (the scene shown, the loaded strings, the fish
-    // book) is cleared first, as a fresh start has it.
+    // book, the engine's random draws) is cleared first, as a fresh start has it.
     public class Game : IDisposable
     {
         readonly string m_dir = Directory.CreateTempSubdirectory("fishing").FullName;
@@ -19,6 +19,7 @@ namespace Fishing.Tests
             typeof(UISceneManager).GetField("m_bHasScene", hidden).SetValue(UISceneManager.Instance, false);
             typeof(_LocalizationData).GetField("isLoadCompleted", hidden).SetValue(null, false);
             typeof(FishBookInfo).GetField("s_instance", hidden).SetValue(null, null);
+            typeof(UnityEngine.Random).GetField("rng", hidden).SetValue(null, new System.Random(1));
             Application.persistentDataPath = m_dir;
             WWW.webRoot = Path.Combine(Application.streamingAssetsPath, "web");
             Scenes.PreStart().SetActive(true);

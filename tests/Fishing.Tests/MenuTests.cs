@@ -102,8 +102,8 @@ namespace Fishing.Tests
             UI_FishBook book = UI_FishBook.Instance;
 
             ViewItem_FishBookMain row = book.m_gridByMainList.GetComponentInChildren<ViewItem_FishBookMain>();
-            Assert.Equal("[FFFFFF]1[FFFFFF]/3", row.m_lblProgress.text);
-            Assert.Equal(1f / 3, row.transform.Find("sprProgress").GetComponent<UISprite>().fillAmount, 4);
+            Assert.Equal("[FFFFFF]1[FFFFFF]/2", row.m_lblProgress.text);
+            Assert.Equal(1f / 2, row.transform.Find("sprProgress").GetComponent<UISprite>().fillAmount, 4);
 
             // The book's page names the caught fish in its row.
             Scenes.Tap(row.m_btnEnter.gameObject);
