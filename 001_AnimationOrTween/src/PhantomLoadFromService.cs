@@ -59,6 +59,9 @@ public class PhantomLoadFromService
         {
             Singleton<MsgManager>.Instance.AddCash(DataEyeSDK.RefreshDailyQuest, -iCash);
             Singleton<MsgManager>.Instance.AddGold(DataEyeSDK.RefreshDailyQuest, -iGold);
+            // The daily quests are drawn anew as their list is next asked for: now.
+            QuestInfo.RefreshDaily = true;
+            QuestInfo.Instance.GetQuestList_Daily();
             if (DebugSwitch.bOn)
             {
                 Debug.Log("ACTION_REFRESH_DAILYQUEST");
@@ -110,7 +113,9 @@ public class PhantomLoadFromService
 
         if (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonEnd)
         {
-            UserInfo.UpdateQuest_ItemBuy(res.m_strItemID);
+            // A buy and an upgrade count for the quests of their own condition; a repair or a ticket for none.
+            UserInfo.UpdateQuest_Item(res.m_strItemID, "BUY_ITEM" == res.m_strAction ? QuestAndAchievementCommon.QuestCondition_Buy
+                : "UPGRADE_ITEM" == res.m_strAction ? QuestAndAchievementCommon.QuestCondition_Upgrade : null);
             UserInfo.SaveNow();
             if (!UISceneManager.IsInGame)
             {

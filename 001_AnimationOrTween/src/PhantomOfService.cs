@@ -43,7 +43,8 @@ public class PhantomOfService : MonoBehaviour
 	/// <summary>
 	/// Prices the request from the tables: an item at the shop price of the currency the screen
 	/// chose, a map ticket at the map's cash price, a repair at the missing durability, a rod's or
-	/// reel's next upgrade step at its upgrade price in the currency chosen.
+	/// reel's next upgrade step at its upgrade price in the currency chosen, a new draw of the daily quests at its
+	/// price in cash.
 	/// </summary>
 	static int JudgeBuy(FishingReqBuyCashItem req, FishingResBuyCashItem res)
 	{
@@ -86,6 +87,10 @@ public class PhantomOfService : MonoBehaviour
 			res.m_iItemUpgrade = item.m_iUpgrade + 1;
 			res.m_strItemAttr = item.m_strAttr;
 		}
+		else if (req.m_strAction == "REFRESH_DAILYQUEST")
+		{
+			res.m_iCash = DailyRefreshCash();
+		}
 		else
 		{
 			return Fail;
@@ -95,6 +100,14 @@ public class PhantomOfService : MonoBehaviour
 		if (res.m_iGold > data.m_iGold)
 			return NotEnoughGold;
 		return 0;
+	}
+
+	/// <summary>A new draw of the daily quests costs the cash that completing the current ones takes (CompleteByCash).</summary>
+	public static int DailyRefreshCash()
+	{
+		int nCash = 0;
+		QuestInfo.Instance.GetQuestList_Daily().ForEach(q => nCash += q.m_data.m_iCompleteByCash);
+		return nCash;
 	}
 
 	/// <summary>
@@ -164,7 +177,7 @@ public class PhantomOfService : MonoBehaviour
 
 	/// <summary>
 	/// Pays a finished quest's reward (gold, exp and its items) once: while it waits in QuestInfo's
-	/// list of finished quests, which it then leaves. Returns whether it was paid.
+	/// list of finished quests, which it then leaves; a daily's claim is kept. Returns whether it was paid.
 	/// </summary>
 	public bool QuestReward(string strQuestID)
 	{
@@ -172,6 +185,7 @@ public class PhantomOfService : MonoBehaviour
 		if (qp == null)
 			return false;
 		QuestInfo.Instance.GetQuestList_Complete().Remove(qp);
+		UserInfo.ClaimDaily(qp.m_param);
 		Give(CommonValue.GOLD_ID, qp.m_data.m_iRewardGold, null, DataEyeSDK.Quest);
 		Singleton<MsgManager>.Instance.AddExp(qp.m_data.m_iRewardExp);
 		for (int i = 0; i < qp.m_data.m_arrRewardItem.Count; i++)

@@ -131,6 +131,13 @@ public class QuestInfo : QuestAndAchievementCommon
         // 从userinfo加载每日任务的进度
         // 每个人只有3个每日任务
         SetDailyQuest();
+        // Dailies saved as complete and not yet claimed wait again for their row's claim.
+        foreach (var m in _dicCurrDailyQuest.Values)
+        {
+            m.Type = QuestType.Daily;
+            if (m.m_param.m_strParam == CompleteParam && !UserInfo.IsDailyClaimed(m.m_param))
+                CompleteOnce(m);
+        }
 
         //生成任务类型
         MakeJudgeType();
@@ -626,7 +633,10 @@ public class QuestInfo : QuestAndAchievementCommon
             _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
 
             // The saved daily params are replaced only after all three draws, by the drawn quests' own
-            // (empty) params in dictionary enumeration order, so the progress they make is saved.
+            // (empty) params in dictionary enumeration order, so the progress they make is saved. The dailies drawn
+            // over no longer wait for a claim, and their claims are cleared.
+            _listComplete.RemoveAll(q => UserInfo.Data.m_listQuestDailyParam.Contains(q.m_param));
+            UserInfo.Data.m_QuestComplete_Set(new FishingQuestCompleteV2());
             UserInfo.Data.m_listQuestDailyParam.Clear();
 
             foreach (var m in _dicCurrDailyQuest.Values)

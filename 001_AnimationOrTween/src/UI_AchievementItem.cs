@@ -218,11 +218,10 @@ public class UI_AchievementItem : MonoBehaviour {
             }
             else
             {
-                for (int i = 0; i < UserInfo.Instance.m_listAchieveReward.Count; i++)
+                for (int i = 0; i < UserInfo.Data.m_listAchievementComplete.Count; i++)
                 {
-                    string strachieveid = AchievementInfo.GetAchievementID(UserInfo.Instance.m_listAchieveReward[i].m_iAchievementID);
-                    // A reward record counts as claimed only when its progress is exactly 1.
-                    if (strachieveid == achieveData.m_strID && UserInfo.Instance.m_listAchieveReward[i].m_fPrgress == 1f)
+                    string strachieveid = UserInfo.Data.m_listAchievementComplete[i].m_strID;
+                    if (strachieveid == achieveData.m_strID)
                     {
                         jiangli = true;
 

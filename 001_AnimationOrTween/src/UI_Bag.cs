@@ -73,6 +73,11 @@ public class UI_Bag : IView_Tiny
                 break;
             case BagDetailEvent.EquipIt:
                 UserInfo.Instance.Equip(data.m_nItemUID);
+                if (UserInfo.LessonEnd)
+                {
+                    UserInfo.UpdateQuest_Item(data.m_strItemID, QuestAndAchievementCommon.QuestCondition_Equip);
+                    UserInfo.CheckQuestCompleteAndShow();
+                }
                 UserInfo.Save();
                 ShowList();
                 NextLessonStep(UserInfo.LessonInGameEquip.Equip, UserInfo.LessonInGameEquip.Back);

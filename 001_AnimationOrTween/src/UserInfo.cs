@@ -58,7 +58,6 @@ public class UserInfo
 	public static LessonInGameStun eCurrLesson_InGameStun;
 
 	public List<FishingAchievement> m_listLastAchievement = new List<FishingAchievement>();
-	public List<FishingAchievement> m_listAchieveReward = new List<FishingAchievement>();
 
 	public static bool LessonEnd { get { return eCurrLesson_InGame == LessonInGame.LessonEnd; } }
 
@@ -412,6 +411,27 @@ public class UserInfo
 		}
 	}
 
+	/// <summary>
+	/// Whether a daily quest's reward was taken: the player's record of completed dailies (m_QuestComplete) keeps the
+	/// date of each claim in the slot of the quest's place among the saved dailies. A new draw of the dailies clears it.
+	/// </summary>
+	public static bool IsDailyClaimed(FishingQuestParam param)
+	{
+		FishingQuestCompleteV2 c = Data.m_QuestComplete;
+		int i = Data.m_listQuestDailyParam.IndexOf(param);
+		return !string.IsNullOrEmpty(i == 0 ? c.m_strDailyDate1 : i == 1 ? c.m_strDailyDate2 : i == 2 ? c.m_strDailyDate3 : null);
+	}
+
+	/// <summary>Keeps the claim of a daily quest's reward; a quest not among the dailies keeps none.</summary>
+	public static void ClaimDaily(FishingQuestParam param)
+	{
+		FishingQuestCompleteV2 c = Data.m_QuestComplete;
+		int i = Data.m_listQuestDailyParam.IndexOf(param);
+		if (i == 0) c.m_strDailyDate1 = _UnityUtil.GetDate8Now();
+		else if (i == 1) c.m_strDailyDate2 = _UnityUtil.GetDate8Now();
+		else if (i == 2) c.m_strDailyDate3 = _UnityUtil.GetDate8Now();
+	}
+
 	/// <summary>Each main quest completed is paid here, once; a daily one waits for its row's claim.</summary>
 	public static void CheckQuestCompleteAndShow()
 	{
@@ -437,9 +457,10 @@ public class UserInfo
 		UpdateQuest(q => IsQuest(q, QuestAndAchievementCommon.QuestType_Acvarist, strFishID) && q.m_data.m_strPerformCondition == QuestAndAchievementCommon.QuestCondition_Add, 1);
 	}
 
-	public static void UpdateQuest_ItemBuy(string strItemID)
+	/// <summary>An action on an item counts for the equipment quests of the condition it meets (buyit, upgradeit, equip).</summary>
+	public static void UpdateQuest_Item(string strItemID, string strCondition)
 	{
-		UpdateQuest(q => IsQuest(q, QuestAndAchievementCommon.QuestType_Equipment, strItemID) && q.m_data.m_strPerformCondition == QuestAndAchievementCommon.QuestCondition_Buy, 1);
+		UpdateQuest(q => IsQuest(q, QuestAndAchievementCommon.QuestType_Equipment, strItemID) && q.m_data.m_strPerformCondition == strCondition, 1);
 	}
 
 	/// <summary>Skill quests count the stuns and drags used in the fight just ended.</summary>

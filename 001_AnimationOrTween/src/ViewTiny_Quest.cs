@@ -59,12 +59,14 @@ public class ViewItem_DailyQuest : IViewItem
         if (m_data.IsComplete && string.Compare(m_data.m_param.m_strParam, QuestInfo.CompleteParam, true) == 0)
         {
             m_bComplete = true;
-            m_lblRunning.SetText("_QuestComplete_WaitTitle");
+            // A claimed quest's row says so, with no button left.
+            bool bClaimed = UserInfo.IsDailyClaimed(m_data.m_param);
+            m_lblRunning.SetText(bClaimed ? "_QuestRewarded" : "_QuestComplete_WaitTitle");
             // The underline tags are wrapped around the localized text, so SetText must run first.
             m_lblRunning.text = "[u]" + m_lblRunning.text + "[/u]";
 
             m_btn.gameObject.SetActive(false);
-            m_btnBlue.gameObject.SetActive(true);
+            m_btnBlue.gameObject.SetActive(!bClaimed);
 
             m_lblDailyDes.color = new Color32(107, 107, 107, 255);
             m_lblRunning.color = Color.gray;
@@ -236,7 +238,7 @@ public class ViewItem_MainQuest : IViewItem
             {
                 m_tween.enabled = false;
                 m_lblRunning.SetText("_QuestLock");
-                m_lblRunning.text = "[u]" + m_lblRunning.text + "[u]";
+                m_lblRunning.text = "[u]" + m_lblRunning.text + "[/u]";
 
                 m_lblRunning.color = new Color32(70, 90, 200, 255);
 
@@ -250,7 +252,7 @@ public class ViewItem_MainQuest : IViewItem
                 m_lblRunning.color = new Color32(70, 90, 200, 255);
 
                 State.spriteName = "ItemDoing";
-                m_lblRunning.text = "[u]" + m_lblRunning.text + "[u]";
+                m_lblRunning.text = "[u]" + m_lblRunning.text + "[/u]";
                 m_tween.enabled = true;
             }
         }

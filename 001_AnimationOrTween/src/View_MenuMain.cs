@@ -13,7 +13,7 @@ public class View_MenuMain : IViewInner
         base.Awake();
         EventDelegate.Add(m_btnSettings.onClick, () => ViewTiny_Settings.Instance.Show());
         EventDelegate.Add(m_btnAbout.onClick, () => ViewTiny_About.Instance.Show());
-        EventDelegate.Add(m_btnDailyReset.onClick, () => ViewTiny_DailyReset.Instance.Show());
+        EventDelegate.Add(m_btnDailyReset.onClick, ShowDailyReset);
         EventDelegate.Add(m_btnFishBook.onClick, () => UI_FishBook.Instance.Show());
         EventDelegate.Add(m_btnAchievement.onClick, () => UI_Achievement.Instance.Show());
         EventDelegate.Add(m_btnUserInfo.onClick, () =>
@@ -21,6 +21,22 @@ public class View_MenuMain : IViewInner
             View_UserInfo_TopBar.Info_Instance.UpdateValueWithInActive();
             View_UserInfo_TopBar.Info_Instance.In();
         });
+    }
+
+    /// <summary>The daily quests' reset: its text gives the price of a new draw, which its refresh asks of the service.</summary>
+    static void ShowDailyReset()
+    {
+        ViewTiny_DailyReset popup = ViewTiny_DailyReset.Instance;
+        int nCash = PhantomOfService.DailyRefreshCash();
+        popup.SetContent(LocalizationFish.Get("_DailyQuestReset_Content", nCash));
+        popup.m_delegateCommand = (p, yes) => PhantomOfService.Instance.SendRequest(new FishingReqBuyCashItem { m_strAction = "REFRESH_DAILYQUEST", m_iCashPrice = nCash }, res =>
+        {
+            if (res.IsReturn(-2))
+                ViewTiny_Common.FastType_NotEnoughJewel();
+            else if (!res.IsReturnFail)
+                p.Hide();
+        });
+        popup.Show();
     }
 
     public void _Out()

@@ -58,7 +58,11 @@ public class ViewTiny_Quest : IView_Tiny
         ShowGridItems(m_gridByDailyQuest, m_prefabDailyQuest.gameObject, m_listDailyQuest, daily.Count, (go, i) =>
         {
             go.name = "Daily" + i;
-            go.GetComponent<ViewItem_DailyQuest>().m_callBack = qp => PhantomOfService.Instance.QuestReward(qp.m_data.m_strID);
+            go.GetComponent<ViewItem_DailyQuest>().m_callBack = qp =>
+            {
+                PhantomOfService.Instance.QuestReward(qp.m_data.m_strID);
+                ShowDailyQuest();
+            };
         });
         for (int i = 0; i < daily.Count; i++)
             m_listDailyQuest[i].GetComponent<ViewItem_DailyQuest>().Init(daily[i]);
