@@ -72,7 +72,10 @@ public class UI_Bag : IView_Tiny
                 Ask("_BuyContinue", data, data.m_iBuyCount, "BUY_ITEM", data.m_iGoldPrice, data.m_iCashPrice);
                 break;
             case BagDetailEvent.EquipIt:
-                UserInfo.Instance.Equip(data.m_nItemUID);
+                if (UserInfo.Instance.IsEquip(data.m_nItemUID))
+                    UserInfo.Instance.Unequip(data.m_nItemUID);
+                else
+                    UserInfo.Instance.Equip(data.m_nItemUID);
                 UserInfo.Save();
                 ShowList();
                 NextLessonStep(UserInfo.LessonInGameEquip.Equip, UserInfo.LessonInGameEquip.Back);
@@ -84,6 +87,9 @@ public class UI_Bag : IView_Tiny
                 break;
             case BagDetailEvent.RepairIt:
                 Ask("_Shop_Repair", data, data.m_iMaxDuration, "REPAIR_ROD", data.m_iTotalRepairGoldPrice, 0);
+                break;
+            case BagDetailEvent.ResetRodOption:
+                ResetRodOption(data);
                 break;
             case BagDetailEvent.SellIt:
                 PhantomOfService.Instance.SellItem(data.m_nItemUID, res =>
@@ -139,9 +145,39 @@ public class UI_Bag : IView_Tiny
             {
                 SoundManager.Instance.PlayUISound(UI_SOUND.PURCHASE);
                 Instance.ShowList();
+                ShowItemNow(data);
                 NextLessonStep(UserInfo.LessonInGameEquip.Detail, UserInfo.LessonInGameEquip.Equip);
             }
         });
+    }
+
+    /// <summary>
+    /// A rod's or reel's options drawn again for its grade, for one option reset ticket; refused without one.
+    /// </summary>
+    void ResetRodOption(ShopItemData data)
+    {
+        FishingItem ticket = UserInfo.Instance.FindItem(CommonValue.RESET_RODOPTION_ID);
+        if (ticket == null)
+        {
+            ViewTiny_Common.InstantiateSimple("_Shop_NoResetTicket", true);
+            return;
+        }
+        if (--ticket.m_iCount <= 0)
+            UserInfo.Instance.DeleteItem(ticket.m_nItemUID);
+        UserInfo.Instance.GetItem(data.m_nItemUID).m_strAttr = BaseGameData.GetRandomRodOption(data.m_iGrade);
+        UserInfo.Save();
+        ShowList();
+        ShowItemNow(data);
+    }
+
+    /// <summary>The open item popup shows the bag item as it is now: its upgrade, durability, count or options.</summary>
+    static void ShowItemNow(ShopItemData data)
+    {
+        FishingItem item = UserInfo.Instance.GetItem(data.m_nItemUID);
+        if (item == null)
+            return;
+        data.UpdateMyItem(item);
+        ViewInner_BagItemInfo.Instance.UpdateUI();
     }
 
     /// <summary>

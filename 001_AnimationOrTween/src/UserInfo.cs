@@ -104,7 +104,8 @@ public class UserInfo
 			ItemRodData rod = BaseGameData.GetItemRod(CommonValue.DEFAULT_ROD_ID);
 			FishingEquipment e = Data.m_equipment;
 			e.m_nRodUID = AddDefault(CommonValue.DEFAULT_ROD_UID, CommonValue.DEFAULT_ROD_ID, rod == null ? 1 : rod.m_iEquipInitCount);
-			e.m_nReelUID = AddDefault(CommonValue.DEFAULT_REEL_UID, CommonValue.DEFAULT_REEL_ID, 1);
+			ItemReelData reel = BaseGameData.GetItemReel(CommonValue.DEFAULT_REEL_ID);
+			e.m_nReelUID = AddDefault(CommonValue.DEFAULT_REEL_UID, CommonValue.DEFAULT_REEL_ID, reel == null ? 1 : reel.m_iMaxDuration);
 			e.m_nLineUID = AddDefault(CommonValue.DEFAULT_LINE_UID, CommonValue.DEFAULT_LINE_ID, 1);
 			e.m_nLureUID = AddDefault(CommonValue.DEFAULT_LURE_UID, CommonValue.DEFAULT_LURE_ID, 1);
 			GiftData.InitData();
@@ -232,6 +233,15 @@ public class UserInfo
 		else if (e.m_nSodaUID_1 == 0) e.m_nSodaUID_1 = nUID;
 		else if (e.m_nSodaUID_2 == 0) e.m_nSodaUID_2 = nUID;
 		else if (e.m_nSodaUID_3 == 0) e.m_nSodaUID_3 = nUID;
+	}
+
+	/// <summary>Takes the booster out of the slots it is in (the bag's unequip).</summary>
+	public void Unequip(long nUID)
+	{
+		FishingEquipment e = Data.m_equipment;
+		if (e.m_nSodaUID_1 == nUID) e.m_nSodaUID_1 = 0;
+		if (e.m_nSodaUID_2 == nUID) e.m_nSodaUID_2 = 0;
+		if (e.m_nSodaUID_3 == nUID) e.m_nSodaUID_3 = 0;
 	}
 
 	public bool IsEquip(long nUID)

@@ -75,10 +75,10 @@ public class ViewInner_BagItemInfo : IView_Tiny
 	protected override void Awake() {
 		base.Awake();
 		m_btnSell.Text.SetText("_Sell");
+		m_btnResetOption.Text.SetText("_Shop_ResetOption");
 		m_goRodOptionParent.SetActive(false);
 
-		// Equip-yet only closes the popup. The repair and reset handlers below are not attached
-		// here.
+		// Equip-yet only closes the popup. The repair handler below is not attached here.
 		EventDelegate.Add(m_btnBuyMore.onClick,		() => { OnBuyMore();	});
 		EventDelegate.Add(m_btnSell.onClick,		() => { OnSell();	});
 		EventDelegate.Add(m_btnBuyCash.onClick,		() => { OnBuyCash();	});
@@ -86,6 +86,7 @@ public class ViewInner_BagItemInfo : IView_Tiny
 		EventDelegate.Add(m_btnEquipIt.onClick,		() => { OnEquipIt();	});
 		EventDelegate.Add(m_btnEquipYet.onClick,	() => { Close();	});
 		EventDelegate.Add(m_btnGoChest.onClick,		() => { OnGoChest();	});
+		EventDelegate.Add(m_btnResetOption.onClick,	() => { OnResetRodOption();	});
 
 		// Every action button starts hidden. UpdateUI decides which ones appear for the current
 		// item.
@@ -623,8 +624,9 @@ public class ViewInner_BagItemInfo : IView_Tiny
 				bShow = true;
 			}
 		}
-		// The option panel is shown only when at least one option was parsed.
+		// The option panel, and in the bag its reset button, show only when at least one option was parsed.
 		m_goRodOptionParent.gameObject.SetActive(bShow);
+		m_btnResetOption.gameObject.SetActive(bShow && m_viewType == BagViewType.Bag);
 	}
 
 	/// <summary>

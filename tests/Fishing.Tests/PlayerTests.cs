@@ -31,6 +31,7 @@ namespace Fishing.Tests
             FishingItem rod = UserInfo.Instance.GetItem(UserInfo.Data.m_equipment.m_nRodUID);
             Assert.Equal(CommonValue.DEFAULT_ROD_ID, rod.m_strItemID);
             Assert.Equal(BaseGameData.GetItemRod(CommonValue.DEFAULT_ROD_ID).m_iEquipInitCount, rod.m_iCount);
+            Assert.Equal(BaseGameData.GetItemReel(CommonValue.DEFAULT_REEL_ID).m_iMaxDuration, UserInfo.Instance.GetItem(UserInfo.Data.m_equipment.m_nReelUID).m_iCount);
             Assert.Equal(UserInfo.LessonInGame.LessonCasting, UserInfo.Instance.GetLessonInGame());
         }
 

@@ -51,7 +51,8 @@ namespace Fishing.Tests
             Assert.False(UI_Bag.Instance.m_grid.GetChild(1).gameObject.activeSelf);
         }
 
-        // The item panel copied into the popup answers for the item shown, not for its template.
+        // The item panel copied into the popup answers for the item shown, not for its template, which stays hidden,
+        // and shows the upgraded values at once.
         [Fact]
         public void BagRowUpgradesTheItemForGold()
         {
@@ -59,11 +60,42 @@ namespace Fishing.Tests
             UserInfo.Instance.AddItem_Enhance(rod);
             UserInfo.Data.m_iGold = 1000;
             ViewInner_BagItemInfo info = TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1);
-            Scenes.Tap(info.m_goContainerViewInner.GetComponentInChildren<ViewInner_ItemInfo>().m_btnRodUpgrade.gameObject);
+            ViewInner_ItemInfo panel = Assert.Single(info.GetComponentsInChildren<ViewInner_ItemInfo>());
+            Scenes.Tap(panel.m_btnRodUpgrade.gameObject);
             Scenes.Tap(PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_ShopBuy>().m_btnBuyGold.gameObject);
 
             Assert.Equal(1, UserInfo.Instance.GetItem(rod.m_nItemUID).m_iUpgrade);
             Assert.Equal(1000 - BaseGameData.GetItemRod("Rod_02").m_iUpgradeGoldPrice, UserInfo.Data.m_iGold);
+            Assert.Equal(GameData.GetRodAttr1("Rod_02", 1), panel.m_lblModeArr1[1].text);
+        }
+
+        [Fact]
+        public void EquippedDrinkIsUnequippedByItsButton()
+        {
+            FishingItem drink = new FishingItem { m_strItemID = "Drink_01", m_iCount = 1, m_strAttr = string.Empty };
+            UserInfo.Instance.AddItem_Enhance(drink);
+            UserInfo.Instance.Equip(drink.m_nItemUID);
+            Scenes.Tap(TapRow(bar => bar.m_btnBag, BagViewItemType.Etc, 0).m_btnEquipIt.gameObject);
+
+            Assert.False(UserInfo.Instance.IsEquip(drink.m_nItemUID));
+        }
+
+        // A rod's option reset is refused without a ticket; with one, it spends it and the panel shows the new options.
+        [Fact]
+        public void RodOptionResetSpendsATicket()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = "D_0.5" };
+            UserInfo.Instance.AddItem_Enhance(rod);
+            ViewInner_BagItemInfo info = TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1);
+            Scenes.Tap(info.m_btnResetOption.gameObject);
+            Assert.Equal("D_0.5", rod.m_strAttr);
+            Assert.Equal(LocalizationFish.Get("_Shop_NoResetTicket"), ViewTiny_Common.InstantiateIt().m_lblContent.text);
+
+            UserInfo.Instance.AddItem_Enhance(new FishingItem { m_strItemID = CommonValue.RESET_RODOPTION_ID, m_iCount = 1, m_strAttr = string.Empty });
+            Scenes.Tap(info.m_btnResetOption.gameObject);
+            Assert.NotEqual("D_0.5", rod.m_strAttr);
+            Assert.Null(UserInfo.Instance.FindItem(CommonValue.RESET_RODOPTION_ID));
+            Assert.Equal(GameData.LocalizationRodOptionNameValue(GameData.ParsingRodOption(rod.m_strAttr)[0], false), info.m_lblRodOptionArr[0].text);
         }
 
         [Fact]
