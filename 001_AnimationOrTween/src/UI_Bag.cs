@@ -236,7 +236,7 @@ public class UI_Bag : IView_Tiny
 
     /// <summary>
     /// The rows of the tab: in the shop, the goods of its kind that have a price or a chest, by shop
-    /// order; in the bag, the player's items of its kind.
+    /// order (not gold, which the charge offer sells); in the bag, the player's items of its kind.
     /// </summary>
     void ShowList()
     {
@@ -252,7 +252,7 @@ public class UI_Bag : IView_Tiny
                 data.UpdateMyItem(item);
                 m_listData.Add(data);
             }
-        m_listData.RemoveAll(d => bShop && d.m_iGoldPrice <= 0 && d.m_iCashPrice <= 0 && !d.m_bConnectGacha);
+        m_listData.RemoveAll(d => bShop && (d.m_iGoldPrice <= 0 && d.m_iCashPrice <= 0 && !d.m_bConnectGacha || BaseGameData.IsGold(d.m_strItemID)));
         m_listData.RemoveAll(d => Bag_ShopType.ITEMTYPE != BagViewItemType.All && d.m_viewItemType != Bag_ShopType.ITEMTYPE);
         if (bShop)
             m_listData.Sort(ShopItemData.CompareShopOrder);

@@ -487,6 +487,9 @@ public class ViewTiny_TreasureChest : IView_Tiny
             GiveNewItem(listData2[a], idx);
             idx++;
         }
+        // Rows left from a chest with more prizes are hidden.
+        for (int a = idx; a < m_listItem.Count; a++)
+            m_listItem[a].SetActive(false);
         yield return null;
         m_grid.repositionNow = true;
         yield return null;

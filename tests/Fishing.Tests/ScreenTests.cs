@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -160,6 +161,20 @@ namespace Fishing.Tests
             Scenes.Tap(ViewTiny_ItemDetail.Instance.m_ensure.gameObject);
             Scenes.Wait(0.5f);
             Assert.Null(chest.transform.Find("Bottom/Key_01_01_01"));
+        }
+
+        // After the King chest, the Copper chest lists only its own prizes, its gold by name.
+        [Fact]
+        public void ChestListsOnlyItsOwnPrizes()
+        {
+            TapBar(bar => bar.m_btnChest);
+            ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
+            Scenes.Wait(1f);
+            Scenes.Tap(chest.m_arrGoBoxBtn[(int)ChestType.Copper]);
+            Scenes.Wait(1f);
+
+            Assert.Equal(new[] { LocalizationFish.Get("Stosh_02"), LocalizationFish.Get("Shit_01") },
+                chest.m_grid.GetComponentsInChildren<UILabel>().Where(l => l.name == "lblItemName").Select(l => l.text));
         }
 
         [Fact]
