@@ -581,19 +581,19 @@ public class MsgManager
     public string GetGiftTitle(PayType eType)
     {
         string strRes = string.Empty;
-        if (eType == PayType.PayType_FirstTime)
+        if (eType == PayType.OneCentGift)
         {
             strRes = "GiftFirstgift";
         }
-        else if(eType == PayType.PayType_GunLan_3)
+        else if(eType == PayType.FirstPlayerGift)
         {
             strRes = "GiftScene1";
         }
-        else if (eType == PayType.PayType_GunLan_4)
+        else if (eType == PayType.FirstLevelPlayerGift)
         {
             strRes = "GiftScene2";
         }
-        else if (eType == PayType.PayType_Timelimit_Sale1)
+        else if (eType == PayType.PayType_Timelimit_Sale1 || eType == PayType.ThreeDayTime)
         {
             strRes = "GiftLimitTime_Boosters";
         }
@@ -601,7 +601,7 @@ public class MsgManager
         {
             strRes = "GiftLimitTime_Key";
         }
-        else if (eType == PayType.PayType_Timelimit_Sale4)
+        else if (eType == PayType.PayType_Timelimit_Sale4 || eType == PayType.OnceTime)
         {
             strRes = "GiftLimitTime_Equip";
         }

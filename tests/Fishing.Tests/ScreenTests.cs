@@ -177,6 +177,21 @@ namespace Fishing.Tests
                 chest.m_grid.GetComponentsInChildren<UILabel>().Where(l => l.name == "lblItemName").Select(l => l.text));
         }
 
+        // The world map's scene bag, one-cent and time-limited chests offer their packs under their own titles.
+        [Fact]
+        public void WorldMapGiftChestsShowTheirTitles()
+        {
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Frame();
+            UI_WorldMap map = UI_WorldMap.Instance;
+            Scenes.Tap(map.m_btnSceneBag1.gameObject);
+            Assert.Equal(LocalizationFish.Get("GiftScene1"), ViewTiny_FirstChest.Instance.m_lblTitle.text);
+            Scenes.Tap(map.m_goAnchorEvent.transform.Find("Event_yifenChest/reParent/tmSprParent").gameObject);
+            Assert.Equal(LocalizationFish.Get("GiftFirstgift"), ViewTiny_FirstChest.Instance.m_lblTitle.text);
+            Scenes.Tap(map.m_goAnchorEvent.transform.Find("Event_TimeChest/reParent/tmSprParent").gameObject);
+            Assert.Equal(LocalizationFish.Get("GiftLimitTime_Boosters"), ViewTiny_FirstChest.Instance.m_lblTitle.text);
+        }
+
         [Fact]
         public void DailyQuestRowClaimsAFinishedQuestOnce()
         {
