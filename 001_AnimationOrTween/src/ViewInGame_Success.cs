@@ -361,7 +361,7 @@ public class ViewInGame_Success : MonoBehaviour
     }
 
     /// <summary>
-    /// The tutorial skips quests, the first-stage gift and drops.
+    /// The tutorial skips quests, the first-stage gift, drops and the first-chest offer.
     /// </summary>
     void _OnPlayFinish()
     {
@@ -393,6 +393,7 @@ public class ViewInGame_Success : MonoBehaviour
             goDropGray.SetActive(true);
             m_bDropOpen = true;
         }
+        ShowGift();
     }
 
     void _OnSellOrAqua(bool isSell)

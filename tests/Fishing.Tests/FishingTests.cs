@@ -215,6 +215,23 @@ namespace Fishing.Tests
             Assert.Equal(LocalizationFish.GetRealCurrency(nTotal), m_proc.m_uiSuccess.m_lblMaxGrowGoldNew.text);
         }
 
+        // Two catches bring the first-chest offer, whose purchase ends unpaid.
+        [Fact]
+        public void CatchesBringTheFirstChestOffer()
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                Fight(i == 0);
+                Land();
+                Scenes.Wait(1f);
+                Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
+                Scenes.Wait(1f);
+            }
+            Scenes.Tap(PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_FirstChest>().m_btnBuy.gameObject);
+
+            Assert.False(UserInfo.GiftData.GetGiftIsBuy(PayType.FirstChest));
+        }
+
         // The world map's spot popup enters the in-game scene, which starts fishing.
         [Fact]
         public void WorldMapEntryStartsFishing()
