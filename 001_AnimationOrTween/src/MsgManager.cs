@@ -561,6 +561,15 @@ public class MsgManager
                 }
 
                 int nCount = tList[i].m_iBuyCount;
+                // Gold and gems in a gift are the player's money, not bag items.
+                if (BaseGameData.IsGold(strID) || BaseGameData.IsCash(strID))
+                {
+                    if (BaseGameData.IsGold(strID))
+                        AddGold(strPayType, nCount);
+                    else
+                        AddCash(strPayType, nCount);
+                    continue;
+                }
                 FishingItem tItem = new FishingItem()
                 {
                     m_strItemID = strID,
@@ -581,19 +590,19 @@ public class MsgManager
     public string GetGiftTitle(PayType eType)
     {
         string strRes = string.Empty;
-        if (eType == PayType.PayType_FirstTime)
+        if (eType == PayType.OneCentGift)
         {
             strRes = "GiftFirstgift";
         }
-        else if(eType == PayType.PayType_GunLan_3)
+        else if(eType == PayType.FirstPlayerGift)
         {
             strRes = "GiftScene1";
         }
-        else if (eType == PayType.PayType_GunLan_4)
+        else if (eType == PayType.FirstLevelPlayerGift)
         {
             strRes = "GiftScene2";
         }
-        else if (eType == PayType.PayType_Timelimit_Sale1)
+        else if (eType == PayType.PayType_Timelimit_Sale1 || eType == PayType.ThreeDayTime)
         {
             strRes = "GiftLimitTime_Boosters";
         }
@@ -601,7 +610,7 @@ public class MsgManager
         {
             strRes = "GiftLimitTime_Key";
         }
-        else if (eType == PayType.PayType_Timelimit_Sale4)
+        else if (eType == PayType.PayType_Timelimit_Sale4 || eType == PayType.OnceTime)
         {
             strRes = "GiftLimitTime_Equip";
         }

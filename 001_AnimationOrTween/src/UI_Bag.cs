@@ -72,11 +72,16 @@ public class UI_Bag : IView_Tiny
                 Ask("_BuyContinue", data, data.m_iBuyCount, "BUY_ITEM", data.m_iGoldPrice, data.m_iCashPrice);
                 break;
             case BagDetailEvent.EquipIt:
-                UserInfo.Instance.Equip(data.m_nItemUID);
-                if (UserInfo.LessonEnd)
+                if (UserInfo.Instance.IsEquip(data.m_nItemUID))
+                    UserInfo.Instance.Unequip(data.m_nItemUID);
+                else
                 {
-                    UserInfo.UpdateQuest_Item(data.m_strItemID, QuestAndAchievementCommon.QuestCondition_Equip);
-                    UserInfo.CheckQuestCompleteAndShow();
+                    UserInfo.Instance.Equip(data.m_nItemUID);
+                    if (UserInfo.LessonEnd)
+                    {
+                        UserInfo.UpdateQuest_Item(data.m_strItemID, QuestAndAchievementCommon.QuestCondition_Equip);
+                        UserInfo.CheckQuestCompleteAndShow();
+                    }
                 }
                 UserInfo.Save();
                 ShowList();
@@ -89,6 +94,9 @@ public class UI_Bag : IView_Tiny
                 break;
             case BagDetailEvent.RepairIt:
                 Ask("_Shop_Repair", data, data.m_iMaxDuration, "REPAIR_ROD", data.m_iTotalRepairGoldPrice, 0);
+                break;
+            case BagDetailEvent.ResetRodOption:
+                ResetRodOption(data);
                 break;
             case BagDetailEvent.SellIt:
                 PhantomOfService.Instance.SellItem(data.m_nItemUID, res =>
@@ -144,9 +152,39 @@ public class UI_Bag : IView_Tiny
             {
                 SoundManager.Instance.PlayUISound(UI_SOUND.PURCHASE);
                 Instance.ShowList();
+                ShowItemNow(data);
                 NextLessonStep(UserInfo.LessonInGameEquip.Detail, UserInfo.LessonInGameEquip.Equip);
             }
         });
+    }
+
+    /// <summary>
+    /// A rod's or reel's options drawn again for its grade, for one option reset ticket; refused without one.
+    /// </summary>
+    void ResetRodOption(ShopItemData data)
+    {
+        FishingItem ticket = UserInfo.Instance.FindItem(CommonValue.RESET_RODOPTION_ID);
+        if (ticket == null)
+        {
+            ViewTiny_Common.InstantiateSimple("_Shop_NoResetTicket", true);
+            return;
+        }
+        if (--ticket.m_iCount <= 0)
+            UserInfo.Instance.DeleteItem(ticket.m_nItemUID);
+        UserInfo.Instance.GetItem(data.m_nItemUID).m_strAttr = BaseGameData.GetRandomRodOption(data.m_iGrade);
+        UserInfo.Save();
+        ShowList();
+        ShowItemNow(data);
+    }
+
+    /// <summary>The open item popup shows the bag item as it is now: its upgrade, durability, count or options.</summary>
+    static void ShowItemNow(ShopItemData data)
+    {
+        FishingItem item = UserInfo.Instance.GetItem(data.m_nItemUID);
+        if (item == null)
+            return;
+        data.UpdateMyItem(item);
+        ViewInner_BagItemInfo.Instance.UpdateUI();
     }
 
     /// <summary>
@@ -205,7 +243,7 @@ public class UI_Bag : IView_Tiny
 
     /// <summary>
     /// The rows of the tab: in the shop, the goods of its kind that have a price or a chest, by shop
-    /// order; in the bag, the player's items of its kind.
+    /// order (not gold, which the charge offer sells); in the bag, the player's items of its kind.
     /// </summary>
     void ShowList()
     {
@@ -221,7 +259,7 @@ public class UI_Bag : IView_Tiny
                 data.UpdateMyItem(item);
                 m_listData.Add(data);
             }
-        m_listData.RemoveAll(d => bShop && d.m_iGoldPrice <= 0 && d.m_iCashPrice <= 0 && !d.m_bConnectGacha);
+        m_listData.RemoveAll(d => bShop && (d.m_iGoldPrice <= 0 && d.m_iCashPrice <= 0 && !d.m_bConnectGacha || BaseGameData.IsGold(d.m_strItemID)));
         m_listData.RemoveAll(d => Bag_ShopType.ITEMTYPE != BagViewItemType.All && d.m_viewItemType != Bag_ShopType.ITEMTYPE);
         if (bShop)
             m_listData.Sort(ShopItemData.CompareShopOrder);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -51,7 +52,8 @@ namespace Fishing.Tests
             Assert.False(UI_Bag.Instance.m_grid.GetChild(1).gameObject.activeSelf);
         }
 
-        // The item panel copied into the popup answers for the item shown, not for its template.
+        // The item panel copied into the popup answers for the item shown, not for its template, which stays hidden,
+        // and shows the upgraded values at once.
         [Fact]
         public void BagRowUpgradesTheItemForGold()
         {
@@ -59,11 +61,42 @@ namespace Fishing.Tests
             UserInfo.Instance.AddItem_Enhance(rod);
             UserInfo.Data.m_iGold = 1000;
             ViewInner_BagItemInfo info = TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1);
-            Scenes.Tap(info.m_goContainerViewInner.GetComponentInChildren<ViewInner_ItemInfo>().m_btnRodUpgrade.gameObject);
+            ViewInner_ItemInfo panel = Assert.Single(info.GetComponentsInChildren<ViewInner_ItemInfo>());
+            Scenes.Tap(panel.m_btnRodUpgrade.gameObject);
             Scenes.Tap(PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_ShopBuy>().m_btnBuyGold.gameObject);
 
             Assert.Equal(1, UserInfo.Instance.GetItem(rod.m_nItemUID).m_iUpgrade);
             Assert.Equal(1000 - BaseGameData.GetItemRod("Rod_02").m_iUpgradeGoldPrice, UserInfo.Data.m_iGold);
+            Assert.Equal(GameData.GetRodAttr1("Rod_02", 1), panel.m_lblModeArr1[1].text);
+        }
+
+        [Fact]
+        public void EquippedDrinkIsUnequippedByItsButton()
+        {
+            FishingItem drink = new FishingItem { m_strItemID = "Drink_01", m_iCount = 1, m_strAttr = string.Empty };
+            UserInfo.Instance.AddItem_Enhance(drink);
+            UserInfo.Instance.Equip(drink.m_nItemUID);
+            Scenes.Tap(TapRow(bar => bar.m_btnBag, BagViewItemType.Etc, 0).m_btnEquipIt.gameObject);
+
+            Assert.False(UserInfo.Instance.IsEquip(drink.m_nItemUID));
+        }
+
+        // A rod's option reset is refused without a ticket; with one, it spends it and the panel shows the new options.
+        [Fact]
+        public void RodOptionResetSpendsATicket()
+        {
+            FishingItem rod = new FishingItem { m_strItemID = "Rod_02", m_iCount = 1, m_strAttr = "D_0.5" };
+            UserInfo.Instance.AddItem_Enhance(rod);
+            ViewInner_BagItemInfo info = TapRow(bar => bar.m_btnBag, BagViewItemType.Rod, 1);
+            Scenes.Tap(info.m_btnResetOption.gameObject);
+            Assert.Equal("D_0.5", rod.m_strAttr);
+            Assert.Equal(LocalizationFish.Get("_Shop_NoResetTicket"), ViewTiny_Common.InstantiateIt().m_lblContent.text);
+
+            UserInfo.Instance.AddItem_Enhance(new FishingItem { m_strItemID = CommonValue.RESET_RODOPTION_ID, m_iCount = 1, m_strAttr = string.Empty });
+            Scenes.Tap(info.m_btnResetOption.gameObject);
+            Assert.NotEqual("D_0.5", rod.m_strAttr);
+            Assert.Null(UserInfo.Instance.FindItem(CommonValue.RESET_RODOPTION_ID));
+            Assert.Equal(GameData.LocalizationRodOptionNameValue(GameData.ParsingRodOption(rod.m_strAttr)[0], false), info.m_lblRodOptionArr[0].text);
         }
 
         [Fact]
@@ -128,6 +161,35 @@ namespace Fishing.Tests
             Scenes.Tap(ViewTiny_ItemDetail.Instance.m_ensure.gameObject);
             Scenes.Wait(0.5f);
             Assert.Null(chest.transform.Find("Bottom/Key_01_01_01"));
+        }
+
+        // After the King chest, the Copper chest lists only its own prizes, its gold by name.
+        [Fact]
+        public void ChestListsOnlyItsOwnPrizes()
+        {
+            TapBar(bar => bar.m_btnChest);
+            ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
+            Scenes.Wait(1f);
+            Scenes.Tap(chest.m_arrGoBoxBtn[(int)ChestType.Copper]);
+            Scenes.Wait(1f);
+
+            Assert.Equal(new[] { LocalizationFish.Get("Stosh_02"), LocalizationFish.Get("Shit_01") },
+                chest.m_grid.GetComponentsInChildren<UILabel>().Where(l => l.name == "lblItemName").Select(l => l.text));
+        }
+
+        // The world map's scene bag, one-cent and time-limited chests offer their packs under their own titles.
+        [Fact]
+        public void WorldMapGiftChestsShowTheirTitles()
+        {
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Frame();
+            UI_WorldMap map = UI_WorldMap.Instance;
+            Scenes.Tap(map.m_btnSceneBag1.gameObject);
+            Assert.Equal(LocalizationFish.Get("GiftScene1"), ViewTiny_FirstChest.Instance.m_lblTitle.text);
+            Scenes.Tap(map.m_goAnchorEvent.transform.Find("Event_yifenChest/reParent/tmSprParent").gameObject);
+            Assert.Equal(LocalizationFish.Get("GiftFirstgift"), ViewTiny_FirstChest.Instance.m_lblTitle.text);
+            Scenes.Tap(map.m_goAnchorEvent.transform.Find("Event_TimeChest/reParent/tmSprParent").gameObject);
+            Assert.Equal(LocalizationFish.Get("GiftLimitTime_Boosters"), ViewTiny_FirstChest.Instance.m_lblTitle.text);
         }
 
         [Fact]
