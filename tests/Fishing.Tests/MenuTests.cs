@@ -110,6 +110,14 @@ namespace Fishing.Tests
             Scenes.Wait(1f);
             ViewItem_FishBookSub page = book.m_gridBySubList.GetComponentInChildren<ViewItem_FishBookSub>();
             Assert.Contains(LocalizationFish.Get("Fish_02"), System.Array.ConvertAll(page.m_arrSubInSub, s => s.m_lblFishName.text));
+
+            // A fish of the page opens its card, named when caught; closed, the next fish opens its own.
+            Scenes.Tap(page.m_arrSubInSub[1].m_sprBg.gameObject);
+            Assert.Equal(LocalizationFish.Get("Fish_02"), ViewTiny_FishBookFishInfo.Instance.m_lblTitle.text);
+            Scenes.Tap(ViewTiny_FishBookFishInfo.Instance.m_btnClose.gameObject);
+            Scenes.Wait(1f);
+            Scenes.Tap(page.m_arrSubInSub[0].m_sprBg.gameObject);
+            Assert.Equal("???", ViewTiny_FishBookFishInfo.Instance.m_lblTitle.text);
         }
 
         [Fact]
