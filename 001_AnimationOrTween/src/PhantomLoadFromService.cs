@@ -139,6 +139,14 @@ public class PhantomLoadFromService
             }
             UserInfo.Instance.AppendFish(tRecord);
             FishBookInfo.Instance.UpdateFishBook(tRecord.m_strFishID, tRecord.m_fFishLength);
+            // A catch that completes a book, or raises a complete one's grade, is announced once.
+            if (FishBookInfo.Instance.IsNewComplete)
+            {
+                FishBookInfo.Instance.ResetCompleteFlag();
+                ViewTiny_FishBookComplete popup = ViewTiny_FishBookComplete.Instance;
+                popup.m_delegateClose = delegate { };
+                popup.Show();
+            }
             UserInfo.SaveNow();
         }
     }

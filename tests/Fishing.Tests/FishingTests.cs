@@ -155,6 +155,33 @@ namespace Fishing.Tests
             Assert.Equal(iCatch + 1, UserInfo.PlayData.m_iCatchCount);
         }
 
+        // A sold catch that completes a fish book brings its notice on the world map; the notice's button opens the
+        // book, where the book's reward is paid once.
+        [Fact]
+        public void ACatchThatCompletesABookIsAnnouncedAndItsRewardPaidOnce()
+        {
+            UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_02", m_fFishLength = 0.3f });
+            FishBookInfo.Instance.Init();
+            Fight();
+            Land();
+            Scenes.Wait(1f);
+            Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Wait(1f);
+            ViewTiny_FishBookComplete notice = ViewTiny_FishBookComplete.Instance;
+            Assert.True(notice.Running);
+
+            Scenes.Tap(notice.m_btnGoFishBook.gameObject);
+            UI_FishBook book = UI_FishBook.Instance;
+            Scenes.Tap(book.m_gridByMainList.GetComponentInChildren<ViewItem_FishBookMain>().m_btnEnter.gameObject);
+            Scenes.Wait(1f);
+            GameObject reward = book.m_gridBySubList.GetComponentInChildren<ViewItem_FishBookSub>().m_goGetReward;
+            int iGold = UserInfo.Data.m_iGold;
+            Scenes.Tap(reward);
+            Scenes.Tap(reward);
+            Assert.Equal(iGold + 50, UserInfo.Data.m_iGold);
+        }
+
         [Fact]
         public void HitDuringAFightFillsTheStunGauge()
         {
