@@ -57,6 +57,22 @@ public static class Scenes
         UICamera.Notify(go, "OnPress", false);
     }
 
+    /// <summary>The device's back key, pressed for a frame.</summary>
+    public static void Back()
+    {
+        Input.keyDown = KeyCode.Escape;
+        Frame();
+        Input.keyDown = null;
+    }
+
+    /// <summary>A touch on the screen that hits no button: it begins for a frame.</summary>
+    public static void Touch()
+    {
+        Input.touches = new[] { new UnityEngine.Touch { phase = TouchPhase.Began } };
+        Frame();
+        Input.touches = new UnityEngine.Touch[0];
+    }
+
     // Builds the objects of a scene the code loads by name. The tank scene (UnityScene.GoAquarium): its root
     // AquaSceneManager, which leaving the tank destroys, holds the main camera that renders the fish (with the
     // FishParentObj that a fish shown close up goes back to), the SubCamera that shows it close up, the tank's

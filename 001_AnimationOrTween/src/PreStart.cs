@@ -159,6 +159,13 @@ public class PreStart : MonoBehaviour {
         });
     }
 
+    // The device's back key goes to the newest popup shown, else to the scene shown.
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+            UISceneManager.Instance.OnEscape();
+    }
+
     void OnApplicationQuit()
     {
         SaveData();

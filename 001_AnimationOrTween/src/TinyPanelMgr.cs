@@ -10,6 +10,12 @@ public static class TinyPanelMgr
         get { s_list.RemoveAll(v => !v); return s_list.Count; }
     }
 
+    /// <summary>The newest popup shown, or null.</summary>
+    public static IView_Tiny Top
+    {
+        get { return QueueSize > 0 ? s_list[s_list.Count - 1] : null; }
+    }
+
     public static void Add(IView_Tiny view)
     {
         s_list.Remove(view);

@@ -27,6 +27,18 @@ public class UISceneManager
         return Instance.m_bHasScene && Instance.m_eCurScene == eType;
     }
 
+    /// <summary>The back key: the newest popup shown takes it, else the tank, else the scene view shown.</summary>
+    public void OnEscape()
+    {
+        IView_Tiny tiny = TinyPanelMgr.Top;
+        if (tiny)
+            tiny.OnTinyEscape();
+        else if (IsInAqua && AquaUIManager.Instance)
+            AquaUIManager.Instance.OnSceneEscape();
+        else if (m_viewScene)
+            m_viewScene.OnSceneEscape();
+    }
+
     /// <summary>The main music plays over every scene but the fishing scene and the tank, which have their own sound.</summary>
     public void ChangeScene(SCENEType eType)
     {

@@ -1,6 +1,7 @@
 /// <summary>
 /// The main scene view: its bars and top icons come in and go out with it, a player still in the lessons gets the
-/// main lesson's dialog, and the boat takes the player to the world map.
+/// main lesson's dialog, the tank list opened from its bottom bar goes out with it, and the boat takes the player to
+/// the world map.
 /// </summary>
 public class UI_Main : IView_UI
 {
@@ -37,6 +38,8 @@ public class UI_Main : IView_UI
         View_BarTop.Instance.Out();
         View_BarBottom.Instance.Out();
         View_MenuMain.Instance.Out();
+        if (UI_Aquarium.Instance)
+            UI_Aquarium.Instance.Out(pose);
     }
 
     public void ActiveBoat()

@@ -36,7 +36,7 @@ public class UIToggle : MonoBehaviour
     static readonly List<UIToggle> list = new List<UIToggle>();
     public int group;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    bool mValue;
+    [SerializeField] bool mValue;
     public bool value
     {
         get => mValue;

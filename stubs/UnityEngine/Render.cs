@@ -13,6 +13,7 @@ namespace UnityEngine
     public enum WrapMode { Loop = 2 }
     public enum SkinQuality { }
     public enum TouchPhase { Began, Moved, Ended = 3 }
+    public enum KeyCode { Escape = 27 }
 
     public struct Bounds
     {
@@ -243,6 +244,9 @@ namespace UnityEngine
         public static Touch[] touches { get; set; } = new Touch[0];
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
+        // The key pressed this frame, set by the start program or a test.
+        public static KeyCode? keyDown { get; set; }
+        public static bool GetKeyDown(KeyCode key) => keyDown == key;
     }
 
     public sealed class GUILayoutOption { }

@@ -147,6 +147,36 @@ namespace Fishing.Tests
             Assert.Equal("Reef", _TCommonFunc.FindChildInObject(UI.m_UIInAqua.gameObject, "View_AquaCommon/Name").GetComponent<UILabel>().text);
         }
 
+        // The list opened from the main screen's bottom bar goes out with the main screen, to the world map.
+        [Fact]
+        public void TheTankListGoesOutWithTheMainScreen()
+        {
+            GameObject list = TankList();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Wait(1f);
+
+            Assert.False(list.activeSelf);
+        }
+
+        // The fish list's toggle closes it at the first tap, bringing the switch that hides the interface; a touch on
+        // the screen brings it back, and the back key leaves the tank.
+        [Fact]
+        public void ATouchBringsTheHiddenInterfaceBackAndTheBackKeyLeaves()
+        {
+            EnterTank();
+            Tap(UI.m_UIInAqua, "btnClose");
+            Assert.False(UI.m_UISale.Running);
+            Tap(UI.m_UISwitch, "btnClose");
+            Assert.False(UI.m_UIInAqua.gameObject.activeSelf);
+
+            Scenes.Touch();
+            Assert.True(UI.m_UIInAqua.gameObject.activeSelf);
+            Scenes.Back();
+            Scenes.Wait(1f);
+            Assert.Null(AquaSceneManager.Instance);
+            Assert.True(UISceneManager.IsInMain);
+        }
+
         static AudioSource MainMusic => Array.Find(SoundManager.Instance.gameObject.GetComponents<AudioSource>(), a => a.clip && a.clip.name == "BackGround_Main");
 
         // The tank scene sends the list out and plays its water instead of the main music; leaving the tank by the top

@@ -120,6 +120,24 @@ namespace Fishing.Tests
             Assert.Equal("???", ViewTiny_FishBookFishInfo.Instance.m_lblTitle.text);
         }
 
+        // The device's back key closes the newest popup only, then leaves the world map as its escape says.
+        [Fact]
+        public void BackKeyClosesTheTopPopupThenLeavesTheWorldMap()
+        {
+            Scenes.Tap(View_MenuMain.Instance.m_btnSettings.gameObject);
+            Scenes.Tap(ViewTiny_Settings.Instance.m_btnLanuageSettings.gameObject);
+            Scenes.Wait(0.5f);
+            Scenes.Back();
+            Assert.False(ViewTiny_LanguageSettings.Instance.Running);
+            Assert.True(ViewTiny_Settings.Instance.Running);
+
+            Scenes.Back();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Back();
+            Assert.True(UISceneManager.IsInMain);
+            Assert.False(ViewTiny_Settings.Instance.Running);
+        }
+
         [Fact]
         public void QuestListShowsACompletedQuestsReward()
         {
