@@ -378,6 +378,9 @@ public class FishingUserInfo : BProtocolBase
       }
     }
     {
+      m_strMainAquaID = json ["m23"].str;
+    }
+    {
       if (json ["m24"].type == JSONObject.Type.ARRAY) {
         JSONObject jsonObject = json ["m24"];
         foreach (var item in jsonObject.list) {
@@ -808,6 +811,9 @@ public class FishingUserInfo : BProtocolBase
         jsonArray2.Add (jsonObject3);
       }
       json.SetField ("m21", jsonArray2);
+    }
+    {
+      json.SetField ("m23", m_strMainAquaID);
     }
     {
       JSONObject jsonArray2 = JSONObject.arr;

@@ -147,6 +147,17 @@ namespace Fishing.Tests
             Assert.Equal("Reef", _TCommonFunc.FindChildInObject(UI.m_UIInAqua.gameObject, "View_AquaCommon/Name").GetComponent<UILabel>().text);
         }
 
+        // The main tank is kept in the save: on the next run catches still go to it.
+        [Fact]
+        public void TheMainTankIsKeptForTheNextRun()
+        {
+            Msg.SetMainAqua("Aqua_02");
+            UserInfo.Instance.Load();
+            Catch("d3", 5);
+
+            Assert.Equal("d3", Assert.Single(UserInfo.m_AquaData.GetAquaData("Aqua_02")).m_strDate);
+        }
+
         // The list opened from the main screen's bottom bar goes out with the main screen, to the world map.
         [Fact]
         public void TheTankListGoesOutWithTheMainScreen()
