@@ -110,6 +110,32 @@ namespace Fishing.Tests
             Scenes.Wait(1f);
             ViewItem_FishBookSub page = book.m_gridBySubList.GetComponentInChildren<ViewItem_FishBookSub>();
             Assert.Contains(LocalizationFish.Get("Fish_02"), System.Array.ConvertAll(page.m_arrSubInSub, s => s.m_lblFishName.text));
+
+            // A fish of the page opens its card, named when caught; closed, the next fish opens its own.
+            Scenes.Tap(page.m_arrSubInSub[1].m_sprBg.gameObject);
+            Assert.Equal(LocalizationFish.Get("Fish_02"), ViewTiny_FishBookFishInfo.Instance.m_lblTitle.text);
+            Scenes.Tap(ViewTiny_FishBookFishInfo.Instance.m_btnClose.gameObject);
+            Scenes.Wait(1f);
+            Scenes.Tap(page.m_arrSubInSub[0].m_sprBg.gameObject);
+            Assert.Equal("???", ViewTiny_FishBookFishInfo.Instance.m_lblTitle.text);
+        }
+
+        // The device's back key closes the newest popup only, then leaves the world map as its escape says.
+        [Fact]
+        public void BackKeyClosesTheTopPopupThenLeavesTheWorldMap()
+        {
+            Scenes.Tap(View_MenuMain.Instance.m_btnSettings.gameObject);
+            Scenes.Tap(ViewTiny_Settings.Instance.m_btnLanuageSettings.gameObject);
+            Scenes.Wait(0.5f);
+            Scenes.Back();
+            Assert.False(ViewTiny_LanguageSettings.Instance.Running);
+            Assert.True(ViewTiny_Settings.Instance.Running);
+
+            Scenes.Back();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Back();
+            Assert.True(UISceneManager.IsInMain);
+            Assert.False(ViewTiny_Settings.Instance.Running);
         }
 
         [Fact]
