@@ -35,7 +35,7 @@ namespace Fishing.Tests
             StartFishing();
         }
 
-        // Taps through the spot's first-visit dialog until the casting starts.
+        // Taps through the spot's first-visit dialog until the casting starts, and closes the spot's gift if it came.
         void StartFishing()
         {
             for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.CASTING; i++)
@@ -44,6 +44,9 @@ namespace Fishing.Tests
                 Scenes.Wait(0.5f);
             }
             Assert.Equal(FISHING_STATE.CASTING, FishingManager.eFishingState);
+            GameObject gift = GameObject.Find("preStart/UI_Root/ViewTiny_ShopBuy(Clone)/bg/btnClose");
+            if (gift != null)
+                Scenes.Tap(gift);
         }
 
         void Press(bool bDown)
@@ -332,8 +335,8 @@ namespace Fishing.Tests
             Assert.Equal(UI_Main.Instance.transform, View_BarTop.Instance.transform.parent);
         }
 
-        // Back on the world map after a trip (the spot's gift closed, a lost fish, the gift offer closed, the fail
-        // panel's quit), a tapped spot opens its own popup: the popup that entered the first spot went out with it.
+        // Back on the world map after a trip (a lost fish, the gift offer closed, the fail panel's quit), a tapped spot
+        // opens its own popup: the popup that entered the first spot went out with it.
         [Fact]
         public void BackOnTheWorldMapATappedSpotOpensItsOwnPopup()
         {
@@ -344,7 +347,6 @@ namespace Fishing.Tests
             Scenes.Tap(map.m_viewWorldMapInfo.m_btnEnter.gameObject);
             Scenes.Frame();
             StartFishing();
-            Scenes.Tap(GameObject.Find("preStart/UI_Root/ViewTiny_ShopBuy(Clone)/bg/btnClose"));
             Fight(false);
             _EquipInfo.m_fCurrTensionGage = 0f;
             Frames(1, 0.05f);
