@@ -14,6 +14,12 @@ public class LocalMsg
 	int m_nBossTry;
 	int m_nQuestTry;
 
+	// A map's boss comes at its present row's odds. A map without one (Quiet Bay, the lessons' map, where the row's
+	// trial gift would come in the middle of the first lesson) brings its boss at these odds, chosen as no table
+	// gives them.
+	const float BossRatio = 0.1f;
+	const float BossRatioAddition = 0.05f;
+
 	public static int Cash { get { return UserInfo.Data.m_iCash; } }
 
 	public static int Gold { get { return UserInfo.Data.m_iGold; } }
@@ -55,8 +61,8 @@ public class LocalMsg
 	}
 
 	/// <summary>
-	/// Draws the fish for a cast on the current map. The map's boss comes at its present's ratio,
-	/// raised by its addition for every cast since the last landed fish; else a map fish is drawn,
+	/// Draws the fish for a cast on the current map. The map's boss comes at its present's ratio (or
+	/// the odds above), raised by its addition for every cast since the last landed fish; else a map fish is drawn,
 	/// rare ones (4 stars up) favoured by the equipment's rare factor and running quests' targets
 	/// by the casts since the player last gave up. Its length falls in the map's range, pushed up
 	/// by the size factor; gold and exp are the fish's gold for each grade step, raised by the
@@ -67,7 +73,8 @@ public class LocalMsg
 		MapData map = MapInfo.currentMap;
 		PresentData present = BaseGameData.GetPresent_ByMapId(map.m_strID);
 		MapFishData pick = null;
-		if (present != null && UnityEngine.Random.value < present.m_BossRatioOriginal + present.m_BossRatioAddition * m_nBossTry)
+		float fBossRatio = present != null ? present.m_BossRatioOriginal + present.m_BossRatioAddition * m_nBossTry : BossRatio + BossRatioAddition * m_nBossTry;
+		if (UnityEngine.Random.value < fBossRatio)
 			pick = map.m_fishes.Find(d => d.m_strFishID == map.m_strBossFishID);
 		m_nBossTry++;
 		m_nQuestTry++;
