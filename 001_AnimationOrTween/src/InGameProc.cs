@@ -94,7 +94,13 @@ public class InGameProc
 			}
 			break;
 		case FISHING_STATE.BRAKING:
-			if (_TargetFishInfo.m_fRunAwayCurrDist <= 0f)
+			// The dragging lesson's first page goes when the reel is pressed, which starts the lesson's fight.
+			if (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonDragging && UserInfo.eCurrLesson_InGameDragging == UserInfo.LessonInGameDraggin.Start && m_uiInGamePanel.m_bReelBtnDn)
+			{
+				m_npcDialog.GoNext();
+				m_npcDialog.Out();
+			}
+			else if (_TargetFishInfo.m_fRunAwayCurrDist <= 0f)
 			{
 				ChangeFishingState(FISHING_STATE.FIGHTING);
 			}
@@ -125,11 +131,12 @@ public class InGameProc
 	/// page, or the lesson's look for a step with none. The reeling lesson's go on once the line is reeled up to
 	/// the tension the lesson holds it under, then let down to the one it holds it over; then a press of the reel
 	/// starts the lesson's fight. Nothing moves the other lessons' on, so they go on by what their names ask: in
-	/// the dragging lesson, the reel pressed after the summary and each tension warning, while the fish jerks (the
-	/// drag), and to reel in; in the power-zone lesson, the reel pressed after its first page and again, then the
-	/// fish run out to the end of the line (its intro), which starts the lesson's fight; in the stun lesson, the
-	/// reel pressed for the first combo, the fish stunned by the combos, the stun worn off, the reel pressed for
-	/// the real fight and to start it, the fish stunned again (the stun to use) and the reel pressed to reel in.
+	/// the dragging lesson, the reel pressed after the summary and each tension warning, the fish's jerk in its
+	/// fight, the reel pressed while it jerks (the drag) and to reel in, the step after each of those two at once;
+	/// in the power-zone lesson, the reel pressed after its first page and again, then the fish run out to the
+	/// end of the line (its intro), which starts the lesson's fight; in the stun lesson, the reel pressed for the
+	/// first combo, the fish stunned by the combos, the stun worn off, the reel pressed for the real fight and to
+	/// start it, the fish stunned again (the stun to use) and the reel pressed to reel in.
 	/// </summary>
 	private void UpdateLessonSteps()
 	{
@@ -152,11 +159,17 @@ public class InGameProc
 		{
 		case UserInfo.LessonInGameDraggin.PostSummary when bPressed:
 		case UserInfo.LessonInGameDraggin.HighTension when bPressed:
+		case UserInfo.LessonInGameDraggin.Fighting when bJerk:
+		case UserInfo.LessonInGameDraggin.JerkingOK:
+			m_npcDialog.GoNext();
+			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame, 0f);
+			break;
 		case UserInfo.LessonInGameDraggin.LowTension when bPressed:
 		case UserInfo.LessonInGameDraggin.Jerking when bPressed && bJerk:
 		case UserInfo.LessonInGameDraggin.Reeling when bPressed:
+		case UserInfo.LessonInGameDraggin.ReelingOK:
 			m_npcDialog.GoNext();
-			m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame, 0f);
+			m_LessonCtrl.UpdateTutorialUIState();
 			break;
 		}
 		switch (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonPowerZone ? UserInfo.eCurrLesson_InGamePowerZone : UserInfo.LessonInGamePowerZone.Max)
@@ -212,6 +225,8 @@ public class InGameProc
 			m_CastingPointer.Init(m_uiInGamePanel.m_tmCastPointer);
 			m_RodObject.SetRodState(ROD_STATE.Ready);
 			ActiveInGamePanel(true);
+			// A lesson's last page hides the reel button; every cast is made with it.
+			m_uiInGamePanel.ShowReelButtonInTutorial(() => { });
 			m_FishingState.ChangeState(Singleton<CastingState>.Instance);
 			break;
 		case FISHING_STATE.Hooking:
@@ -370,6 +385,11 @@ public class InGameProc
 		m_InGameTension.SetStunDamageState(STUN_DAMAGE_STATE.DEFAULT);
 		m_MainCamObject.SetCamState(_TargetFishInfo.m_bBigHit ? MAIN_CAM_STATE.BigFishLookYaw : MAIN_CAM_STATE.FishChase);
 		PlayEffectSound(INGAME_EFFECT_SOUND.Hooking);
+		// The casting lesson's last page waits for the bite, which ends the lesson; the reeling lesson takes the fish.
+		if (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonCasting && UserInfo.eCurrLesson_InGameCasting == UserInfo.LessonInGameCasting.Complete)
+		{
+			m_npcDialog.GoNext();
+		}
 	}
 
 	/// <summary>

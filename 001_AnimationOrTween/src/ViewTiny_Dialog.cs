@@ -234,7 +234,7 @@ public class ViewTiny_Dialog : IViewInner
     /// mode ends its sequence at the first page number with no localization tag, so with pages _01
     /// to _03 the fourth tap closes the dialog. FirstStage, CUSTOM and the quest modes simply
     /// close, Tut_Main and WorldMap go through OutGoNext, and Tut_InGame through
-    /// RequestRewardAndOut, then GoNext to its next step.
+    /// RequestRewardAndOut, then GoNext to its next step when the step had pages.
     /// </summary>
     void SetNextDesc()
     {
@@ -302,7 +302,13 @@ public class ViewTiny_Dialog : IViewInner
                 if (SetTut_InGameContent() == false)
                 {
                     RequestRewardAndOut();
-                    GoNext();
+                    // A step whose pages ran out goes on, with the next step's look; a step with no page
+                    // (no page number taken) only closes, for its close or the player's next move to go on.
+                    if (m_iDescNum > 1)
+                    {
+                        GoNext();
+                        UpdateTutorialUI();
+                    }
                 }
                 break;
 

@@ -51,6 +51,14 @@ namespace Fishing.Tests
             UICamera.currentTouch.pressed = bDown ? m_proc.m_uiInGamePanel.m_tmReelButton.gameObject : null;
         }
 
+        // Taps a lesson page that waits for a tap (its background is up), as the player does.
+        void TapPage()
+        {
+            GameObject bg = m_proc.m_npcDialog.m_sprBlackBg.gameObject;
+            if (bg.activeInHierarchy)
+                Scenes.Tap(bg);
+        }
+
         static void Frames(int n, float dt)
         {
             for (int i = 0; i < n; i++)
@@ -285,9 +293,12 @@ namespace Fishing.Tests
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonCasting;
             EnterSpot();
             int iGold = UserInfo.Data.m_iGold;
-            Press(true);
             for (int i = 0; i < 2000 && FishingManager.eFishingState != FISHING_STATE.Landing; i++)
+            {
+                TapPage();
+                Press(UserInfo.eCurrLesson_InGameReeling != UserInfo.LessonInGameReeling.ReelPressOff);
                 Frames(1, 0.05f);
+            }
             Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonCasting));
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonReeling));
@@ -302,9 +313,12 @@ namespace Fishing.Tests
         {
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonDragging;
             EnterSpot();
-            Press(true);
             for (int i = 0; i < 2000 && UserInfo.eCurrLesson_InGameDragging < UserInfo.LessonInGameDraggin.FreeFighting; i++)
+            {
+                TapPage();
+                Press(true);
                 Frames(1, 0.05f);
+            }
             Assert.Equal(UserInfo.LessonInGameDraggin.FreeFighting, UserInfo.eCurrLesson_InGameDragging);
             Assert.Equal(FISHING_STATE.TUT_FIGHTING, FishingManager.eFishingState);
         }
@@ -319,6 +333,7 @@ namespace Fishing.Tests
             EnterSpot();
             for (int i = 0; i < 2000 && UserInfo.eCurrLesson_InGamePowerZone < UserInfo.LessonInGamePowerZone.PostSummary; i++)
             {
+                TapPage();
                 Press(FishingManager.eFishingState == FISHING_STATE.CASTING ? i % 4 == 0 : i / 20 % 2 == 0);
                 Frames(1, 0.05f);
             }
@@ -335,19 +350,25 @@ namespace Fishing.Tests
             UserInfo.eCurrLesson_InGameStun = UserInfo.LessonInGameStun.FirstCombo;
             Fight();
             m_proc.m_npcDialog.Show_Tutorial(DIALOG_MODE.NPCDialog);
+            Press(true);
+            Frames(1, 0.05f);
             m_proc.SetStunDamage(100f);
             Frames(1, 0.05f);
             Assert.Equal(UserInfo.LessonInGameStun.ExCombo, UserInfo.eCurrLesson_InGameStun);
             m_proc.m_InGameTension.SetStunDamageState(STUN_DAMAGE_STATE.DEFAULT);
             Press(true);
-            Frames(2, 0.05f);
+            Frames(3, 0.05f);
             Assert.Equal(UserInfo.LessonInGameStun.RealFighting, UserInfo.eCurrLesson_InGameStun);
             m_proc.SetStunDamage(100f);
             Frames(1, 0.05f);
             Assert.Equal(UserInfo.LessonInGameStun.Use, UserInfo.eCurrLesson_InGameStun);
 
             _TargetFishInfo.m_fVirtualDist = 0f;
-            Frames(3, 0.05f);
+            for (int i = 0; i < 200 && !UserInfo.LessonEnd; i++)
+            {
+                TapPage();
+                Frames(1, 0.05f);
+            }
             Assert.True(UserInfo.LessonEnd);
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonStun));
         }
@@ -362,6 +383,8 @@ namespace Fishing.Tests
             Scenes.Frame();
             EnterSpot();
             m_proc.m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
+            Scenes.Wait(1.5f);
+            TapPage();
             Frames(3, 0.1f);
             Assert.Equal(FISHING_STATE.CASTING, FishingManager.eFishingState);
         }

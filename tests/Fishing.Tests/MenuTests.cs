@@ -17,7 +17,10 @@ namespace Fishing.Tests
         {
             Assert.False(UI_Main.Instance.m_goBoat.activeSelf);
             Scenes.Wait(2f);
-            Scenes.Tap(IViewInner.InstantiateIt("ViewTiny_Dialog").GetComponent<ViewTiny_Dialog>().m_sprBlackBg.gameObject);
+            GameObject bg = IViewInner.InstantiateIt("ViewTiny_Dialog").GetComponent<ViewTiny_Dialog>().m_sprBlackBg.gameObject;
+            Scenes.Tap(bg);
+            Scenes.Wait(0.5f);
+            Scenes.Tap(bg);
             Scenes.Tap(UI_Main.Instance.m_goBoat);
             Scenes.Wait(0.5f);
 

@@ -74,6 +74,7 @@ namespace Fishing.Tests
             WorldMapData.nSelLocIndex = 0;
             WhiteCat.MapInfo.m_strMapID = WorldMapData.GetMapName();
             UISceneManager.Instance.ChangeScene(SCENEType.UI_InGame);
+            Scenes.Frame();
             InGameProc proc = Singleton<InGameProc>.Instance;
             for (int i = 0; i < 60 && FishingManager.eFishingState != FISHING_STATE.CASTING; i++)
             {

@@ -21,8 +21,9 @@ namespace Fishing.Tests
             return output;
         }
 
-        // A new player plays the lessons by taps, fishes, buys and equips a rod, claims a daily quest, changes the
-        // settings, names a tank; a second run finds the gold, the rod and the language the first one saved.
+        // A new player plays the lessons by taps, their pages showing, fishes, buys and equips a rod, claims a daily
+        // quest, changes the settings, names a tank; a second run finds the gold, the rod and the language the first
+        // one saved.
         [Fact]
         public void ANewPlayersSessionIsPlayedAndKept()
         {
@@ -31,15 +32,16 @@ namespace Fishing.Tests
             {
                 string first = Play(dir, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "session.txt")));
                 Assert.DoesNotContain("No active object", first);
+                Assert.Matches(@"UI_InGame/ViewTiny_Dialog/PanelFull/AnchorCenter/lblLeftContent: \S", first);
                 Assert.Contains("View_InGameSuccessNew/ButtonSell [tap]", first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: Not enough gems", first);
                 Assert.Contains("Daily0/lblRunning: [u]Quest complete[/u]", first);
-                Assert.Contains("View_UserInfo_TopBar/lblGold: " + 4670.ToString("n0"), first);
+                Assert.Contains("View_UserInfo_TopBar/lblGold: " + 4715.ToString("n0"), first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: This code is not valid or was already used", first);
                 Assert.Contains("UI_InAquarium/View_AquaCommon/Name: Reef", first);
 
                 string second = Play(dir, "tap preStart/UI_Root/View_MenuMain/Grid/btnUserInfo\ntap preStart/UI_Root/View_BarBottom/sprBg/Grid/04Bag\nshow\n");
-                Assert.Contains("View_UserInfo_TopBar/lblGold: " + 4670.ToString("n0"), second);
+                Assert.Contains("View_UserInfo_TopBar/lblGold: " + 4715.ToString("n0"), second);
                 Assert.Contains("Grid/Item4/lblName: 碳素竿", second);
             }
             finally
