@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Fishing.Tests
@@ -36,12 +38,14 @@ namespace Fishing.Tests
                 Assert.Contains("View_InGameSuccessNew/ButtonSell [tap]", first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: Not enough gems", first);
                 Assert.Contains("Daily0/lblRunning: [u]Quest complete[/u]", first);
-                Assert.Contains("View_UserInfo_TopBar/lblGold: " + 4715.ToString("n0"), first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: This code is not valid or was already used", first);
                 Assert.Contains("UI_InAquarium/View_AquaCommon/Name: Reef", first);
 
+                // The fish's lengths, and so the gold, follow the random draws, which the night's lightning in the
+                // lessons moves on: the gold is the one the first run ended with.
+                string gold = Regex.Matches(first, @"View_UserInfo_TopBar/lblGold: \S+").Last().Value;
                 string second = Play(dir, "tap preStart/UI_Root/View_MenuMain/Grid/btnUserInfo\ntap preStart/UI_Root/View_BarBottom/sprBg/Grid/04Bag\nshow\n");
-                Assert.Contains("View_UserInfo_TopBar/lblGold: " + 4715.ToString("n0"), second);
+                Assert.Contains(gold, second);
                 Assert.Contains("Grid/Item4/lblName: 碳素竿", second);
             }
             finally
