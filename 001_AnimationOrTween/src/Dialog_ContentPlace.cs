@@ -1,9 +1,9 @@
-/// <summary>Where the dialog text sits.</summary>
+/// <summary>Where the dialog text sits. Text to be placed beside its speaker (the chest's intro) sits right.</summary>
 public enum Dialog_ContentPlace
 {
     LEFT,
     CSET,
     RSET,
     MaxRight,
-    NeedRearrangement,
+    NeedRearrangement = RSET,
 }

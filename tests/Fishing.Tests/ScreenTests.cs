@@ -148,6 +148,9 @@ namespace Fishing.Tests
             TapBar(bar => bar.m_btnChest);
             ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
             Scenes.Wait(1f);
+            // The first visit's intro page: its speaker's text beside it.
+            ViewTiny_Dialog intro = PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_Dialog>();
+            Assert.Equal(LocalizationFish.Get("_Intro_TreasureChest01"), intro.m_lblCenterContent_LargerNPC.text);
             Scenes.Tap(chest.m_arrGoBoxBtn[(int)ChestType.Copper]);
             Scenes.Wait(1f);
             UserInfo.Data.m_iBoxKey_Copper = 1;
