@@ -154,6 +154,19 @@ namespace Fishing.Tests
             Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
         }
 
+        // Lands n fish from the first spot, each taken from the result screen by the button (sold, or put in the tank).
+        void Catch(int n, Func<ViewInGame_Success, UIButton> button)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Fight(i == 0);
+                Land();
+                Scenes.Wait(1f);
+                Scenes.Tap(button(m_proc.m_uiSuccess).gameObject);
+                Scenes.Wait(1f);
+            }
+        }
+
         // The camera looks down on the landing.
         [Fact]
         public void FishReeledToTheRodIsLandedAndRewarded()
@@ -240,14 +253,7 @@ namespace Fishing.Tests
         public void TwoCatchesPutInTheTankStayTwoFish()
         {
             Singleton<MsgManager>.Instance.BuyAqua("Aqua_01", false, 0, null);
-            for (int i = 0; i < 2; i++)
-            {
-                Fight(i == 0);
-                Land();
-                Scenes.Wait(1f);
-                Scenes.Tap(m_proc.m_uiSuccess.m_btnPushAqua.gameObject);
-                Scenes.Wait(1f);
-            }
+            Catch(2, success => success.m_btnPushAqua);
 
             BCryptList<FishingAquaFish> tank = UserInfo.m_AquaData.GetAquaData("Aqua_01");
             Assert.Equal(2, tank.Count);
@@ -308,14 +314,7 @@ namespace Fishing.Tests
         [Fact]
         public void CatchesBringTheFirstChestOffer()
         {
-            for (int i = 0; i < 2; i++)
-            {
-                Fight(i == 0);
-                Land();
-                Scenes.Wait(1f);
-                Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
-                Scenes.Wait(1f);
-            }
+            Catch(2, success => success.m_btnSell);
             Scenes.Tap(PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_FirstChest>().m_btnBuy.gameObject);
 
             Assert.False(UserInfo.GiftData.GetGiftIsBuy(PayType.FirstChest));
