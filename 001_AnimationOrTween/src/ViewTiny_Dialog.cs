@@ -235,6 +235,7 @@ public class ViewTiny_Dialog : IViewInner
     /// to _03 the fourth tap closes the dialog. FirstStage, CUSTOM and the quest modes simply
     /// close, Tut_Main and WorldMap go through OutGoNext, and Tut_InGame through
     /// RequestRewardAndOut, then GoNext to its next step when the step had pages.
+    /// Only a missing first page is logged as an error: the end of a run, or a step with no page, ends quietly.
     /// </summary>
     void SetNextDesc()
     {
@@ -258,7 +259,8 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        Debug.LogError("No Find: " + strTag);
+                        if (m_iDescNum == 2)
+                            Debug.LogError("No Find: " + strTag);
                         Out();
                     }
                 }
@@ -289,7 +291,8 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        Debug.LogError("No Find: " + strTag);
+                        if (m_iDescNum == 2)
+                            Debug.LogError("No Find: " + strTag);
 
                         OutGoNext();
                     }
@@ -329,7 +332,8 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        Debug.LogError("No Find: " + strTag);
+                        if (m_iDescNum == 2)
+                            Debug.LogError("No Find: " + strTag);
                         OutGoNext();
                     }
                 }
@@ -366,7 +370,8 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        Debug.LogError("No Find: " + strTag);
+                        if (m_iDescNum == 2)
+                            Debug.LogError("No Find: " + strTag);
                         Out();
                     }
                 }
@@ -1163,7 +1168,8 @@ public class ViewTiny_Dialog : IViewInner
         }
         else
         {
-            Debug.LogError("No Find: " + strTag);
+            if (m_iDescNum == 2)
+                Debug.LogError("No Find: " + strTag);
             m_textCurrDesc.gameObject.SetActive(false);
         }
         if (DebugSwitch.DialogLog)

@@ -34,6 +34,7 @@ namespace Fishing.Tests
             {
                 string first = Play(dir, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "session.txt")));
                 Assert.DoesNotContain("No active object", first);
+                Assert.DoesNotContain("No Find", first);
                 Assert.Matches(@"UI_InGame/ViewTiny_Dialog/PanelFull/AnchorCenter/lblLeftContent: \S", first);
                 Assert.Contains("View_InGameSuccessNew/ButtonSell [tap]", first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: Not enough gems", first);
