@@ -19,6 +19,9 @@ public class ViewTiny_Common : IView_Tiny
         base.Awake();
         EventDelegate.Add(m_btnYes1.onClick, () => Judge(true));
         EventDelegate.Add(m_btnNo.onClick, () => Judge(false));
+        // The buttons' own labels, until a caller names the yes button otherwise.
+        Btn1Text("_Confirm");
+        m_btnNo.Text.SetText("_Cancel", true);
     }
 
     void Judge(bool bYes)

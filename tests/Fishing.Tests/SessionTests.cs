@@ -38,6 +38,7 @@ namespace Fishing.Tests
                 Assert.Matches(@"UI_InGame/ViewTiny_Dialog/PanelFull/AnchorCenter/lblLeftContent: \S", first);
                 Assert.Contains("View_InGameSuccessNew/ButtonSell [tap]", first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: Not enough gems", first);
+                Assert.Contains("ViewTiny_Common/bg/btnNo/text: Cancel", first);
                 Assert.Contains("Daily0/lblRunning: [u]Quest complete[/u]", first);
                 Assert.Contains("ViewTiny_Common/bg/lblContent: This code is not valid or was already used", first);
                 Assert.Contains("UI_InAquarium/View_AquaCommon/Name: Reef", first);
