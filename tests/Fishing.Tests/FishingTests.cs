@@ -62,6 +62,18 @@ namespace Fishing.Tests
                 Scenes.Tap(bg);
         }
 
+        // Plays a lesson as the player does, a frame at a time until done: taps each page that waits and holds the reel
+        // as press says for the frame.
+        void PlayLesson(Func<bool> done, Func<int, bool> press)
+        {
+            for (int i = 0; i < 2000 && !done(); i++)
+            {
+                TapPage();
+                Press(press(i));
+                Frames(1, 0.05f);
+            }
+        }
+
         static void Frames(int n, float dt)
         {
             for (int i = 0; i < n; i++)
@@ -390,12 +402,7 @@ namespace Fishing.Tests
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonCasting;
             EnterSpot();
             int iGold = UserInfo.Data.m_iGold;
-            for (int i = 0; i < 2000 && FishingManager.eFishingState != FISHING_STATE.Landing; i++)
-            {
-                TapPage();
-                Press(UserInfo.eCurrLesson_InGameReeling != UserInfo.LessonInGameReeling.ReelPressOff);
-                Frames(1, 0.05f);
-            }
+            PlayLesson(() => FishingManager.eFishingState == FISHING_STATE.Landing, i => UserInfo.eCurrLesson_InGameReeling != UserInfo.LessonInGameReeling.ReelPressOff);
             Assert.Equal(FISHING_STATE.Landing, FishingManager.eFishingState);
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonCasting));
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonReeling));
@@ -410,12 +417,7 @@ namespace Fishing.Tests
         {
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonDragging;
             EnterSpot();
-            for (int i = 0; i < 2000 && UserInfo.eCurrLesson_InGameDragging < UserInfo.LessonInGameDraggin.FreeFighting; i++)
-            {
-                TapPage();
-                Press(true);
-                Frames(1, 0.05f);
-            }
+            PlayLesson(() => UserInfo.eCurrLesson_InGameDragging >= UserInfo.LessonInGameDraggin.FreeFighting, i => true);
             Assert.Equal(UserInfo.LessonInGameDraggin.FreeFighting, UserInfo.eCurrLesson_InGameDragging);
             Assert.Equal(FISHING_STATE.TUT_FIGHTING, FishingManager.eFishingState);
         }
@@ -428,12 +430,8 @@ namespace Fishing.Tests
         {
             UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonPowerZone;
             EnterSpot();
-            for (int i = 0; i < 2000 && UserInfo.eCurrLesson_InGamePowerZone < UserInfo.LessonInGamePowerZone.PostSummary; i++)
-            {
-                TapPage();
-                Press(FishingManager.eFishingState == FISHING_STATE.CASTING ? i % 4 == 0 : i / 20 % 2 == 0);
-                Frames(1, 0.05f);
-            }
+            PlayLesson(() => UserInfo.eCurrLesson_InGamePowerZone >= UserInfo.LessonInGamePowerZone.PostSummary,
+                i => FishingManager.eFishingState == FISHING_STATE.CASTING ? i % 4 == 0 : i / 20 % 2 == 0);
             Assert.Equal(UserInfo.LessonInGamePowerZone.PostSummary, UserInfo.eCurrLesson_InGamePowerZone);
             Assert.Equal(FISHING_STATE.TUT_FIGHTING, FishingManager.eFishingState);
         }
