@@ -235,7 +235,7 @@ public class ViewTiny_Dialog : IViewInner
     /// to _03 the fourth tap closes the dialog. FirstStage, CUSTOM and the quest modes simply
     /// close, Tut_Main and WorldMap go through OutGoNext, and Tut_InGame through
     /// RequestRewardAndOut, then GoNext to its next step when the step had pages.
-    /// Only a missing first page is logged as an error: the end of a run, or a step with no page, ends quietly.
+    /// Only a missing first page is logged as an error (LogNoFirstPage): the end of a run, or a step with no page, ends quietly.
     /// </summary>
     void SetNextDesc()
     {
@@ -259,8 +259,7 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        if (m_iDescNum == 2)
-                            Debug.LogError("No Find: " + strTag);
+                        LogNoFirstPage(strTag);
                         Out();
                     }
                 }
@@ -291,8 +290,7 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        if (m_iDescNum == 2)
-                            Debug.LogError("No Find: " + strTag);
+                        LogNoFirstPage(strTag);
 
                         OutGoNext();
                     }
@@ -332,8 +330,7 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        if (m_iDescNum == 2)
-                            Debug.LogError("No Find: " + strTag);
+                        LogNoFirstPage(strTag);
                         OutGoNext();
                     }
                 }
@@ -370,8 +367,7 @@ public class ViewTiny_Dialog : IViewInner
                     }
                     else
                     {
-                        if (m_iDescNum == 2)
-                            Debug.LogError("No Find: " + strTag);
+                        LogNoFirstPage(strTag);
                         Out();
                     }
                 }
@@ -379,6 +375,13 @@ public class ViewTiny_Dialog : IViewInner
             default:
                 break;
         }
+    }
+
+    /// <summary>A run's first page missing is an error; a later number missing is the run's normal end.</summary>
+    void LogNoFirstPage(string strTag)
+    {
+        if (m_iDescNum == 2)
+            Debug.LogError("No Find: " + strTag);
     }
 
     void SetContent(string strDesc)
@@ -1168,8 +1171,7 @@ public class ViewTiny_Dialog : IViewInner
         }
         else
         {
-            if (m_iDescNum == 2)
-                Debug.LogError("No Find: " + strTag);
+            LogNoFirstPage(strTag);
             m_textCurrDesc.gameObject.SetActive(false);
         }
         if (DebugSwitch.DialogLog)
