@@ -1,9 +1,10 @@
-/// <summary>How the player moves a dialog on.</summary>
+/// <summary>How the player moves a dialog on. None takes no input (the dialog's off state); OnlyQuestionOne, a
+/// page that a tap on the background moves on, is Press.</summary>
 public enum Dialog_InputType
 {
     None,
     Touch,
     Press,
     Nouse_Touch,
-    OnlyQuestionOne,
+    OnlyQuestionOne = Press,
 }

@@ -265,7 +265,7 @@ public class InGameProc
 			m_FishingState.ChangeState(null);
 			_EquipInfo.m_fOverTensionTime = 0f;
 			View_DialogCtrl.Instance.ActHide = () => ChangeFishingState(ePrev);
-			View_DialogCtrl.Instance.ShowDialog_Custom("_Intro_LineBreak", new NpcDialogUISytle(Dialog_Style.Style4, Dialog_InputType.None, Dialog_ContentPlace.MaxRight, Dialog_NpcType.TinyClient2, 0.5f));
+			View_DialogCtrl.Instance.ShowDialog_Custom("_Intro_LineBreak", new NpcDialogUISytle(Dialog_Style.Style4, Dialog_InputType.Nouse_Touch, Dialog_ContentPlace.MaxRight, Dialog_NpcType.TinyClient2, 0.5f));
 			break;
 		case FISHING_STATE.Reel:
 			// A paid retry picks the fight up again with the line eased and the fish inside it.

@@ -189,7 +189,7 @@ public class ViewInGame_FailV2 : IView_Tiny
             QuestDataAndParam currQuest = QuestInfo.Instance.GetQuestRunning_MapId(MapInfo.currentMap.m_strID);
             if (currQuest.m_data.m_strID == "Q01010_05")
             {
-                NpcDialogUISytle npcPar = new NpcDialogUISytle(Dialog_Style.Style4, Dialog_InputType.None, Dialog_ContentPlace.MaxRight, Dialog_NpcType.TinyClient2, 0.5f);
+                NpcDialogUISytle npcPar = new NpcDialogUISytle(Dialog_Style.Style4, Dialog_InputType.Nouse_Touch, Dialog_ContentPlace.MaxRight, Dialog_NpcType.TinyClient2, 0.5f);
                 View_DialogCtrl.Instance.ShowDialog_Custom("_Intro_BossFail", npcPar);
                 View_DialogCtrl.Instance.ActHide = () =>
                 {

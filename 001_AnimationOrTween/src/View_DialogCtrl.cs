@@ -27,8 +27,8 @@ public class View_DialogCtrl
     }
 
     /// <summary>
-    /// A map entered before has no dialog: the cast starts at once, and the close action, which would run on the
-    /// next dialog's close (a lesson page's), goes.
+    /// A map entered before has no dialog: the cast starts at once, the dialog is hidden again, and the close action,
+    /// which would run on the next dialog's close (a lesson page's), goes.
     /// </summary>
     public void ShowDialog_FirstStage()
     {
@@ -38,6 +38,7 @@ public class View_DialogCtrl
         {
             ActHide = null;
             dialog.m_delHide = null;
+            dialog.mGo.SetActive(false);
         }
     }
 

@@ -133,16 +133,32 @@ namespace Fishing.Tests
             Assert.False(CastingResultData.bSuccess);
         }
 
+        // Quiet Bay's first over-tension holds the fight under its notice until a tap on it; the next one breaks the
+        // line.
         [Fact]
         public void BrakingPastTensionLimitBreaksLine()
         {
+            UserInfo.m_bBreakLineNoti = false;
             CastUntilBraking();
             // A fish that never tires keeps running, so the fight stays at braking.
             _TargetFishInfo.m_fCurrHP = 1e6f;
             _TargetFishInfo.m_fRunAwayCurrDist = 1e6f;
-            Press(true);
-            for (int i = 0; i < 3000 && FishingManager.eFishingState == FISHING_STATE.BRAKING; i++)
-                Frames(1, 0.05f);
+            void HoldWhileBraking()
+            {
+                Press(true);
+                for (int i = 0; i < 3000 && FishingManager.eFishingState == FISHING_STATE.BRAKING; i++)
+                    Frames(1, 0.05f);
+            }
+            HoldWhileBraking();
+            Assert.Equal(FISHING_STATE.RESULT_NOTIFY_BREAKING, FishingManager.eFishingState);
+            Scenes.Wait(2f);
+            Assert.Equal(LocalizationFish.Get("_Intro_LineBreak01"), m_proc.m_npcDialog.m_panelTypeWarning.GetComponentInChildren<UILabel>().text);
+            Scenes.Tap(m_proc.m_npcDialog.m_sprBlackBg.gameObject);
+            Frames(2, 0.05f);
+            Assert.Equal(FISHING_STATE.BRAKING, FishingManager.eFishingState);
+            Assert.False(m_proc.m_npcDialog.gameObject.activeSelf);
+
+            HoldWhileBraking();
             Assert.Equal(FISHING_STATE.RESULT_FAIL, FishingManager.eFishingState);
             Assert.Equal(_TargetFishInfo.LineBreakReason.HandleForceMax, _TargetFishInfo.LastLineBreakReason);
         }
@@ -468,8 +484,8 @@ namespace Fishing.Tests
             Assert.False(UserInfo.Instance.IsInGameLessonFirst(UserInfo.LessonInGame.LessonStun));
         }
 
-        // A spot visited before skips its first-visit dialog and casts at once; the next dialog's close (a lesson page)
-        // does not start the cast again.
+        // A spot visited before skips its first-visit dialog (none is shown) and casts at once; the next dialog's close
+        // (a lesson page) does not start the cast again.
         [Fact]
         public void SecondVisitLeavesNoCloseActionToTheNextDialog()
         {
@@ -477,6 +493,7 @@ namespace Fishing.Tests
             UISceneManager.Instance.ChangeScene(SCENEType.UI_Main);
             Scenes.Frame();
             EnterSpot();
+            Assert.False(m_proc.m_npcDialog.gameObject.activeSelf);
             m_proc.m_npcDialog.Show_Tutorial(DIALOG_MODE.Tut_InGame);
             Scenes.Wait(1.5f);
             TapPage();

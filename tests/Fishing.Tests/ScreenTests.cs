@@ -147,10 +147,20 @@ namespace Fishing.Tests
         {
             TapBar(bar => bar.m_btnChest);
             ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
-            Scenes.Wait(1f);
+            Scenes.Wait(2f);
             // The first visit's intro page: its speaker's text beside it.
             ViewTiny_Dialog intro = PreStart.Instance.UIRoot.GetComponentInChildren<ViewTiny_Dialog>();
             Assert.Equal(LocalizationFish.Get("_Intro_TreasureChest01"), intro.m_lblCenterContent_LargerNPC.text);
+            // It goes on a tap on its background, and comes once.
+            Assert.True(intro.m_sprBlackBg.gameObject.activeInHierarchy);
+            Scenes.Tap(intro.m_sprBlackBg.gameObject);
+            Scenes.Wait(0.5f);
+            Assert.False(intro.gameObject.activeSelf);
+            Scenes.Tap(chest.m_btnBack.gameObject);
+            Scenes.Wait(1f);
+            TapBar(bar => bar.m_btnChest);
+            Scenes.Wait(1f);
+            Assert.False(intro.gameObject.activeSelf);
             Scenes.Tap(chest.m_arrGoBoxBtn[(int)ChestType.Copper]);
             Scenes.Wait(1f);
             UserInfo.Data.m_iBoxKey_Copper = 1;
