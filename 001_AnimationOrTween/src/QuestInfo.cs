@@ -601,16 +601,18 @@ public class QuestInfo : QuestAndAchievementCommon
     }
 
     /// <summary>
-    /// Draws new daily quests when none are saved or RefreshDaily is set. Otherwise it rebuilds
-    /// them from the saved params. A duplicate saved ID makes Dictionary.Add throw.
+    /// Draws new daily quests when none are saved, RefreshDaily is set or the saved next draw time (the midnight
+    /// after the last draw) has passed. Otherwise it rebuilds them from the saved params. A duplicate saved ID makes
+    /// Dictionary.Add throw.
     /// </summary>
     private void SetDailyQuest()
     {
         bool flag = false;
         string date = UserInfo.Data.m_strDailyQuestDate;
+        flag = DateTime.Now > _UnityUtil.SafeDateParse(date);
 
         // 每日任务需要刷新
-        if (UserInfo.Data.m_listQuestDailyParam.Count == 0 || RefreshDaily)
+        if (UserInfo.Data.m_listQuestDailyParam.Count == 0 || RefreshDaily || flag)
         {
             if (DebugSwitch.QuestLog)
             {

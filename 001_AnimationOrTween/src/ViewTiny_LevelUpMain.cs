@@ -1,11 +1,15 @@
 using System;
 
-/// <summary>The level-up popup with the level's reward; m_delegateClose runs when it closes.</summary>
+/// <summary>
+/// The level-up popup with the level's reward; m_delegateClose runs when it closes. A level-up that comes while it is
+/// open takes the same popup, so each Show keeps its close action, and the close runs every one kept.
+/// </summary>
 public class ViewTiny_LevelUpMain : IView_Tiny
 {
     public UILabel m_lblLevel, m_lblTitle, m_lblDesc;
     public UIButton m_btnClose;
     public Action m_delegateClose;
+    Action m_actPendingClose;
 
     public int UserLevel
     {
@@ -23,8 +27,10 @@ public class ViewTiny_LevelUpMain : IView_Tiny
         EventDelegate.Add(m_btnClose.onClick, () =>
         {
             Out(Pose.Fast);
-            if (m_delegateClose != null)
-                m_delegateClose();
+            Action act = m_actPendingClose;
+            m_actPendingClose = null;
+            if (act != null)
+                act();
         });
     }
 
@@ -36,6 +42,7 @@ public class ViewTiny_LevelUpMain : IView_Tiny
 
     public void Show()
     {
+        m_actPendingClose += m_delegateClose;
         SoundManager.Instance.PlayUISound(UI_SOUND.NEW_RECORD);
         In(Pose.Fast);
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// The quest screen: the map rows of main quests in six grids, one map open at a time, and a close button. A map row
 /// opens its quests (made by ViewTiny_MapQuest) under it and closes them again. Below, a row per daily quest, whose
-/// button claims a finished one's reward.
+/// button claims a finished one's reward, or opens the fish book for a running one.
 /// </summary>
 public class ViewTiny_Quest : IView_Tiny
 {
@@ -46,6 +46,12 @@ public class ViewTiny_Quest : IView_Tiny
                 rows[i].QuestLock();
             rows[i].m_delSelect = row => ViewTiny_MapQuest.Instance.Init(row.GetItemMapId());
             rows[i].m_delDelete = row => Array.ForEach(row.GetComponentsInChildren<ViewItem_MainQuest>(true), quest => Destroy(quest.gameObject));
+            // A map left open shows its quests as they are now.
+            if (rows[i].bOpened)
+            {
+                rows[i].m_delDelete(rows[i]);
+                rows[i].m_delSelect(rows[i]);
+            }
         }
         m_gridByMainQuest.repositionNow = true;
         ShowDailyQuest();
@@ -58,8 +64,15 @@ public class ViewTiny_Quest : IView_Tiny
         ShowGridItems(m_gridByDailyQuest, m_prefabDailyQuest.gameObject, m_listDailyQuest, daily.Count, (go, i) =>
         {
             go.name = "Daily" + i;
-            go.GetComponent<ViewItem_DailyQuest>().m_callBack = qp =>
+            ViewItem_DailyQuest row = go.GetComponent<ViewItem_DailyQuest>();
+            row.m_callBack = qp =>
             {
+                // A running daily's button opens the fish book, as it says.
+                if (!row.IsComplete())
+                {
+                    UI_FishBook.Instance.Show();
+                    return;
+                }
                 PhantomOfService.Instance.QuestReward(qp.m_data.m_strID);
                 ShowDailyQuest();
             };

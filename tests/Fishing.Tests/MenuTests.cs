@@ -29,6 +29,20 @@ namespace Fishing.Tests
             Assert.False(View_BarBottom.Instance.gameObject.activeSelf);
         }
 
+        // Two level-ups at once (exp past level 3) come while the first one's popup is open; its close pays both
+        // levels' gems.
+        [Fact]
+        public void TwoLevelUpsBeforeThePopupClosesPayBothRewards()
+        {
+            int iCash = UserInfo.Data.m_iCash;
+            Singleton<MsgManager>.Instance.AddExp(300);
+            Scenes.Wait(5f);
+            Assert.Equal(3, UserInfo.Data.m_iLevel);
+            Scenes.Tap(ViewTiny_LevelUpMain.InstantiateIt().m_btnClose.gameObject);
+
+            Assert.Equal(iCash + 2 * View_BarTop.nLevelStoneAdd, UserInfo.Data.m_iCash);
+        }
+
         // A player past the lessons finds the boat on the main screen.
         [Fact]
         public void ThePlayerPastTheLessonsFindsTheBoat()

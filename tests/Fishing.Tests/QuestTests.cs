@@ -49,6 +49,27 @@ namespace Fishing.Tests
             Assert.Empty(QuestInfo.Instance.GetQuestList_Complete());
         }
 
+        // Once the saved next draw time has passed, the next run draws the dailies anew: the claimed one runs again
+        // (its button opens the fish book), and done again it is paid again.
+        [Fact]
+        public void ANewDayDrawsTheDailiesAnew()
+        {
+            FinishDaily("Daily_03");
+            Scenes.Tap(DailyRow("Daily_03").m_btnBlue.gameObject);
+            Scenes.Tap(ViewTiny_Quest.Instance.m_btnClose.gameObject);
+            UserInfo.LastDailyQuestDate = DateTime.Now.AddDays(-1);
+            NextRun();
+
+            Assert.True(UserInfo.LastDailyQuestDate > DateTime.Now);
+            Assert.All(QuestInfo.Instance.GetQuestList_Daily(), q => Assert.False(UserInfo.IsDailyClaimed(q.m_param)));
+            Scenes.Tap(DailyRow("Daily_03").m_btn.gameObject);
+            Assert.True(UI_FishBook.Instance.gameObject.activeSelf);
+            int iGold = UserInfo.Data.m_iGold;
+            FinishDaily("Daily_03");
+            Scenes.Tap(DailyRow("Daily_03").m_btnBlue.gameObject);
+            Assert.Equal(iGold + 40, UserInfo.Data.m_iGold);
+        }
+
         [Fact]
         public void DailyFinishedInOneRunIsPaidWhenClaimedInTheNext()
         {
@@ -107,10 +128,16 @@ namespace Fishing.Tests
 
             Assert.Equal("[u]" + LocalizationFish.Get("_QuestRunning") + "[/u]", rows[0].m_lblRunning.text);
             Assert.Equal("[u]" + LocalizationFish.Get("_QuestLock") + "[/u]", rows[1].m_lblRunning.text);
+
+            // Reopened after the first quest is done, the open map shows its rows as they are now.
+            Scenes.Tap(ViewTiny_Quest.Instance.m_btnClose.gameObject);
+            QuestInfo.Instance.GetQuest_ByID("Quest_11_01").m_param.m_strParam = QuestInfo.CompleteParam;
+            Scenes.Tap(View_BarBottom.Instance.m_btnQuest.gameObject);
+            Assert.Equal("[u]" + LocalizationFish.Get("_QuestRunning") + "[/u]", ViewTiny_MapQuest.Instance.m_listMainQuestItem[1].m_lblRunning.text);
         }
 
         // The reset popup names the price of a new draw, the dailies' CompleteByCash (1 + 1 + 2 gems); its refresh is
-        // refused without them, then draws the dailies anew.
+        // refused without them, then draws the dailies anew and gives the reward it shows.
         [Fact]
         public void DailyResetRefreshIsRefusedWithoutGemsThenDrawsNewDailies()
         {
@@ -129,6 +156,7 @@ namespace Fishing.Tests
             Scenes.Tap(popup.m_btnRefresh.gameObject);
 
             Assert.Equal(6, UserInfo.Data.m_iCash);
+            Assert.Equal(1, UserInfo.Instance.FindItem(BaseGameData.GetQuestDaily_ResetData(1).m_strItemID).m_iCount);
             Assert.All(QuestInfo.Instance.GetQuestList_Daily(), q => Assert.Equal(string.Empty, q.m_param.m_strParam));
             Assert.Empty(QuestInfo.Instance.GetQuestList_Complete());
         }

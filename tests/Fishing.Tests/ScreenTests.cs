@@ -239,15 +239,16 @@ namespace Fishing.Tests
             Assert.Equal(iStone + 5, UserInfo.Instance.FindItem("Stosh_01").m_iCount);
         }
 
+        // The gold achievement, reached by 1000 gold held, pays its reward.
         [Fact]
         public void AchievementRowClaimsItsReward()
         {
-            UserInfo.Data.m_iGold = 10;
+            UserInfo.Data.m_iGold = 1000;
             Scenes.Tap(View_MenuMain.Instance.m_btnAchievement.gameObject);
             Scenes.Wait(0.5f);
             Scenes.Tap(UI_Achievement.Instance.m_grid.GetChild(0).GetComponent<UI_AchievementItem>().m_IconBtn.gameObject);
 
-            Assert.Equal(110, UserInfo.Data.m_iGold);
+            Assert.Equal(1100, UserInfo.Data.m_iGold);
             Assert.Contains(UserInfo.Data.m_listAchievementComplete, kv => kv.m_strID == "Achieve_01");
         }
 

@@ -24,8 +24,8 @@ namespace Fishing.Tests
         }
 
         // A new player plays the lessons by taps, their pages showing, fishes, buys and equips a rod, claims a daily
-        // quest, changes the settings, names a tank; a second run finds the gold, the rod and the language the first
-        // one saved.
+        // quest, changes the settings, names a tank; a second run finds the gold, both level-ups' gems, the rod and the
+        // language the first one saved.
         [Fact]
         public void ANewPlayersSessionIsPlayedAndKept()
         {
@@ -48,6 +48,7 @@ namespace Fishing.Tests
                 string gold = Regex.Matches(first, @"View_UserInfo_TopBar/lblGold: \S+").Last().Value;
                 string second = Play(dir, "tap preStart/UI_Root/View_MenuMain/Grid/btnUserInfo\ntap preStart/UI_Root/View_BarBottom/sprBg/Grid/04Bag\nshow\n");
                 Assert.Contains(gold, second);
+                Assert.Contains("View_UserInfo_TopBar/lblCash: 4", second);
                 Assert.Contains("Grid/Item4/lblName: 碳素竿", second);
             }
             finally
