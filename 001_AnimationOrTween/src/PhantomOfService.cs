@@ -35,12 +35,14 @@ public class PhantomOfService : MonoBehaviour
 		res.m_strItemID = req.m_strItemID;
 		res.m_iReturnCode = JudgeBuy(req, res);
 		PhantomLoadFromService.ParseData_BuyItem(res, req);
-		// A new draw of the daily quests gives the reset's reward for the player's level, which the reset popup shows.
-		DailyQuestResetData reset = BaseGameData.GetQuestDaily_ResetData(UserInfo.Data.m_iLevel);
-		if (!res.IsReturnFail && req.m_strAction == "REFRESH_DAILYQUEST" && reset != null)
-			Give(reset.m_strItemID, reset.m_iCount, null, DataEyeSDK.RefreshDailyQuest);
 		if (!res.IsReturnFail)
+		{
+			// A new draw of the daily quests gives the reset's reward for the player's level, which the reset popup shows.
+			DailyQuestResetData reset = req.m_strAction == "REFRESH_DAILYQUEST" ? BaseGameData.GetQuestDaily_ResetData(UserInfo.Data.m_iLevel) : null;
+			if (reset != null)
+				Give(reset.m_strItemID, reset.m_iCount, null, DataEyeSDK.RefreshDailyQuest);
 			UserInfo.Save();
+		}
 		func(res);
 	}
 
