@@ -137,6 +137,21 @@ namespace Fishing.Tests
             Assert.Equal("???", ViewTiny_FishBookFishInfo.Instance.m_lblTitle.text);
         }
 
+        // Each opening of the book shows its list in place, so one tap on the close button closes it.
+        [Fact]
+        public void TheFishBookOpenedAgainShowsItsListAndClosesOnOneTap()
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                Scenes.Tap(View_MenuMain.Instance.m_btnFishBook.gameObject);
+                Scenes.Wait(0.5f);
+                Assert.Equal(Vector3.zero, UI_FishBook.Instance.m_goMainBookView.transform.localPosition);
+                Scenes.Tap(UI_FishBook.Instance.m_btnClose.gameObject);
+                Scenes.Wait(0.5f);
+                Assert.False(UI_FishBook.Instance.Running);
+            }
+        }
+
         // The device's back key closes the newest popup only, then leaves the world map as its escape says.
         [Fact]
         public void BackKeyClosesTheTopPopupThenLeavesTheWorldMap()
