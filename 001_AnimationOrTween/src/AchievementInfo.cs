@@ -190,12 +190,12 @@ public class AchievementInfo : QuestAndAchievementCommon
 			last.m_iAchievementID = GetAchievementID(strData);
 			last.m_strDate		  = LocalizationFish.GetDateNow();
 			last.m_fPrgress = 0;
-			UserInfo.Instance.m_listLastAchievement.Add(last);
 
-			// The newest entry goes to the end here. Reaching exactly 3 entries drops the one at
-			// index 0, the oldest.
-			if (UserInfo.Instance.m_listLastAchievement.Count == 3)
-				UserInfo.Instance.m_listLastAchievement.RemoveAt(0);
+			// As in AchieveLoad, the newest entry goes to index 0. When the list already holds 3
+			// entries, the last (oldest) ones are dropped first, so the count stays at 3.
+			while (UserInfo.Instance.m_listLastAchievement.Count >= 3)
+				UserInfo.Instance.m_listLastAchievement.RemoveAt(UserInfo.Instance.m_listLastAchievement.Count - 1);
+			UserInfo.Instance.m_listLastAchievement.Insert(0, last);
 		}
 	}
 
@@ -813,7 +813,7 @@ public class AchievementInfo : QuestAndAchievementCommon
 				int.TryParse(strFlag, out iNum);
 				int.TryParse(measuredClearFish, out iTarget2);
 				// Entries with target 4 are checked only on rare catches, against the rare
-				// counter. All other entries are checked only on non-rare catches, against the
+				// counter. All other entries are checked on every catch, against the
 				// all-catches counter.
 				if (_TargetFishInfo.currentFish.m_iRareRate >= 4 && iTarget2 == 4)
 				{
@@ -840,7 +840,7 @@ public class AchievementInfo : QuestAndAchievementCommon
 						complete = false;
 					}
 				}
-				if(_TargetFishInfo.currentFish.m_iRareRate < 4 && iTarget2 != 4)
+				if(iTarget2 != 4)
 				{
 					if(UserInfo.PlayData.m_iAchieveLandingFishX10000== iTarget)
 					{
@@ -1158,9 +1158,11 @@ public class AchievementInfo : QuestAndAchievementCommon
 							b_equalFlag = true;
 							UserInfo.PlayData.m_bPutBoss_KUSUGUER = b_equalFlag;
 						}
-				        strRewardAquaFish = ap.m_data.m_strID;
-						strGameCenterID = ap.m_data.m_strID02;
-						b_equalFlag = false;
+						if (b_equalFlag)
+						{
+							strRewardAquaFish = ap.m_data.m_strID;
+							strGameCenterID = ap.m_data.m_strID02;
+						}
 					}
 				}
 			}

@@ -195,10 +195,12 @@ namespace Fishing.Tests
             }
         }
 
-        // The camera looks down on the landing.
+        // The camera looks down on the landing; the third fish landed, a rare one as every fish is, completes the catch
+        // achievement.
         [Fact]
         public void FishReeledToTheRodIsLandedAndRewarded()
         {
+            UserInfo.PlayData.m_iAchieveLandingFishX10000 = 2;
             Fight();
             Land();
             Assert.Equal(MAIN_CAM_STATE.LandingLookDown, m_proc.m_MainCamObject.GetCamState());
@@ -208,6 +210,7 @@ namespace Fishing.Tests
             Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
             Scenes.Wait(1f);
             Assert.Equal(iCatch + 1, UserInfo.PlayData.m_iCatchCount);
+            Assert.Contains(UserInfo.Instance.m_listLastAchievement, a => AchievementInfo.GetAchievementID(a.m_iAchievementID) == "Achieve_02");
         }
 
         // A sold catch that completes a fish book brings its notice on the world map; the notice's button opens the
