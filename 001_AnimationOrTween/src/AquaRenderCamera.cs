@@ -307,6 +307,10 @@ public class AquaRenderCamera : MonoBehaviour
         {
             LoadFish(m_ListLoadString[m_nCurLoadCount], false);
         }
+        else
+        {
+            LoadFishComplete();
+        }
     }
 
     /// <summary>
