@@ -4,7 +4,7 @@ using UnityEngine;
 /// Holds one queued callback and two flags. CallBackManager moves past an entry once either flag is
 /// set.
 /// </summary>
-public class CallBackAction : MonoBehaviour {
+public class CallBackAction {
     private System.Action __callBack;
     private bool __isRun;
     private bool __isBreak;
