@@ -40,7 +40,8 @@ public class CallBackManager : MonoBehaviour
             while (m_nIndex < m_list.Count && (m_list[m_nIndex].m_IsRun || m_list[m_nIndex].m_IsBreak))
             {
                 m_nIndex++;
-                GoNext();
+                if (m_nIndex < m_list.Count)
+                    GoNext();
             }
         }
     }
