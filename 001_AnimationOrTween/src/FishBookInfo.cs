@@ -577,18 +577,24 @@ public class FishBookInfo
                     int iNewGrade = 1;
                     CountingGotFishInBook(obj, out iNewGrade);
                     // A better grade on an already complete book makes its reward pending again
-                    // and raises the main book's pending count.
+                    // and raises the main book's pending count unless it was already pending.
                     if (iOldGrade < iNewGrade)
                     {
                         m_bNewComplete = true;
-                        FishBookDataParam temp = m_dicFishBookInfo[strMainBookId];
-                        temp.m_iCompleteCnt += 1;
+                        if (data.m_bRewardComplete == true)
+                        {
+                            FishBookDataParam temp = m_dicFishBookInfo[strMainBookId];
+                            temp.m_iCompleteCnt += 1;
+                        }
                     }
 
                     data.m_iGotFishGrade = iNewGrade;
-                    // This is reset whenever a complete book holds the caught fish, even if its
-                    // grade did not change.
-                    data.m_bRewardComplete = false;
+                    // This is reset only when the grade of a complete book holding the caught
+                    // fish rises.
+                    if (iOldGrade < iNewGrade)
+                    {
+                        data.m_bRewardComplete = false;
+                    }
                 }
             }
             else if (String.Compare(data.m_data.m_strFishID1, strTargetFishId) == 0 ||

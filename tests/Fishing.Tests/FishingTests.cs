@@ -228,6 +228,9 @@ namespace Fishing.Tests
             Scenes.Wait(1f);
             ViewTiny_FishBookComplete notice = ViewTiny_FishBookComplete.Instance;
             Assert.True(notice.Running);
+            // A bigger catch of the book's fish before the claim raises its grade; the book still owes one reward.
+            UserInfo.Instance.AppendFish(new FishingRecord { m_strFishID = "Fish_02", m_fFishLength = 5f });
+            FishBookInfo.Instance.UpdateFishBook("Fish_02", 5f);
 
             Scenes.Tap(notice.m_btnGoFishBook.gameObject);
             UI_FishBook book = UI_FishBook.Instance;
@@ -238,6 +241,7 @@ namespace Fishing.Tests
             Scenes.Tap(reward);
             Scenes.Tap(reward);
             Assert.Equal(iGold + 50, UserInfo.Data.m_iGold);
+            Assert.True(FishBookInfo.Instance.IsRewardComplete("BattleFront_11"));
         }
 
         [Fact]
