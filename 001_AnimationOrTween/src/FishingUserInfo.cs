@@ -538,6 +538,14 @@ public class FishingUserInfo : BProtocolBase
     this.__QuestComplete.Set (v.m_QuestComplete);
     this.__listAchievementComplete.Set (v.m_listAchievementComplete);
     this.__listEventComplete.Set (v.m_listEventComplete);
+    this.__listMissionParam.Set (v.m_listMissionParam);
+    this.__strLastSignDate.val = v.m_strLastSignDate;
+    this.__iSignKeepDay.val = v.m_iSignKeeypDay;
+    this.__bFirstChestBuy.val = v.m_bFirstChestBuy;
+    this.__iFastPayIdx.val = v.m_iFastPayIdx;
+    this.__bGiftBuy_GameFail_1.val = v.m_bGiftBuy_GameFail_1;
+    this.__bGiftBuy_GameFail_16.val = v.m_bGiftBuy_GameFail_16;
+    this.__bFirstStagePresent.val = v.m_bFirstStagePresent;
 
     this.__iBuyEnergyCount.val = v.m_iBuyEnergyCount;
 
