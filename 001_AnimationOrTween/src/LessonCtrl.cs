@@ -528,6 +528,11 @@ public class LessonCtrl : MonoBehaviour
 		Quaternion qRot = Quaternion.identity;
 		qRot.eulerAngles = new Vector3 (0f, 0f, fRot );
 		
+		if( tmParent != null )
+		{
+			m_tmArrow2.parent = tmParent;
+		}
+
 		m_tmArrow2.localScale = Vector3.one;
 		// Rotation is world space, position is local.
 		m_tmArrow2.rotation = qRot;
