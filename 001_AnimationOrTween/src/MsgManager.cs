@@ -48,6 +48,7 @@ public class MsgManager
                     string strItemID = listQuest[i].m_strRewardItemID;
                     if (strItemID == "0")
                     {
+                        res(null);
                         continue;
                     }
 
