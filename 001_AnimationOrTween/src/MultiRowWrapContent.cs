@@ -56,10 +56,11 @@ public class MultiRowWrapContent : UIWrapContent {
   /// </summary>
   protected override void UpdateItem(Transform item, int index) {
     if (onInitializeItem != null) {
-      // realIndex is RowNum * row + column. Row and column are rounded from position divided by
-      // itemSize.
-      int yindex = Mathf.Abs(Mathf.RoundToInt(item.localPosition.y / itemSize));
-      int xindex = Mathf.Abs(Mathf.RoundToInt(item.localPosition.x / itemSize));
+      // realIndex is RowNum * row + column. Row and column are rounded from the offset to the first
+      // item divided by the row and column steps.
+      var firstPos = GetFirstPos();
+      int yindex = Mathf.Abs(Mathf.RoundToInt((item.localPosition.y - firstPos.y) / (20 + NYSIZE)));
+      int xindex = Mathf.Abs(Mathf.RoundToInt((item.localPosition.x - firstPos.x) / (0 + NXSIZE)));
       int realIndex = RowNum * yindex + xindex;
      
       onInitializeItem(item.gameObject, index, realIndex);
