@@ -42,6 +42,7 @@ public class OnclickEnhance : MonoBehaviour {
 
     private void OnPress(bool isPressed)
     {
+        Press(isPressed);
         // Only the release counts, and only while the touch's current object is still this button,
         // so sliding off before letting go fires no click.
         if (!isPressed && UICamera.currentTouch.current == gameObject)
