@@ -174,8 +174,8 @@ public class QuestInfo : QuestAndAchievementCommon
 			else
 				UserInfo.ListQuestParam.Remove(item);
 		}
-		// Same cleanup for saved daily params. This runs after SetDailyQuest, so
-		// _dicCurrDailyQuest may still hold the removed entries.
+		// Same cleanup for saved daily params. SetDailyQuest, which runs before this, has
+		// already left them out of _dicCurrDailyQuest.
 		for (int i = 0; i < UserInfo.Data.m_listQuestDailyParam.Count; )
 		{
 			var item = UserInfo.Data.m_listQuestDailyParam[i];
@@ -628,11 +628,14 @@ public class QuestInfo : QuestAndAchievementCommon
             // Cleared before drawing, so a throw during the draw does not leave a refresh pending.
             RefreshDaily = false;
             qp = GetQuestDaily_Random(11);
-            _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
+            if (qp != null)
+                _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
             qp = GetQuestDaily_Random(12);
-            _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
+            if (qp != null)
+                _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
             qp = GetQuestDaily_Random(13);
-            _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
+            if (qp != null)
+                _dicCurrDailyQuest.Add(qp.m_param.m_strQuestID, qp);
 
             // The saved daily params are replaced only after all three draws, by the drawn quests' own
             // (empty) params in dictionary enumeration order, so the progress they make is saved. The dailies drawn
@@ -658,7 +661,9 @@ public class QuestInfo : QuestAndAchievementCommon
             _dicCurrDailyQuest.Clear();
             foreach (var m in UserInfo.Data.m_listQuestDailyParam)
             {
-                _dicCurrDailyQuest.Add(m.m_strQuestID, new QuestDataAndParam(m));
+                var dq = new QuestDataAndParam(m);
+                if (dq.m_data != null)
+                    _dicCurrDailyQuest.Add(m.m_strQuestID, dq);
             }
         }
     }

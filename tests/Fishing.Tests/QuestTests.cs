@@ -81,6 +81,19 @@ namespace Fishing.Tests
             Assert.Equal(iGold + 40, UserInfo.Data.m_iGold);
         }
 
+        // A saved daily that the tables no longer hold (an older table's quest) is left out in the next run.
+        [Fact]
+        public void SavedDailyNoLongerInTheTablesIsLeftOutInTheNextRun()
+        {
+            QuestInfo.Instance.GetQuestList_Daily();
+            UserInfo.Data.m_listQuestDailyParam[0].m_strQuestID = "Daily_Old";
+            NextRun();
+
+            Assert.False(QuestInfo.Instance.CheckQuest_BuyItem("Rod_02"));
+            Assert.All(QuestInfo.Instance.GetQuestList_Daily(), q => Assert.NotNull(q.m_data));
+            Assert.NotNull(DailyRow("Daily_03"));
+        }
+
         // Upgrading the carbon rod counts for the daily upgrade quest, not for the running main quest to buy it.
         [Fact]
         public void UpgradeCountsForTheUpgradeQuestNotTheBuyQuest()
