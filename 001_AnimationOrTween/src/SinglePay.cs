@@ -466,7 +466,7 @@ public class SinglePay
         {
             if (AdsParams.HasToShowAds && HasNativeAds(NativeAdsType.Exit))
             {
-                HideNativeAds(NativeAdsType.MainMenu);
+                HideNativeAds(NativeAdsType.Exit);
             }
         };
 
@@ -474,7 +474,7 @@ public class SinglePay
         {
             if (AdsParams.HasToShowAds && HasNativeAds(NativeAdsType.Exit))
             {
-                HideNativeAds(NativeAdsType.MainMenu);
+                HideNativeAds(NativeAdsType.Exit);
             }
 
             p.Hide();
