@@ -408,6 +408,10 @@ public class SoundObject : MonoBehaviour {
 							}
 						});
 				    }
+				    else
+				    {
+				        func(false);
+				    }
 				});
 			}
 			break;
@@ -684,6 +688,11 @@ public class SoundObject : MonoBehaviour {
             {
                 m_auSourceFighting.volume = fVol;
             }
+
+            if (m_auSourceBossFighting)
+            {
+                m_auSourceBossFighting.volume = fVol;
+            }
         }
     }
 
@@ -701,6 +710,11 @@ public class SoundObject : MonoBehaviour {
         if (m_auSourceFighting)
         {
             m_auSourceFighting.volume = fVol;
+        }
+
+        if (m_auSourceBossFighting)
+        {
+            m_auSourceBossFighting.volume = fVol;
         }
     }
 
@@ -757,6 +771,10 @@ public class SoundObject : MonoBehaviour {
             {
                 m_auSourceTensionWarning.volume = fVol;
             }
+            if (m_auSourceRouletteSpin)
+            {
+                m_auSourceRouletteSpin.volume = fVol;
+            }
         }
     }
 
@@ -796,6 +814,10 @@ public class SoundObject : MonoBehaviour {
 		if (m_auSourceTensionWarning)
         {
 			m_auSourceTensionWarning.volume = fVol;
+        }
+		if (m_auSourceRouletteSpin)
+        {
+			m_auSourceRouletteSpin.volume = fVol;
         }
     }
 

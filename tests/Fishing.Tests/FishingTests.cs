@@ -195,6 +195,24 @@ namespace Fishing.Tests
             }
         }
 
+        // The music volume set in the settings reaches the boss's fight music as it does the fish's.
+        [Fact]
+        public void MusicVolumeReachesTheBossFightMusic()
+        {
+            try
+            {
+                OptionInfo.ChangeVolumeBGM(40);
+                EnterSpot();
+                AudioSource[] sources = m_proc.m_SoundObject.GetComponentsInChildren<AudioSource>(true);
+                Assert.Equal(0.4f, Array.Find(sources, s => s.name == "FightingSound").volume, 3);
+                Assert.Equal(0.4f, Array.Find(sources, s => s.name == "BossFightingSound").volume, 3);
+            }
+            finally
+            {
+                OptionInfo.ChangeVolumeBGM(100);
+            }
+        }
+
         // The camera looks down on the landing; the third fish landed, a rare one as every fish is, completes the catch
         // achievement.
         [Fact]
