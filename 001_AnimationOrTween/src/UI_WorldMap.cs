@@ -855,10 +855,12 @@ public class UI_WorldMap : IView_UI
 		m_LvFlag[i, j].m_bAniUp = true; //position
 		m_LvFlag[i, j].m_bScaleUp = true; //size
 		// Speeds are randomized per flag on every refresh. vEndPos is 20 units above the flag's
-		// current local position.
+		// resting local position.
 		m_LvFlag[i, j].m_fPosUpSpeed = Random.Range(1.3f, 1.7f);
 		m_LvFlag[i, j].m_fPosDownSpeed = Random.Range(2.3f, 2.7f);
 
+		if (m_LvFlag[i, j].m_tmFlag == tmFlag)
+			tmFlag.localPosition = m_LvFlag[i, j].m_vOrgPos;
 		m_LvFlag[i, j].m_tmFlag = tmFlag;
 		m_LvFlag[i, j].m_vOrgPos = tmFlag.localPosition;
 		Vector3 vEndPos = m_LvFlag[i, j].m_vOrgPos;
