@@ -1393,7 +1393,8 @@ public class ViewInGame_Success : MonoBehaviour
         {
             m_lblExpNew.text = string.Format("{0:n0}", (m_ExpValue + m_ExpAddValue));
         }
-        m_lblExpNew.text = string.Format("{0:n0}", m_ExpValue);
+        else
+            m_lblExpNew.text = string.Format("{0:n0}", m_ExpValue);
         // Gold follows the same rule as exp: the shown value starts at the pre-catch amount and
         // the difference is the gain.
         m_GoldValue = m_iSetGoldBefore;
@@ -1417,7 +1418,8 @@ public class ViewInGame_Success : MonoBehaviour
         {
             m_lblGoldNew.text = string.Format("{0:n0}", (m_GoldValue + m_GoldAddValue));
         }
-        m_lblGoldNew.text = string.Format("{0:n0}", m_GoldValue);
+        else
+            m_lblGoldNew.text = string.Format("{0:n0}", m_GoldValue);
         SetGradeNew(_TargetFishInfo.m_iFishGrade);
 
         float idOldMaxLen = UserInfo.Instance.GetMyBestFish(m_strSetFishID);

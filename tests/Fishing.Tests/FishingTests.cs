@@ -213,18 +213,21 @@ namespace Fishing.Tests
             }
         }
 
-        // The camera looks down on the landing; the third fish landed, a rare one as every fish is, completes the catch
-        // achievement.
+        // The camera looks down on the landing; the result shows the reward with the rod's gold and exp options; the
+        // third fish landed, a rare one as every fish is, completes the catch achievement.
         [Fact]
         public void FishReeledToTheRodIsLandedAndRewarded()
         {
             UserInfo.PlayData.m_iAchieveLandingFishX10000 = 2;
+            UserInfo.Instance.GetItem(UserInfo.Data.m_equipment.m_nRodUID).m_strAttr = "G_0.5,X_0.5";
             Fight();
             Land();
             Assert.Equal(MAIN_CAM_STATE.LandingLookDown, m_proc.m_MainCamObject.GetCamState());
 
             int iCatch = UserInfo.PlayData.m_iCatchCount;
             Scenes.Wait(1f);
+            Assert.Equal(string.Format("{0:n0}", UserInfo.LastFishRes.m_iRewardGold), m_proc.m_uiSuccess.m_lblGoldNew.text);
+            Assert.Equal(string.Format("{0:n0}", UserInfo.LastFishRes.m_iRewardExp), m_proc.m_uiSuccess.m_lblExpNew.text);
             Scenes.Tap(m_proc.m_uiSuccess.m_btnSell.gameObject);
             Scenes.Wait(1f);
             Assert.Equal(iCatch + 1, UserInfo.PlayData.m_iCatchCount);
