@@ -397,7 +397,7 @@ public class ViewInner_ItemInfo : UnityEngine.MonoBehaviour
             {
                 if( m_data.m_iLevel > UserInfo.Data.m_iLevel )
                 {
-                    string strOpenText = "[#fc1919]";
+                    string strOpenText = "[fc1919]";
                     strOpenText += LocalizationFish.Get( "*B1_OpenLevel", m_data.m_iLevel );
 
                     m_lblModeArr1[4].text = strOpenText;
