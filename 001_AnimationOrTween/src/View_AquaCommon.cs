@@ -21,7 +21,8 @@ public class View_AquaCommon : IViewInner {
   /// NumberCurrent, NumberTo and Number are optional children, and SetCurNum skips whichever is
   /// absent. Name and IconImg must exist.
   /// </summary>
-  private void Awake() {
+  protected override void Awake() {
+    base.Awake();
 
     // 获取组件
     if (_TCommonFunc
