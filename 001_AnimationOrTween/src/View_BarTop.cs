@@ -362,6 +362,8 @@ public class View_BarTop : IViewInner
         //这里主要是为了处理异常情况。（这种情况是存在的。尤其是银币飞出后，回到界面时候。）
         // 这里能够解决经验值变化的时候，界面显示错误情况。
         m_bReShow = true;
+        // A coroutine stopped by disabling never clears the flag, so it is cleared here.
+        m_bPercentRun = false;
     }
 
     private void UpdateExpForReshow()

@@ -29,6 +29,25 @@ namespace Fishing.Tests
             Assert.False(View_BarBottom.Instance.gameObject.activeSelf);
         }
 
+        // The top bar's exp count, cut off when the world map hides the bar, still counts the exp gained after.
+        [Fact]
+        public void TheTopBarCountsExpAfterItsCountWasCutOff()
+        {
+            UserInfo.eCurrLesson_InGame = UserInfo.LessonInGame.LessonEnd;
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_Main);
+            Scenes.Wait(1f);
+            Singleton<MsgManager>.Instance.AddExp(10);
+            Scenes.Frame();
+            Scenes.Frame();
+            UISceneManager.Instance.ChangeScene(SCENEType.UI_WorldMap);
+            Scenes.Wait(2f);
+            Singleton<MsgManager>.Instance.AddExp(20);
+            Scenes.Wait(3f);
+
+            int iPercent = (int)(BaseGameData.GetExpPercent(UserInfo.Data.m_iLevel, UserInfo.Data.m_iExp) * 100);
+            Assert.Equal(iPercent + "%", View_BarTop.Instance.m_lblLevelPercent.text);
+        }
+
         // Two level-ups at once (exp past level 3) come while the first one's popup is open; its close pays both
         // levels' gems.
         [Fact]
