@@ -18,7 +18,7 @@ public class WWWWriteFile
     public void DownLoadFile(string strLocalFilePath, string strFileName, string strResPath, System.Action CallBack)
     {
         WWWDownFile.Instance.DownLoadFile(strResPath, delegate (WWW www) {
-            if (www != null && www.bytes != null)
+            if (www != null && string.IsNullOrEmpty(www.error) && www.bytes != null)
             {
                 if (File.Exists(strLocalFilePath))
                     File.Delete(strLocalFilePath);

@@ -88,6 +88,29 @@ namespace Fishing.Tests
             Assert.Equal(old, File.GetLastWriteTime(strFile));
         }
 
+        // A file that the server fails to give keeps its local copy.
+        [Fact]
+        public void FileTheServerFailsToGiveKeepsItsLocalCopy()
+        {
+            DynamicResManager.m_bFromPacket = false;
+            string strWeb = Path.Combine(Application.streamingAssetsPath, "web"), strCopy = Path.Combine(m_dir, "web");
+            foreach (string f in Directory.GetFiles(strWeb, "*", SearchOption.AllDirectories))
+            {
+                string strTo = Path.Combine(strCopy, Path.GetRelativePath(strWeb, f));
+                Directory.CreateDirectory(Path.GetDirectoryName(strTo));
+                File.Copy(f, strTo);
+            }
+            WWW.webRoot = strCopy;
+            File.Delete(WebFile(FileType.FishPatches, "patch.unity3d"));
+            string strFile = Path.Combine(m_dir, "FishPatches", "patch.unity3d");
+            Directory.CreateDirectory(Path.GetDirectoryName(strFile));
+            File.WriteAllText(strFile, "old patch");
+            bool bDone = false;
+            Singleton<DynamicResManager>.Instance.InitResDown(true, null, () => bDone = true);
+            RunUntil(() => bDone);
+            Assert.Equal("old patch", File.ReadAllText(strFile));
+        }
+
         static PreStart BuildPreStart()
         {
             // The payment SDK answers the one object named preStart: other tests' leftovers go first.
