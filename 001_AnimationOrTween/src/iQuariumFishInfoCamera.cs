@@ -192,6 +192,7 @@ public class iQuariumFishInfoCamera : MonoBehaviour {
   public void RemoveFirstChain() {
     if (m_listFishChain != null && m_listFishChain.Count > 0) {
       m_listFishChain.RemoveAt(0);
+      m_listOriginTm.RemoveAt(0);
     }
     else {
       m_eAniState = FishAniState.Invalid;
@@ -226,8 +227,8 @@ public class iQuariumFishInfoCamera : MonoBehaviour {
   //得到选定的鱼的模型,播放特定动画,放到特定位置
   public bool ShowFishInfo(string strFishAquaID, string strFishId, int index) {
     // Returns false while a fish is still moving in, since m_bShowing is cleared only when it
-    // reaches its target.
-    if (m_bShowing) {
+    // reaches its target, and when the fish has no object (not loaded yet).
+    if (m_bShowing || Singleton<iQuariumProc>.Instance.GetFishObject(strFishAquaID) == null) {
       return false;
     }
 
@@ -366,6 +367,7 @@ public class iQuariumFishInfoCamera : MonoBehaviour {
             if (fishObj != null) {
               fishObj.SetNormalFishShader();
             }
+            return;
           }
         }
 

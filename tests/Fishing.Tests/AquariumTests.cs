@@ -79,10 +79,13 @@ namespace Fishing.Tests
             Assert.Equal(2, ActiveItems(UI.m_UIInAqua));
         }
 
+        // The fish shown after the sale, put back, keeps its own size.
         [Fact]
         public void SellingOneFishPaysItsValueAndRemovesIt()
         {
             EnterTank();
+            Transform d2 = AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d2").transform;
+            Vector3 vScale = d2.localScale;
             Tap(Fish(0));
             Tap(UI.m_UIFishInfor, "SaleBtn");
             Tap(Popup("View_SaleAquarium"), "btnYes");
@@ -91,6 +94,10 @@ namespace Fishing.Tests
             Assert.Equal("d2", Assert.Single(UserInfo.m_AquaData.GetAquaData("Aqua_01")).m_strDate);
             Assert.Null(AquaSceneManager.Instance.m_InAquaProc.GetFishObject("d1"));
             Assert.Equal(1, ActiveItems(UI.m_UIInAqua));
+            Tap(Fish(0));
+            Tap(UI.m_UIInAqua, "btnClose");
+            Scenes.Wait(3f);
+            Assert.Equal(vScale, d2.localScale);
         }
 
         [Fact]
