@@ -16,8 +16,7 @@ public class ColorData : UnitData<Color>
 	}
 
 	/// <summary>
-	/// Only r, g and b are read, so alpha written by Data2String is dropped and the constructor's
-	/// default alpha is used.
+	/// Reads r, g and b, and alpha when present; otherwise the constructor's default alpha is used.
 	/// </summary>
 	public override Color String2Data(string strData)
 	{
@@ -26,6 +25,10 @@ public class ColorData : UnitData<Color>
 			','
 		});
 		Color result = new Color(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]));
+		if (array.Length > 3)
+		{
+			result.a = float.Parse(array[3]);
+		}
 		return result;
 	}
 }
