@@ -112,10 +112,10 @@ public class FishAnimation {
                 curve.AddKey(float.Parse(a____), float.Parse(b____));
                 strText = objReader.ReadLine();
             }
-            // The path field is passed to NameIndex2NameStr, which expects a numeric index, so the
-            // text parsed as the path must be one of 0 to 9.
-            strPath = NameIndex2NameStr(strPath, false);
-            animate.SetCurve(strProperty, typeof(UnityEngine.Transform), strPath, curve);
+            // The property field is passed to NameIndex2NameStr, which expects a numeric index, so the
+            // text parsed as the property must be one of 0 to 9.
+            strProperty = NameIndex2NameStr(strProperty, false);
+            animate.SetCurve(strPath.Replace("newpath            path:", ""), typeof(UnityEngine.Transform), strProperty, curve);
         }
         ani.AddClip(animate, strAnimateNewName);
         objReader.Close();
