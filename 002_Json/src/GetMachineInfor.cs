@@ -44,9 +44,9 @@ public class GetMachineInfor
         IPAddress[] address = Dns.GetHostAddresses(strName);//获得本机局域网IP地址
         for (int i = 0; i < address.Length; i++)
         {
-            // Addresses are joined with no separator, so several results run together into one
+            // Addresses are joined with a comma, so several results stay apart in one
             // string.
-            ip = ip + address[i];
+            ip = ip + (i > 0 ? "," : "") + address[i];
         }
         return ip;
     }	
