@@ -18,12 +18,12 @@ public class LoadFishData
         int leg = int.Parse(S);
 
         string str = strText.Substring(start, leg);
-        // The separator is taken as the first character of the header that is a digit or comma;
+        // The separator is taken as the first character of the header that is not a digit or white space;
         // the header must contain at least three lengths.
         char[] cArr = new char[1];
         for (int i = 0; i < str.Length; i++)
         {
-            if ("0123456789,".Contains(str.Substring(i, 1)))
+            if (!char.IsDigit(str[i]) && !char.IsWhiteSpace(str[i]))
             {
                 cArr[0] = str[i];
                 break;
