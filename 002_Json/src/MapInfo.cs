@@ -15,9 +15,9 @@ public class MapInfo
 	private static MapData m_pCurrentMap;
 	public static bool IsMap1{
 		get{
-			// Every BattleFront id contains this prefix, so IsMap1 is also true on each map for
-			// which IsMap2 is true.
-			return currentMap.m_strID.Contains("BattleFront_");
+			// Only first-area BattleFront ids contain this prefix, so IsMap1 is false on each map
+			// for which IsMap2 is true.
+			return currentMap.m_strID.Contains("BattleFront_1");
 		}
 	}
 	public static bool IsMap2{
@@ -52,8 +52,8 @@ public class MapInfo
 		}
 	}
 	public static bool IsSeaWater{
-		// Because IsMap1 matches every BattleFront id, BattleFront_2x maps count as sea water as
-		// well as fresh water.
+		// IsMap1 matches only first-area BattleFront ids, so BattleFront_2x maps count as fresh
+		// water alone.
 		get{return IsMap1||IsMap3||IsMap5;}
 	}
 	public static bool IsFreshWater{

@@ -338,7 +338,7 @@ namespace Fishing.Tests
         }
 
         // Each spot of the world map shows its own level, name and boss; the last one, entered by a level-5 player,
-        // fishes its own fish.
+        // fishes its own fish, in fresh water alone.
         [Fact]
         public void EachWorldMapSpotShowsItsRowsAndFishesItsOwnFish()
         {
@@ -363,6 +363,7 @@ namespace Fishing.Tests
             Fight(false);
             Land();
             Assert.Equal("BattleFront_23", WhiteCat.MapInfo.currentMap.m_strID);
+            Assert.True(WhiteCat.MapInfo.IsFreshWater && !WhiteCat.MapInfo.IsSeaWater);
             Assert.Contains(data.m_fishes, d => d.m_strFishID == UserInfo.LastFishRes.m_strFishID);
         }
 
