@@ -1,11 +1,12 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class BoneWeightData : UnitData<BoneWeight>
 {
 	public override string Data2String(BoneWeight Data)
 	{
-		string result = string.Format(xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x25A0), new object[]
+		string result = string.Format(CultureInfo.InvariantCulture, xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x25A0), new object[]
 		{
 			Data.boneIndex0,
 			Data.boneIndex1,
@@ -34,10 +35,10 @@ public class BoneWeightData : UnitData<BoneWeight>
 		result.boneIndex1 = int.Parse(array[1]);
 		result.boneIndex2 = int.Parse(array[2]);
 		result.boneIndex3 = int.Parse(array[3]);
-		result.weight0 = float.Parse(array[4]);
-		result.weight1 = float.Parse(array[5]);
-		result.weight2 = float.Parse(array[6]);
-		result.weight3 = float.Parse(array[7]);
+		result.weight0 = float.Parse(array[4], CultureInfo.InvariantCulture);
+		result.weight1 = float.Parse(array[5], CultureInfo.InvariantCulture);
+		result.weight2 = float.Parse(array[6], CultureInfo.InvariantCulture);
+		result.weight3 = float.Parse(array[7], CultureInfo.InvariantCulture);
 		return result;
 	}
 }

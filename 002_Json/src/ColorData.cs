@@ -1,11 +1,12 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class ColorData : UnitData<Color>
 {
 	public override string Data2String(Color Data)
 	{
-		string result = string.Format(xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2566), new object[]
+		string result = string.Format(CultureInfo.InvariantCulture, xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2566), new object[]
 		{
 			Data.r,
 			Data.g,
@@ -24,10 +25,10 @@ public class ColorData : UnitData<Color>
 		{
 			','
 		});
-		Color result = new Color(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]));
+		Color result = new Color(float.Parse(array[0], CultureInfo.InvariantCulture), float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture));
 		if (array.Length > 3)
 		{
-			result.a = float.Parse(array[3]);
+			result.a = float.Parse(array[3], CultureInfo.InvariantCulture);
 		}
 		return result;
 	}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 
 /// <summary>
@@ -109,7 +110,7 @@ public class FishAnimation {
             {
                 string a____, b____;
                 GetString(strText, false, out a____, out b____);
-                curve.AddKey(float.Parse(a____), float.Parse(b____));
+                curve.AddKey(float.Parse(a____, CultureInfo.InvariantCulture), float.Parse(b____, CultureInfo.InvariantCulture));
                 strText = objReader.ReadLine();
             }
             // The property field is passed to NameIndex2NameStr, which expects a numeric index, so the
@@ -159,7 +160,7 @@ public class FishAnimation {
             {
                 string timeFrame = Keyframe.KeyList[0];
                 string value = Keyframe.GetField(timeFrame).str;              
-                curve.AddKey(float.Parse(timeFrame), float.Parse(value));
+                curve.AddKey(float.Parse(timeFrame, CultureInfo.InvariantCulture), float.Parse(value, CultureInfo.InvariantCulture));
             }
             ListCurve.Add(curve);
             ListStrPath.Add(strPath);

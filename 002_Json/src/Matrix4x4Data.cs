@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class Matrix4x4Data : UnitData<Matrix4x4>
@@ -8,7 +9,7 @@ public class Matrix4x4Data : UnitData<Matrix4x4>
 	/// </summary>
 	public override string Data2String(Matrix4x4 Data)
 	{
-		string result = string.Format(xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2612), new object[]
+		string result = string.Format(CultureInfo.InvariantCulture, xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2612), new object[]
 		{
 			Data.m00,
 			Data.m01,
@@ -40,22 +41,22 @@ public class Matrix4x4Data : UnitData<Matrix4x4>
 		{
 			','
 		});
-		result.m00 = float.Parse(array[0]);
-		result.m01 = float.Parse(array[1]);
-		result.m02 = float.Parse(array[2]);
-		result.m03 = float.Parse(array[3]);
-		result.m10 = float.Parse(array[4]);
-		result.m11 = float.Parse(array[5]);
-		result.m12 = float.Parse(array[6]);
-		result.m13 = float.Parse(array[7]);
-		result.m20 = float.Parse(array[8]);
-		result.m21 = float.Parse(array[9]);
-		result.m22 = float.Parse(array[10]);
-		result.m23 = float.Parse(array[11]);
-		result.m30 = float.Parse(array[12]);
-		result.m31 = float.Parse(array[13]);
-		result.m32 = float.Parse(array[14]);
-		result.m33 = float.Parse(array[15]);
+		result.m00 = float.Parse(array[0], CultureInfo.InvariantCulture);
+		result.m01 = float.Parse(array[1], CultureInfo.InvariantCulture);
+		result.m02 = float.Parse(array[2], CultureInfo.InvariantCulture);
+		result.m03 = float.Parse(array[3], CultureInfo.InvariantCulture);
+		result.m10 = float.Parse(array[4], CultureInfo.InvariantCulture);
+		result.m11 = float.Parse(array[5], CultureInfo.InvariantCulture);
+		result.m12 = float.Parse(array[6], CultureInfo.InvariantCulture);
+		result.m13 = float.Parse(array[7], CultureInfo.InvariantCulture);
+		result.m20 = float.Parse(array[8], CultureInfo.InvariantCulture);
+		result.m21 = float.Parse(array[9], CultureInfo.InvariantCulture);
+		result.m22 = float.Parse(array[10], CultureInfo.InvariantCulture);
+		result.m23 = float.Parse(array[11], CultureInfo.InvariantCulture);
+		result.m30 = float.Parse(array[12], CultureInfo.InvariantCulture);
+		result.m31 = float.Parse(array[13], CultureInfo.InvariantCulture);
+		result.m32 = float.Parse(array[14], CultureInfo.InvariantCulture);
+		result.m33 = float.Parse(array[15], CultureInfo.InvariantCulture);
 		return result;
 	}
 }

@@ -1,11 +1,12 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class Vec2Data : UnitData<Vector2>
 {
 	public override string Data2String(Vector2 Data)
 	{
-		string result = string.Format(xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2548), Data.x, Data.y);
+		string result = string.Format(CultureInfo.InvariantCulture, xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2548), Data.x, Data.y);
 		return result;
 	}
 
@@ -23,7 +24,7 @@ public class Vec2Data : UnitData<Vector2>
 		{
 			return Vector2.zero;
 		}
-		Vector2 result = new Vector2(float.Parse(array[0]), float.Parse(array[1]));
+		Vector2 result = new Vector2(float.Parse(array[0], CultureInfo.InvariantCulture), float.Parse(array[1], CultureInfo.InvariantCulture));
 		return result;
 	}
 }

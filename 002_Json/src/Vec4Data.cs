@@ -1,11 +1,12 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class Vec4Data : UnitData<Vector4>
 {
 	public override string Data2String(Vector4 Data)
 	{
-		string result = string.Format(xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2566), new object[]
+		string result = string.Format(CultureInfo.InvariantCulture, xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2566), new object[]
 		{
 			Data.x,
 			Data.y,
@@ -16,7 +17,7 @@ public class Vec4Data : UnitData<Vector4>
 	}
 
 	/// <summary>
-	/// Requires four parts; the same culture-sensitive float parsing applies.
+	/// Requires four parts.
 	/// </summary>
 	public override Vector4 String2Data(string strData)
 	{
@@ -24,7 +25,7 @@ public class Vec4Data : UnitData<Vector4>
 		{
 			','
 		});
-		Vector4 result = new Vector4(float.Parse(array[0]), float.Parse(array[1]), float.Parse(array[2]), float.Parse(array[3]));
+		Vector4 result = new Vector4(float.Parse(array[0], CultureInfo.InvariantCulture), float.Parse(array[1], CultureInfo.InvariantCulture), float.Parse(array[2], CultureInfo.InvariantCulture), float.Parse(array[3], CultureInfo.InvariantCulture));
 		return result;
 	}
 }
