@@ -43,6 +43,8 @@ public class MeshData : JsonData<UnityEngine.Mesh>
         _TCommonFunc.CopyVal(objInstance.uv2, uvTangents);
         _TCommonFunc.CopyVal(objInstance.uv2, uv2);      
 
+        objInstance.uv2 = uv2;
+
         objInstance.bindposes = GData.Matrix.ArrString2Data(strData["Bindposes"].str);
         objInstance.boneWeights = GData.BoneWei.ArrString2Data(strData["BoneWeights"].str);
         objInstance.bounds = GData.BoundsObj.String2Data(strData["Bounds"].str);
