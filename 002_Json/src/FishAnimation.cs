@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Collections.Generic;
 
 /// <summary>
-/// Loads keyframe clips from text files named after the AnimateName___ entries and registers them
+/// Loads keyframe clips from text files named after the AnimateFileName entries and registers them
 /// under the matching AnimateName entries.
 /// </summary>
 public class FishAnimation {
@@ -10,7 +10,7 @@ public class FishAnimation {
     /// Has one more entry than AnimateName; LoadFishAnimation pairs them by index over
     /// AnimateName's length, so the last entry is never loaded.
     /// </summary>
-    public static string[] AnimateName___ = new string[] { "MovingForward___", "Hit___",      "TurningLeft___",      "TurningRight___", "Death___" };
+    public static string[] AnimateFileName = new string[] { "MovingForward___", "Hit___",      "TurningLeft___",      "TurningRight___", "Death___" };
     public static string[] AnimateName = new string[] { "AnimationForward",    "AnimationHit", "AnimationTurnLeft", "AnimationTurnRight" };
     Dictionary<string, string> m_Dict_Child;
     bool m_isTestAnimate;
@@ -35,7 +35,7 @@ public class FishAnimation {
     public void LoadFishAnimation(UnityEngine.GameObject objReadFish)
     {
         for (int i = 0; i < AnimateName.Length; i++)
-            ReadAnimateToFile(m_strFishID, AnimateName___[i], objReadFish, AnimateName[i]);
+            ReadAnimateToFile(m_strFishID, AnimateFileName[i], objReadFish, AnimateName[i]);
     }
     /// <summary>
     /// Renames the whole hierarchy depth-first to Child_0, Child_1 and so on, recording old name to
@@ -108,9 +108,9 @@ public class FishAnimation {
             strText = objReader.ReadLine();
             while (!string.IsNullOrEmpty(strText) && !strText.Contains("newpath            path:"))
             {
-                string a____, b____;
-                GetString(strText, false, out a____, out b____);
-                curve.AddKey(float.Parse(a____, CultureInfo.InvariantCulture), float.Parse(b____, CultureInfo.InvariantCulture));
+                string strTime, strValue;
+                GetString(strText, false, out strTime, out strValue);
+                curve.AddKey(float.Parse(strTime, CultureInfo.InvariantCulture), float.Parse(strValue, CultureInfo.InvariantCulture));
                 strText = objReader.ReadLine();
             }
             // The property field is passed to NameIndex2NameStr, which expects a numeric index, so the
