@@ -87,12 +87,12 @@ public class FishingContest : BProtocolBase
 	/// </summary>
 	public override void Read( JSONObject json )
 	{
-		m_strID = (string)json["m1"].str;
+		m_strID = json["m1"].str;
 		m_iTimeBegin = (int)json["m3"].n;
 		m_iTimeEnd = (int)json["m4"].n;
-		m_strMapID = (string)json["m5"].str;
-		m_strFishID = (string)json["m6"].str;
-		m_strRuleID = (string)json["m7"].str;
+		m_strMapID = json["m5"].str;
+		m_strFishID = json["m6"].str;
+		m_strRuleID = json["m7"].str;
 		m_iCostGold = (int)json["m8"].n;
 		m_iCostCash = (int)json["m9"].n;
 		m_iLevelMin = (int)json["m10"].n;
@@ -113,11 +113,11 @@ public class FishingContest : BProtocolBase
 				this.m_listReward.Add(tmp61);
 			}
 		}
-		m_strCash = (string)json["m13"].str;
-		m_strGold = (string)json["m14"].str;
-		m_strDateBegin = (string)json["m27"].str;
-		m_strDateEnd = (string)json["m28"].str;
-		m_strEventName = (string)json["m29"].str;
+		m_strCash = json["m13"].str;
+		m_strGold = json["m14"].str;
+		m_strDateBegin = json["m27"].str;
+		m_strDateEnd = json["m28"].str;
+		m_strEventName = json["m29"].str;
 	}
 
 	/// <summary>

@@ -53,12 +53,12 @@ public class FishingContestReward : BProtocolBase
 	/// </summary>
 	public override void Read( JSONObject json )
 	{
-		m_strID = (string)json["m1"].str;
+		m_strID = json["m1"].str;
 		m_iGold = (int)json["m2"].n;
 		m_iCash = (int)json["m3"].n;
-		m_strItemID = (string)json["m4"].str;
+		m_strItemID = json["m4"].str;
 		m_iItemCount = (int)json["m5"].n;
-		m_strRanking = (string)json["m6"].str;
+		m_strRanking = json["m6"].str;
 	}
 
 	/// <summary>

@@ -70,9 +70,9 @@ public class FishingItem : BProtocolBase
 	/// </summary>
 	public override void Read( JSONObject json )
 	{
-		m_strItemID = (string)json["m1"].str;
+		m_strItemID = json["m1"].str;
 		m_iCount = (int)json["m2"].n;
-		m_strAttr = (string)json["m3"].str;
+		m_strAttr = json["m3"].str;
 		m_nItemUID = (long)json["m4"].n;
 		m_iUpgrade = (int)json["m5"].n;
 	}

@@ -75,15 +75,15 @@ public class FishingMail : BProtocolBase
 	public override void Read( JSONObject json )
 	{
 		m_nMailID = (long)json["m1"].n;
-		m_strName = (string)json["m2"].str;
-		m_strContents = (string)json["m3"].str;
-		m_strItemID = (string)json["m4"].str;
-		m_strItemAttr = (string)json["m5"].str;
+		m_strName = json["m2"].str;
+		m_strContents = json["m3"].str;
+		m_strItemID = json["m4"].str;
+		m_strItemAttr = json["m5"].str;
 		m_iItemCount = (int)json["m6"].n;
-		m_strDate = (string)json["m7"].str;
+		m_strDate = json["m7"].str;
 		m_iCreateType = (int)json["m8"].n;
 		m_nFromID = (long)json["m9"].n;
-		m_strDetail = (string)json["m10"].str;
+		m_strDetail = json["m10"].str;
 		m_iItemUpgrade = (int)json["m11"].n;
 	}
 

@@ -481,28 +481,28 @@ public class FishingUserInfo : BProtocolBase
       m_iSignKeeypDay = (int)json ["m43"].i;
     }
     {
-      m_strLastSignDate = (string)json ["m44"].str;
+      m_strLastSignDate = json ["m44"].str;
     }
     {
-      m_bFirstChestBuy = (bool)json ["m45"].b;
+      m_bFirstChestBuy = json ["m45"].b;
     }
     {
       m_iFastPayIdx = (int)json ["m46"].i;
     }
     {
-      m_bGiftBuy_GameFail_1 = (bool)json ["m47"].b;
+      m_bGiftBuy_GameFail_1 = json ["m47"].b;
     }
     {
-      m_bGiftBuy_GameFail_16 = (bool)json ["m48"].b;
+      m_bGiftBuy_GameFail_16 = json ["m48"].b;
     }
     {
-      m_bFirstStagePresent = (bool)json ["m49"].b;
+      m_bFirstStagePresent = json ["m49"].b;
     }
     {
       m_iBuyEnergyCount = (int)json ["m50"].i;
     }
     {
-      m_bComment = (bool)json ["m53"].b;
+      m_bComment = json ["m53"].b;
     }
   }
   

@@ -83,15 +83,15 @@ public class MissionParam : BProtocolBase
 	/// </summary>
 	public override void Read(JSONObject json)
 	{
-		m_strMissionId = (string)json[	"RMGtnKdUWy"].str;
-		m_strMissionDate = (string)json[	"UpatV6gmbO"].str;
-		m_strFishID_1 = (string)json[	"GNIt9VjPMP"].str;
-		m_bCatch_1 = (bool)json[	"uHRtLWtSB3"].b;
-		m_strFishID_2 = (string)json[	"KV4t4noEb2"].str;
-		m_bCatch_2 = (bool)json[	"OAHtRL9Ray"].b;
-		m_strFishID_3 = (string)json[	"YmStkoaeWW"].str;
-		m_bCatch_3 = (bool)json[	"ogktKIhWOX"].b;
-		m_strItemID = (string)json[	"fTQt7ILJkd"].str;
+		m_strMissionId = json[	"RMGtnKdUWy"].str;
+		m_strMissionDate = json[	"UpatV6gmbO"].str;
+		m_strFishID_1 = json[	"GNIt9VjPMP"].str;
+		m_bCatch_1 = json[	"uHRtLWtSB3"].b;
+		m_strFishID_2 = json[	"KV4t4noEb2"].str;
+		m_bCatch_2 = json[	"OAHtRL9Ray"].b;
+		m_strFishID_3 = json[	"YmStkoaeWW"].str;
+		m_bCatch_3 = json[	"ogktKIhWOX"].b;
+		m_strItemID = json[	"fTQt7ILJkd"].str;
 		m_iItemCount = (int)json[	"AYBtov9iIp"].n;
 	}
 
@@ -162,7 +162,7 @@ public class __FishingAchievement : BProtocolBase
 	public override void Read(JSONObject json)
 	{
 		m_iAchievementID = (int)json[	"RMGtnKdUWy"].n;
-		m_strDate = (string)json[	"UpatV6gmbO"].str;
+		m_strDate = json[	"UpatV6gmbO"].str;
 		// JSON numbers are cast down to float here, matching the double written by Write.
 		m_fPrgress = (float)json[	"GNIt9VjPMP"].n;
 	}
@@ -383,25 +383,25 @@ public class __FishingAquaFish : BProtocolBase
 	
 	public override void Read(JSONObject json)
 	{
-		m_strFishID = (string)json[	"RMGtnKdUWy"].str;
+		m_strFishID = json[	"RMGtnKdUWy"].str;
 		m_fFishLength = (float)json[	"UpatV6gmbO"].n;
-		m_strDate = (string)json[	"GNIt9VjPMP"].str;
-		m_strAquariumID = (string)json[	"ogktKIhWOX"].str;
+		m_strDate = json[	"GNIt9VjPMP"].str;
+		m_strAquariumID = json[	"ogktKIhWOX"].str;
 		// The UID comes from a JSON number and is cast to long.
 		m_nAquaFishUID = (long)json[	"fTQt7ILJkd"].n;
-		m_strMapID = (string)json[	"JgJth8OMbl"].str;
-		m_bStampBoss = (bool)json[	"dJmtj6BrHQ"].b;
-		m_bStampBigFish = (bool)json[	"YCItvMllJN"].b;
-		m_bStampSpecial = (bool)json[	"HhstMulUSV"].b;
-		m_bStampNewFish = (bool)json[	"rFTtF9u7Xe"].b;
-		m_bStampNewRecord = (bool)json[	"jC6tQt7uka"].b;
-		m_bBoosterGold = (bool)json[	"VratflBs9G"].b;
+		m_strMapID = json[	"JgJth8OMbl"].str;
+		m_bStampBoss = json[	"dJmtj6BrHQ"].b;
+		m_bStampBigFish = json[	"YCItvMllJN"].b;
+		m_bStampSpecial = json[	"HhstMulUSV"].b;
+		m_bStampNewFish = json[	"rFTtF9u7Xe"].b;
+		m_bStampNewRecord = json[	"jC6tQt7uka"].b;
+		m_bBoosterGold = json[	"VratflBs9G"].b;
 		m_iFishGold = (int)json[	"xFmtHUMuyy"].n;
 		// This key and the ones read for total grow time and gold end in a space, and Write uses
 		// the same spellings, so any edit must keep the trailing space on both sides or the value
 		// stops round-tripping.
 		m_iFishGrade = (int)json[	"x5xt0h2yXv "].n;
-		m_strFishMoveDate = (string)json[	"Wmwt1EaKit"].str;
+		m_strFishMoveDate = json[	"Wmwt1EaKit"].str;
 		m_iTotalGrowTime = (int)json[	"CxItJ4CXID "].n;
 		m_iTotalGrowGold = (int)json[	"SR9t60yPII "].n;
 		// m_iGrowMax is a plain field, not an encrypted wrapper, so SetCrypt and Set never touch
@@ -560,9 +560,9 @@ public class __FishingRecord : BProtocolBase
 	
 	public override void Read(JSONObject json)
 	{
-		m_strFishID = (string)json[	"RMGtnKdUWy"].str;
+		m_strFishID = json[	"RMGtnKdUWy"].str;
 		m_fFishLength = (float)json[	"UpatV6gmbO"].n;
-		m_strDate = (string)json[	"uHRtLWtSB3"].str;
+		m_strDate = json[	"uHRtLWtSB3"].str;
 	}
 	
 	/// <summary>
