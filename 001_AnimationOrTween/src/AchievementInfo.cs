@@ -791,14 +791,12 @@ public class AchievementInfo : QuestAndAchievementCommon
 			string      strFlag2 = null;
 			string      measuredClearFish  = null;
 			List<string> eraseKeyList  = new List<string>();
-			FishingPlayData playData = UserInfo.PlayData;
 			// Every landed fish raises the all-catches counter. Rare rate 4 or higher also raises
 			// the rare counter.
-			playData.m_iAchieveLandingFishX10000++;
+			UserInfo.PlayData.m_iAchieveLandingFishX10000++;
 			if (_TargetFishInfo.currentFish.m_iRareRate >= 4)
 			{
-				FishingPlayData playData1 = UserInfo.PlayData;
-				playData1.m_iAchieveLandingLv4FishX5000++;
+				UserInfo.PlayData.m_iAchieveLandingLv4FishX5000++;
 			}
 			int match = 0;
 			string measuredClearText = string.Empty;
@@ -955,10 +953,9 @@ public class AchievementInfo : QuestAndAchievementCommon
 			string      strGameCenterID      = string.Empty;
 			
 			// 起こり判定
-			FishingPlayData playData = UserInfo.PlayData;
 			// Raised before matching, so exact equality fires each milestone once, on the call
 			// that reaches it.
-			playData.m_iAchieveActivePowerSkillX1000++;
+			UserInfo.PlayData.m_iAchieveActivePowerSkillX1000++;
 			
 			foreach (AchievementDataAndParam ap in  m_dicAchieveStun.Values)
 			{
@@ -1098,10 +1095,9 @@ public class AchievementInfo : QuestAndAchievementCommon
 			string      strMsg  = null;  
 			List<string> eraseKeyList  = new List<string>();
 			
-			FishingPlayData playData = UserInfo.PlayData;
 			// Every placement counts toward the "all" milestone, which fires only on exact
 			// equality with the target.
-			playData.m_iAchievePutFishAquariumX1000++;
+			UserInfo.PlayData.m_iAchievePutFishAquariumX1000++;
 			
 			foreach (AchievementDataAndParam ap in  m_dicAchieveFishTank.Values)
 			{				
