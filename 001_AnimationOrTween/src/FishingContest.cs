@@ -106,11 +106,11 @@ public class FishingContest : BProtocolBase
 			{
 				if(js.list[n].type != JSONObject.Type.OBJECT)
 					continue;
-				var tmp61 = new FishingContestReward();
-				tmp61.Read(js.list[n]);
+				var reward = new FishingContestReward();
+				reward.Read(js.list[n]);
 				// Rewards are appended without clearing first, so reading into an instance that
 				// already has rewards adds to them.
-				this.m_listReward.Add(tmp61);
+				this.m_listReward.Add(reward);
 			}
 		}
 		m_strCash = json["m13"].str;

@@ -92,14 +92,14 @@ public class FishingQuestList : BProtocolBase
 	/// </summary>
 	public override void Write( JSONObject json )
 	{
-		JSONObject tmp41 = JSONObject.obj;
-		this.__quest1.Write(tmp41);
-		json.SetField("m1", tmp41);
-		JSONObject tmp49 = JSONObject.obj;
-		this.__quest2.Write(tmp49);
-		json.SetField("m2", tmp49);
-		JSONObject tmp57 = JSONObject.obj;
-		this.__quest3.Write(tmp57);
-		json.SetField("m3", tmp57);
+		JSONObject jsonm1 = JSONObject.obj;
+		this.__quest1.Write(jsonm1);
+		json.SetField("m1", jsonm1);
+		JSONObject jsonm2 = JSONObject.obj;
+		this.__quest2.Write(jsonm2);
+		json.SetField("m2", jsonm2);
+		JSONObject jsonm3 = JSONObject.obj;
+		this.__quest3.Write(jsonm3);
+		json.SetField("m3", jsonm3);
 	}
 }
