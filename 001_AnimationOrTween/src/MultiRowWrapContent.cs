@@ -60,7 +60,7 @@ public class MultiRowWrapContent : UIWrapContent {
       // item divided by the row and column steps.
       var firstPos = GetFirstPos();
       int yindex = Mathf.Abs(Mathf.RoundToInt((item.localPosition.y - firstPos.y) / (20 + NYSIZE)));
-      int xindex = Mathf.Abs(Mathf.RoundToInt((item.localPosition.x - firstPos.x) / (0 + NXSIZE)));
+      int xindex = Mathf.Abs(Mathf.RoundToInt((item.localPosition.x - firstPos.x) / NXSIZE));
       int realIndex = RowNum * yindex + xindex;
      
       onInitializeItem(item.gameObject, index, realIndex);
