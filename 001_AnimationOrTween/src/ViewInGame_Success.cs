@@ -1370,8 +1370,8 @@ public class ViewInGame_Success : MonoBehaviour
         //ExpAndGold  经验值 && 金币
         // 兼容 瞬间 直接跳转到经验值 
         m_ExpValue = m_iSetExpBefore;
-        // Exp animates from the value before the catch to the value after it. Example: 1200 before
-        // and 1350 after gives m_ExpAddValue 150. Equal values mean no count-up.
+        // Exp animates from the catch's base reward to the reward with its bonuses. Example: 30 base
+        // and 45 with bonuses gives m_ExpAddValue 15. Equal values mean no count-up.
         if (m_iSetExp == m_iSetExpBefore)
         {
             m_ExpAddValue = 0;
@@ -1395,8 +1395,8 @@ public class ViewInGame_Success : MonoBehaviour
         }
         else
             m_lblExpNew.text = string.Format("{0:n0}", m_ExpValue);
-        // Gold follows the same rule as exp: the shown value starts at the pre-catch amount and
-        // the difference is the gain.
+        // Gold follows the same rule as exp: the shown value starts at the base reward and the
+        // difference is the bonus.
         m_GoldValue = m_iSetGoldBefore;
         if (m_iSetGold == m_iSetGoldBefore)
         {
