@@ -210,15 +210,15 @@ public sealed class FightingState : FSMState<FishingState>
 		case FIGHTING_LOOPSTATE.STATE_ATTACKUP:
 			return;
 		}
-		float num = this.m_InGamePanel.GetReelRotAngle();
-		if (num > 0f)
+		float reelRotAngle = this.m_InGamePanel.GetReelRotAngle();
+		if (reelRotAngle > 0f)
 		{
-			FightingInfo.m_fCurrRot += num;
+			FightingInfo.m_fCurrRot += reelRotAngle;
 			// Counts whole turns, for example 725° gives 2.
-			float num2 = Mathf.Floor(FightingInfo.m_fCurrRot * MathUtil.m_fInv360);
+			float reelTurns = Mathf.Floor(FightingInfo.m_fCurrRot * MathUtil.m_fInv360);
 			// A tier is only tested after the tier below already has its flag set, so at most one
 			// combo message is sent per frame.
-			if (num2 >= FightingInfo.m_fReelingCombo01)
+			if (reelTurns >= FightingInfo.m_fReelingCombo01)
 			{
 				if (!FightingInfo.m_bReelingCombo01)
 				{
@@ -227,7 +227,7 @@ public sealed class FightingState : FSMState<FishingState>
 					this.m_InGameProc.SendFightingMessage(FIGHTING_MSG.ROT1);
 					QuestInfo.m_arrComboSuccess[0]++;
 				}
-				else if (num2 >= FightingInfo.m_fReelingCombo02)
+				else if (reelTurns >= FightingInfo.m_fReelingCombo02)
 				{
 					if (!FightingInfo.m_bReelingCombo02)
 					{
@@ -237,7 +237,7 @@ public sealed class FightingState : FSMState<FishingState>
 						QuestInfo.m_arrComboSuccess[1]++;
 						AchievementInfo.UpdateAchievementCombo(2);
 					}
-					else if (num2 >= FightingInfo.m_fReelingCombo03)
+					else if (reelTurns >= FightingInfo.m_fReelingCombo03)
 					{
 						if (!FightingInfo.m_bReelingCombo03)
 						{
@@ -247,7 +247,7 @@ public sealed class FightingState : FSMState<FishingState>
 							QuestInfo.m_arrComboSuccess[2]++;
 							AchievementInfo.UpdateAchievementCombo(3);
 						}
-						else if (num2 >= FightingInfo.m_fReelingCombo04)
+						else if (reelTurns >= FightingInfo.m_fReelingCombo04)
 						{
 							if (!FightingInfo.m_bReelingCombo04)
 							{
@@ -256,7 +256,7 @@ public sealed class FightingState : FSMState<FishingState>
 								this.m_InGameProc.SendFightingMessage(FIGHTING_MSG.ROT4);
 								QuestInfo.m_arrComboSuccess[3]++;
 							}
-							else if (num2 >= FightingInfo.m_fReelingCombo05 && !FightingInfo.m_bReelingCombo05)
+							else if (reelTurns >= FightingInfo.m_fReelingCombo05 && !FightingInfo.m_bReelingCombo05)
 							{
 								FightingInfo.m_iReelingCombo05Cnt++;
 								FightingInfo.m_bReelingCombo05 = true;
@@ -291,14 +291,14 @@ public sealed class FightingState : FSMState<FishingState>
 		float reelTotRotAngle = this.m_InGamePanel.GetReelTotRotAngle();
 		// Example: 900° gives 2 turns and weight 1 after the clamp, and 1800° gives 5 turns and
 		// weight 2.5. The weight is never below 1.
-		float num = Mathf.Floor(reelTotRotAngle * MathUtil.m_fInv360);
-		float num2 = num * 0.5f;
-		if (num2 < 1f)
+		float reelTurns = Mathf.Floor(reelTotRotAngle * MathUtil.m_fInv360);
+		float halfTurns = reelTurns * 0.5f;
+		if (halfTurns < 1f)
 		{
-			num2 = 1f;
+			halfTurns = 1f;
 		}
-		this.m_iRotCombo = (int)num;
-		this.UpdateReeling(reelRotAngle, num2);
+		this.m_iRotCombo = (int)reelTurns;
+		this.UpdateReeling(reelRotAngle, halfTurns);
 		if (reelRotAngle > 0f)
 		{
 			FightingUtil.UpdateHealth(reelRotAngle);

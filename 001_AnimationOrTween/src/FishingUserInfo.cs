@@ -726,40 +726,40 @@ public class FishingUserInfo : BProtocolBase
       json.SetField ("m4", m_iGold);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listItem) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listItem) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m5", jsonArray2);
+      json.SetField ("m5", jsonList);
     }
     {
-      JSONObject jsonObject3 = JSONObject.obj;
-      m_equipment.Write (jsonObject3);
+      JSONObject jsonEquipment = JSONObject.obj;
+      m_equipment.Write (jsonEquipment);
       
-      json.SetField ("m6", jsonObject3);
+      json.SetField ("m6", jsonEquipment);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listRecord) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listRecord) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m7", jsonArray2);
+      json.SetField ("m7", jsonList);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listAchievement) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listAchievement) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m9", jsonArray2);
+      json.SetField ("m9", jsonList);
     }
     {
       json.SetField ("m11", m_iEnergy);
@@ -768,20 +768,20 @@ public class FishingUserInfo : BProtocolBase
       json.SetField ("m12", m_dateLastTime);
     }
     {
-      JSONObject jsonObject3 = JSONObject.obj;
-      m_quests.Write (jsonObject3);
+      JSONObject jsonQuests = JSONObject.obj;
+      m_quests.Write (jsonQuests);
       
-      json.SetField ("m13", jsonObject3);
+      json.SetField ("m13", jsonQuests);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listTicket) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listTicket) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m14", jsonArray2);
+      json.SetField ("m14", jsonList);
     }
     {
       json.SetField ("m17", m_strDailyQuestDate);
@@ -791,47 +791,47 @@ public class FishingUserInfo : BProtocolBase
       }
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listMissionParam) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listMissionParam) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m19", jsonArray2);
+      json.SetField ("m19", jsonList);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listQuestParam) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listQuestParam) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m20", jsonArray2);
+      json.SetField ("m20", jsonList);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listQuestDailyParam) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listQuestDailyParam) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m21", jsonArray2);
+      json.SetField ("m21", jsonList);
     }
     {
       json.SetField ("m23", m_strMainAquaID);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listFirstEnter) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listFirstEnter) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m24", jsonArray2);
+      json.SetField ("m24", jsonList);
     }
     {
       json.SetField ("m25", m_iSlotRod);
@@ -840,14 +840,14 @@ public class FishingUserInfo : BProtocolBase
       json.SetField ("m29", m_iBoxKey_Copper);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listFishbook) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listFishbook) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m30", jsonArray2);
+      json.SetField ("m30", jsonList);
     }
     {
       json.SetField ("m37", m_iBoxKey_Silver);
@@ -856,32 +856,32 @@ public class FishingUserInfo : BProtocolBase
       json.SetField ("m38", m_iBoxKey_King);
     }
     {
-      JSONObject jsonObject3 = JSONObject.obj;
+      JSONObject jsonQuestComplete = JSONObject.obj;
       // Writes through the field rather than the property. Both refer to the same instance, so the
       // output is the same.
-      __QuestComplete.Write (jsonObject3);
+      __QuestComplete.Write (jsonQuestComplete);
 
-      json.SetField ("m40", jsonObject3);
+      json.SetField ("m40", jsonQuestComplete);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listAchievementComplete) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listAchievementComplete) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m41", jsonArray2);
+      json.SetField ("m41", jsonList);
     }
     {
-      JSONObject jsonArray2 = JSONObject.arr;
-      foreach (var item2 in m_listEventComplete) {
-        JSONObject jsonObject3 = JSONObject.obj;
-        item2.Write (jsonObject3);
+      JSONObject jsonList = JSONObject.arr;
+      foreach (var item in m_listEventComplete) {
+        JSONObject jsonItem = JSONObject.obj;
+        item.Write (jsonItem);
         
-        jsonArray2.Add (jsonObject3);
+        jsonList.Add (jsonItem);
       }
-      json.SetField ("m42", jsonArray2);
+      json.SetField ("m42", jsonList);
     }
     {
       json.SetField ("m43", m_iSignKeeypDay);

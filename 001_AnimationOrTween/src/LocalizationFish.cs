@@ -284,26 +284,26 @@ public class LocalizationFish
 	/// </summary>
 	public static string GetLengthOfFish(float length, bool unit)
 	{
-		LANGUAGE_OPTION lANGUAGEOPTION = LocalizationFish.language;
-		if (lANGUAGEOPTION == LANGUAGE_OPTION.ENGLISH)
+		LANGUAGE_OPTION eLanguage = LocalizationFish.language;
+		if (eLanguage == LANGUAGE_OPTION.ENGLISH)
 		{
 			if (length > 0.3f)
 			{
-				float single = length * 3.28084f;
+				float fFeet = length * 3.28084f;
 				if (!unit)
 				{
-					return string.Format("{0:0.00}", single);
+					return string.Format("{0:0.00}", fFeet);
 				}
-				return string.Format("{0:0.00} ft", single);
+				return string.Format("{0:0.00} ft", fFeet);
 			}
-			float single1 = length / 0.01f / 2.54f;
+			float fInches = length / 0.01f / 2.54f;
 			if (unit)
 			{
-				return string.Format("{0:0.0} in", single1);
+				return string.Format("{0:0.0} in", fInches);
 			}
-			return string.Format("{0:0.0}", single1);
+			return string.Format("{0:0.0}", fInches);
 		}
-		if (lANGUAGEOPTION == LANGUAGE_OPTION.ZH_HANS || lANGUAGEOPTION == LANGUAGE_OPTION.ZH_HANT || lANGUAGEOPTION == LANGUAGE_OPTION.JAPANESE || lANGUAGEOPTION == LANGUAGE_OPTION.RUSSIAN)
+		if (eLanguage == LANGUAGE_OPTION.ZH_HANS || eLanguage == LANGUAGE_OPTION.ZH_HANT || eLanguage == LANGUAGE_OPTION.JAPANESE || eLanguage == LANGUAGE_OPTION.RUSSIAN)
 		{
 			if (unit)
 			{
@@ -418,10 +418,10 @@ public class LocalizationFish
 		}
 		if (date.Length == 8)
 		{
-			string str = date.Substring(0, 4);
-			string str1 = date.Substring(4, 2);
-			string str2 = date.Substring(6, 2);
-			return string.Format("{0:0000}/{1:00}/{2:00}", str, str1, str2);
+			string year = date.Substring(0, 4);
+			string month = date.Substring(4, 2);
+			string day = date.Substring(6, 2);
+			return string.Format("{0:0000}/{1:00}/{2:00}", year, month, day);
 		}
 		DateTime dateTime = new DateTime(0);
 		if (DateTime.TryParse(date, out dateTime))
@@ -441,14 +441,14 @@ public class LocalizationFish
 	/// </summary>
 	public static string GetTime(float time)
 	{
-		int num = (int)time;
-		int num1 = num / 60;
-		int num2 = num % 60;
-		if (num1 > 0)
+		int totalSeconds = (int)time;
+		int minutes = totalSeconds / 60;
+		int seconds = totalSeconds % 60;
+		if (minutes > 0)
 		{
-			return string.Format("{0}m {1:00}s", num1, num2);
+			return string.Format("{0}m {1:00}s", minutes, seconds);
 		}
-		return string.Format("{0:00}s", num2);
+		return string.Format("{0:00}s", seconds);
 	}
 
 	public static bool IsExists(string key)

@@ -88,38 +88,38 @@ public class LocalizationInEditorMode : MonoBehaviour
 	/// </summary>
 	public static string Get(string key, params object[] args)
 	{
-		string str = string.Empty;
+		string result = string.Empty;
 		if (key.Length <= 0 || key[0] != '|' || args.Length != 0)
 		{
-			string str1 = null;
+			string template = null;
 			try
 			{
 				if (LocalizationInEditorMode.s_dic == null || !LocalizationInEditorMode.s_dic.ContainsKey(key))
 				{
-					str1 = key;
+					template = key;
 				}
 				else
 				{
-					str1 = LocalizationInEditorMode.s_dic[key];
+					template = LocalizationInEditorMode.s_dic[key];
 				}
 			}
 			catch (Exception)
 			{
-				str1 = key;
-				UnityEngine.Debug.Log(string.Concat("nil Excep:", str1));
+				template = key;
+				UnityEngine.Debug.Log(string.Concat("nil Excep:", template));
 			}
-			string str2 = str1;
+			string format = template;
 			try
 			{
 				if (LocalizationInEditorMode.s_dic != null)
 				{
-					return LocalizationInEditorMode.Format(LocalizationInEditorMode.s_dic, str2, args);
+					return LocalizationInEditorMode.Format(LocalizationInEditorMode.s_dic, format, args);
 				}
 				return key;
 			}
 			catch (Exception)
 			{
-				UnityEngine.Debug.LogError(string.Concat("LocalizationFish Fail key=", key, ", format=", str2));
+				UnityEngine.Debug.LogError(string.Concat("LocalizationFish Fail key=", key, ", format=", format));
 				return key;
 			}
 		}
@@ -153,21 +153,21 @@ public class LocalizationInEditorMode : MonoBehaviour
 				item = keys[i];
 				strs.Add((!LocalizationInEditorMode.s_dic.ContainsKey(item) ? item : LocalizationInEditorMode.s_dic[item]));
 			}
-			str = string.Format(text, strs.ToArray());
+			result = string.Format(text, strs.ToArray());
 		}
 		catch (Exception)
 		{
-			str = string.Empty;
+			result = string.Empty;
 			for (int j = 0; j < keys.Count; j++)
 			{
 				if (j > 0)
 				{
-					str = string.Concat(str, "|");
+					result = string.Concat(result, "|");
 				}
-				str = string.Concat(str, keys[j]);
+				result = string.Concat(result, keys[j]);
 			}
 		}
-		return str;
+		return result;
 	}
 
 	public static bool IsExists(string key)

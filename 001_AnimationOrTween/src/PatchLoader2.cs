@@ -195,9 +195,9 @@ public class PatchLoader2 : MonoBehaviour
 
 	private static UnityEngine.Object LoadResource(FileType eType, string strID)
 	{
-		string[] str = new string[] { eType.ToString(), "/", strID };
-		string str1 = string.Concat(str);
-		UnityEngine.Object obj = Resources.Load(str1);
+		string[] strParts = new string[] { eType.ToString(), "/", strID };
+		string strPath = string.Concat(strParts);
+		UnityEngine.Object obj = Resources.Load(strPath);
 		return obj;
 	}
 

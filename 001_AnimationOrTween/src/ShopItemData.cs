@@ -56,8 +56,8 @@ public class ShopItemData
             // nIndex must be within this array's bounds, or the indexing below throws
             // IndexOutOfRangeException. Only the fields set in this branch are initialised by this
             // constructor.
-            string[] strArray2 = new string[] { "奇幻世界", "媚影世界", "烂珊瑚", "神秘海底", "礁石成群", "水草海洋", "蓝色光影", "魔力海底" };
-            this.m_strName = strArray2[nIndex];
+            string[] strAquaNames = new string[] { "奇幻世界", "媚影世界", "烂珊瑚", "神秘海底", "礁石成群", "水草海洋", "蓝色光影", "魔力海底" };
+            this.m_strName = strAquaNames[nIndex];
             this.m_strIcon = "aquariumItem" + nIndex.ToString();
             this.__iBuyCount = new BCryptInt(true);
             this.m_iBuyCount = 1;
@@ -65,8 +65,8 @@ public class ShopItemData
         else if (eType == PayType.Stage)
         {
             this.m_viewItemType = BagViewItemType.Stage;
-            string[] strArray3 = new string[] { "塔妙妮岛", "万努来雾岛", "奥利洪岛", "萨哈林岛", "弗兰格尔岛" };
-            this.m_strName = strArray3[nIndex];
+            string[] strIslandNames = new string[] { "塔妙妮岛", "万努来雾岛", "奥利洪岛", "萨哈林岛", "弗兰格尔岛" };
+            this.m_strName = strIslandNames[nIndex];
             // Island icons are numbered from 1, so index 0 loads "stageitem1". Aquarium icons
             // above keep the zero-based index.
             this.m_strIcon = "stageitem" + (nIndex + 1).ToString();
@@ -703,9 +703,9 @@ public class ShopItemData
             // and price 5 give (100 - 70) * 5 = 150.
             if ((this.m_viewItemType == BagViewItemType.Rod) || (this.m_viewItemType == BagViewItemType.Reel))
             {
-                int num = (int) item.m_iCount;
-                this.m_iDuration = num;
-                this.m_iHaveCount = num;
+                int ownedCount = (int) item.m_iCount;
+                this.m_iDuration = ownedCount;
+                this.m_iHaveCount = ownedCount;
                 this.m_iTotalRepairGoldPrice = (this.m_iMaxDuration - this.m_iDuration) * this.m_iRepairGoldPrice;
                 this.m_iUpgrade = (int) item.m_iUpgrade;
             }
@@ -734,21 +734,21 @@ public class ShopItemData
             }
             else if (this.m_viewItemType == BagViewItemType.Lure)
             {
-                ItemBaitData data3 = BaseGameData.GetItemLure(this.m_strItemID);
+                ItemBaitData itemLure = BaseGameData.GetItemLure(this.m_strItemID);
                 // Integer division gives a per-unit price that rounds toward zero. For example,
                 // 100 gold for a pack of 3 gives 33, and 5 held sell for 165. m_iCount must be
                 // non-zero or this throws DivideByZeroException. For a lure not marked consumable,
                 // m_iHaveCount is not set in this method, so its earlier value is used.
-                int num2 = data3.m_iSellGold / data3.m_iCount;
-                this.m_iSellGoldPrice = num2 * this.m_iHaveCount;
+                int unitSellGold = itemLure.m_iSellGold / itemLure.m_iCount;
+                this.m_iSellGoldPrice = unitSellGold * this.m_iHaveCount;
                 this.m_sortKey = 0xbb8;
             }
             else if (this.m_viewItemType == BagViewItemType.Line)
             {
                 ItemLineData itemLine = BaseGameData.GetItemLine(this.m_strItemID);
                 // Same per-unit rounding and non-zero count rule as for lures.
-                int num3 = itemLine.m_iSellGold / itemLine.m_iCount;
-                this.m_iSellGoldPrice = num3 * this.m_iHaveCount;
+                int unitSellGold = itemLine.m_iSellGold / itemLine.m_iCount;
+                this.m_iSellGoldPrice = unitSellGold * this.m_iHaveCount;
                 this.m_sortKey = 0xfa0;
             }
             else

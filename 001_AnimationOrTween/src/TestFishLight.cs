@@ -59,15 +59,15 @@ public class TestFishLight : MonoBehaviour
 
     private void LoadFish()
     {
-        string str = "Fish_";
+        string strPrefix = "Fish_";
         // The maps get a fixed "0" prefix and the index is padded only below 10. Big 1, small 2,
         // index 7 gives "Fish_01_02_07".
-        string str2 = str + "0" + m_iBigMap.ToString() + "_0" + m_iSmallMap.ToString() + "_";
+        string strFishIDPrefix = strPrefix + "0" + m_iBigMap.ToString() + "_0" + m_iSmallMap.ToString() + "_";
         if (m_iIndex < 10)
         {
-            str2 += "0";
+            strFishIDPrefix += "0";
         }
-        string strFishID = str2 + m_iIndex.ToString();
+        string strFishID = strFishIDPrefix + m_iIndex.ToString();
 
         Debug.LogError(strFishID);
         // A fish loaded before is only re-shown, all others are hidden. m_obj keeps pointing at

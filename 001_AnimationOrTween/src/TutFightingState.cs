@@ -296,14 +296,14 @@ public sealed class TutFightingState : FSMState<FishingState>
     private void ProcessReeling()
     {
         float reelRotAngle = this.m_InGamePanel.GetReelRotAngle();
-        // Total reel angle scaled by m_fInv360 and floored. num2 is half of that but at least 1: a
-        // floored value of 7 gives 3.5, and 0 or 1 give 1. num2 is the second argument to
+        // Total reel angle scaled by m_fInv360 and floored. halfTurns is half of that but at least 1: a
+        // floored value of 7 gives 3.5, and 0 or 1 give 1. halfTurns is the second argument to
         // UpdateFishDistance.
-        float num = Mathf.Floor(this.m_InGamePanel.GetReelTotRotAngle() * MathUtil.m_fInv360);
-        float num2 = num * 0.5f;
-        if (num2 < 1f)
+        float reelTurns = Mathf.Floor(this.m_InGamePanel.GetReelTotRotAngle() * MathUtil.m_fInv360);
+        float halfTurns = reelTurns * 0.5f;
+        if (halfTurns < 1f)
         {
-            num2 = 1f;
+            halfTurns = 1f;
         }
         switch (UserInfo.eCurrLesson_InGame)
         {
@@ -326,7 +326,7 @@ public sealed class TutFightingState : FSMState<FishingState>
             }
             else
             {
-                FightingUtil.UpdateFishDistance(reelRotAngle, num2);
+                FightingUtil.UpdateFishDistance(reelRotAngle, halfTurns);
             }
             break;
         case UserInfo.LessonInGame.LessonPowerZone:
@@ -413,7 +413,7 @@ public sealed class TutFightingState : FSMState<FishingState>
             }
             else if (UserInfo.eCurrLesson_InGamePowerZone == UserInfo.LessonInGamePowerZone.Success02)
             {
-                FightingUtil.UpdateFishDistance(reelRotAngle, num2);
+                FightingUtil.UpdateFishDistance(reelRotAngle, halfTurns);
             }
             else if (UserInfo.eCurrLesson_InGamePowerZone == UserInfo.LessonInGamePowerZone.Fail && reelRotAngle == 0f)
             {
@@ -425,11 +425,11 @@ public sealed class TutFightingState : FSMState<FishingState>
                     UserInfo.eCurrLesson_InGamePowerZone = UserInfo.LessonInGamePowerZone.ExPowerZone;
                 };
                 this.m_InGameProc.m_npcDialog.Out();
-                FightingUtil.UpdateFishDistance(reelRotAngle, num2);
+                FightingUtil.UpdateFishDistance(reelRotAngle, halfTurns);
             }
             else
             {
-                FightingUtil.UpdateFishDistance(reelRotAngle, num2);
+                FightingUtil.UpdateFishDistance(reelRotAngle, halfTurns);
             }
             break;
         case UserInfo.LessonInGame.LessonStun:
@@ -475,11 +475,11 @@ public sealed class TutFightingState : FSMState<FishingState>
             }
             else
             {
-                FightingUtil.UpdateFishDistance(reelRotAngle, num2);
+                FightingUtil.UpdateFishDistance(reelRotAngle, halfTurns);
             }
             break;
         default:
-            FightingUtil.UpdateFishDistance(reelRotAngle, num2);
+            FightingUtil.UpdateFishDistance(reelRotAngle, halfTurns);
             break;
         }
         FightingUtil.UpdateTension(reelRotAngle);

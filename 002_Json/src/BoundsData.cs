@@ -9,10 +9,10 @@ public class BoundsData : UnitData<Bounds>
 	/// </summary>
 	public override string Data2String(Bounds Data)
 	{
-		string str = GData.Vec3.Data2String(Data.center);
-		string str2 = xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2516);
+		string centerText = GData.Vec3.Data2String(Data.center);
+		string separator = xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(0x2516);
 		Vector3 data = Data.size;
-		return str + str2 + GData.Vec3.Data2String(data);
+		return centerText + separator + GData.Vec3.Data2String(data);
 	}
 
 	public override Bounds String2Data(string strData)

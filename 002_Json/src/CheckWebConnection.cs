@@ -20,9 +20,9 @@ public class CheckWebConnection : MonoBehaviour
 	/// </summary>
 	public static bool IsWebConnected()
 	{
-		bool flag = Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork;
-		bool flag2 = Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork;
-		return flag || flag2;
+		bool bLocalArea = Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork;
+		bool bCarrierData = Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork;
+		return bLocalArea || bCarrierData;
 	}
 
 	public static void IsWebConnected(Action<bool> CallBack)

@@ -51,20 +51,20 @@ public class MathUtil
     public static bool IsCollideLineSphere(Vector3 vOrg, Vector3 vDir, Vector3 vCenter, float fRad)
     {
         Vector3 direction = vCenter - vOrg;
-        float num = Vector3.Dot(direction, direction) - fRad * fRad;
+        float fDistSqMinusRadSq = Vector3.Dot(direction, direction) - fRad * fRad;
         // An origin inside or on the sphere counts as a hit whatever the direction.
-        if (num<=0.0f)
+        if (fDistSqMinusRadSq<=0.0f)
         {
             return true;
         }
-        float num2 = Vector3.Dot(direction, vDir);
-        if (num2<0.0f)
+        float fProjection = Vector3.Dot(direction, vDir);
+        if (fProjection<0.0f)
         {
             return false;
         }
         // Treats vDir as unit length: the squared projection onto the ray is compared with
         // distance² minus radius², so a longer vDir inflates the hit range.
-        return num2 * num2 >= num;
+        return fProjection * fProjection >= fDistSqMinusRadSq;
     }
 
     public static bool IsFloatValueEqual(float f1, float f2)
@@ -166,12 +166,12 @@ public class MathUtil
     {
         // The int max is exclusive: a step of 1 to 8, and either sign with equal chance, so the
         // offset is never zero.
-        int num = Random.Range(1, 9);
-        int num2 = Random.Range(1, 3);
-        if (num2==1)
+        int nStep = Random.Range(1, 9);
+        int nSign = Random.Range(1, 3);
+        if (nSign==1)
         {
-            return fVal - fRange * (float)num;
+            return fVal - fRange * (float)nStep;
         }
-        return fVal + fRange * (float)num;
+        return fVal + fRange * (float)nStep;
     }
 }

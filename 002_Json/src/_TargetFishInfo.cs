@@ -230,9 +230,9 @@ public class _TargetFishInfo
 				{
 					// Not clamped, so a length outside the map range yields a value below 0 or
 					// above 1.
-					float num = _TargetFishInfo.m_fFishLength - mapFishData.m_fFishMinSize;
-					float num2 = mapFishData.m_fFishMaxSize - mapFishData.m_fFishMinSize;
-					return num / num2;
+					float fLengthFromMin = _TargetFishInfo.m_fFishLength - mapFishData.m_fFishMinSize;
+					float fSizeRange = mapFishData.m_fFishMaxSize - mapFishData.m_fFishMinSize;
+					return fLengthFromMin / fSizeRange;
 				}
 			}
 			if (DebugSwitch.bOn)
