@@ -787,7 +787,7 @@ public class DayNightCycle : MonoBehaviour
                 {
                     // Test mode uses only the seconds field, so the cycle repeats every minute
                     // against the 60-second thresholds below.
-                    iCalcTime = (int)(today.Second - m_iStartSec);
+                    iCalcTime = today.Second - m_iStartSec;
                 }
                 if (iCalcTime < m_iTimeTotal[(int)TIME_TOTAL.EndDayTime])
                 {

@@ -17,23 +17,23 @@ public class FishingRankData : BProtocolBase {
   /// any field after it keeps its previous value.
   /// </summary>
   public override bool Read(BProtocolStreamRead s) {
-    if (!s.Read(__nID, (byte)2)) {
+    if (!s.Read(__nID, 2)) {
       return false;
     }
 
-    if (!s.Read(__strDate, (byte)5)) {
+    if (!s.Read(__strDate, 5)) {
       return false;
     }
 
-    if (!s.Read(__strFishID, (byte)6)) {
+    if (!s.Read(__strFishID, 6)) {
       return false;
     }
 
-    if (!s.Read(__fFishLength, (byte)7)) {
+    if (!s.Read(__fFishLength, 7)) {
       return false;
     }
 
-    if (!s.Read(__strMapID, (byte)9)) {
+    if (!s.Read(__strMapID, 9)) {
       return false;
     }
 
@@ -75,23 +75,23 @@ public class FishingRankData : BProtocolBase {
   }
 
   public override bool Write(BProtocolStreamWrite s) {
-    if (!s.Write(__nID, (byte)2)) {
+    if (!s.Write(__nID, 2)) {
       return false;
     }
 
-    if (!s.Write(__strDate, (byte)5)) {
+    if (!s.Write(__strDate, 5)) {
       return false;
     }
 
-    if (!s.Write(__strFishID, (byte)6)) {
+    if (!s.Write(__strFishID, 6)) {
       return false;
     }
 
-    if (!s.Write(__fFishLength, (byte)7)) {
+    if (!s.Write(__fFishLength, 7)) {
       return false;
     }
 
-    if (!s.Write(__strMapID, (byte)9)) {
+    if (!s.Write(__strMapID, 9)) {
       return false;
     }
 

@@ -24,11 +24,11 @@ public class FishingReqAcceptFriend : BProtocolBase {
   /// Tags start at 2, and Write uses the same tags in the same order.
   /// </summary>
   public override bool Read(BProtocolStreamRead s) {
-    if (!s.Read(__bForcedAccept, (byte)2)) {
+    if (!s.Read(__bForcedAccept, 2)) {
       return false;
     }
 
-    if (!s.Read(__nFriendID, (byte)3)) {
+    if (!s.Read(__nFriendID, 3)) {
       return false;
     }
 
@@ -57,11 +57,11 @@ public class FishingReqAcceptFriend : BProtocolBase {
   }
 
   public override bool Write(BProtocolStreamWrite s) {
-    if (!s.Write(__bForcedAccept, (byte)2)) {
+    if (!s.Write(__bForcedAccept, 2)) {
       return false;
     }
 
-    if (!s.Write(__nFriendID, (byte)3)) {
+    if (!s.Write(__nFriendID, 3)) {
       return false;
     }
 

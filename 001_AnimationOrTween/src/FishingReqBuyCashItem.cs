@@ -24,23 +24,23 @@ public class FishingReqBuyCashItem : BProtocolBase {
   /// new field needs a tag that no other field already holds.
   /// </summary>
   public override bool Read(BProtocolStreamRead s) {
-    if (!s.Read(__strItemID, (byte)1)) {
+    if (!s.Read(__strItemID, 1)) {
       return false;
     }
 
-    if (!s.Read(__iCashPrice, (byte)2)) {
+    if (!s.Read(__iCashPrice, 2)) {
       return false;
     }
 
-    if (!s.Read(__iGoldPrice, (byte)3)) {
+    if (!s.Read(__iGoldPrice, 3)) {
       return false;
     }
 
-    if (!s.Read(__strBaseUpgradeItemID, (byte)4)) {
+    if (!s.Read(__strBaseUpgradeItemID, 4)) {
       return false;
     }
 
-    if (!s.Read(__strAction, (byte)5)) {
+    if (!s.Read(__strAction, 5)) {
       return false;
     }
 
@@ -49,31 +49,31 @@ public class FishingReqBuyCashItem : BProtocolBase {
       return false;
     }
 
-    if (!s.Read(__strItemAttr, (byte)7)) {
+    if (!s.Read(__strItemAttr, 7)) {
       return false;
     }
 
-    if (!s.Read(__iItemCount, (byte)8)) {
+    if (!s.Read(__iItemCount, 8)) {
       return false;
     }
 
-    if (!s.Read(__iItemUpgrade, (byte)9)) {
+    if (!s.Read(__iItemUpgrade, 9)) {
       return false;
     }
 
-    if (!s.Read(__strAquaID, (byte)10)) {
+    if (!s.Read(__strAquaID, 10)) {
       return false;
     }
 
-    if (!s.Read(__iAquaSize, (byte)11)) {
+    if (!s.Read(__iAquaSize, 11)) {
       return false;
     }
 
-    if (!s.Read(__iAquaUpgrade, (byte)12)) {
+    if (!s.Read(__iAquaUpgrade, 12)) {
       return false;
     }
 
-    if (!s.Read(__iAddEnergy, (byte)14)) {
+    if (!s.Read(__iAddEnergy, 14)) {
       return false;
     }
 
@@ -85,11 +85,11 @@ public class FishingReqBuyCashItem : BProtocolBase {
       return false;
     }
 
-    if (!s.Read(__iOriginalGoldPrice, (byte)17)) {
+    if (!s.Read(__iOriginalGoldPrice, 17)) {
       return false;
     }
 
-    if (!s.Read(__iOriginalCashPrice, (byte)18)) {
+    if (!s.Read(__iOriginalCashPrice, 18)) {
       return false;
     }
 
@@ -180,23 +180,23 @@ public class FishingReqBuyCashItem : BProtocolBase {
   /// fields written before the failure.
   /// </summary>
   public override bool Write(BProtocolStreamWrite s) {
-    if (!s.Write(__strItemID, (byte)1)) {
+    if (!s.Write(__strItemID, 1)) {
       return false;
     }
 
-    if (!s.Write(__iCashPrice, (byte)2)) {
+    if (!s.Write(__iCashPrice, 2)) {
       return false;
     }
 
-    if (!s.Write(__iGoldPrice, (byte)3)) {
+    if (!s.Write(__iGoldPrice, 3)) {
       return false;
     }
 
-    if (!s.Write(__strBaseUpgradeItemID, (byte)4)) {
+    if (!s.Write(__strBaseUpgradeItemID, 4)) {
       return false;
     }
 
-    if (!s.Write(__strAction, (byte)5)) {
+    if (!s.Write(__strAction, 5)) {
       return false;
     }
 
@@ -204,31 +204,31 @@ public class FishingReqBuyCashItem : BProtocolBase {
       return false;
     }
 
-    if (!s.Write(__strItemAttr, (byte)7)) {
+    if (!s.Write(__strItemAttr, 7)) {
       return false;
     }
 
-    if (!s.Write(__iItemCount, (byte)8)) {
+    if (!s.Write(__iItemCount, 8)) {
       return false;
     }
 
-    if (!s.Write(__iItemUpgrade, (byte)9)) {
+    if (!s.Write(__iItemUpgrade, 9)) {
       return false;
     }
 
-    if (!s.Write(__strAquaID, (byte)10)) {
+    if (!s.Write(__strAquaID, 10)) {
       return false;
     }
 
-    if (!s.Write(__iAquaSize, (byte)11)) {
+    if (!s.Write(__iAquaSize, 11)) {
       return false;
     }
 
-    if (!s.Write(__iAquaUpgrade, (byte)12)) {
+    if (!s.Write(__iAquaUpgrade, 12)) {
       return false;
     }
 
-    if (!s.Write(__iAddEnergy, (byte)14)) {
+    if (!s.Write(__iAddEnergy, 14)) {
       return false;
     }
 
@@ -240,11 +240,11 @@ public class FishingReqBuyCashItem : BProtocolBase {
       return false;
     }
 
-    if (!s.Write(__iOriginalGoldPrice, (byte)17)) {
+    if (!s.Write(__iOriginalGoldPrice, 17)) {
       return false;
     }
 
-    if (!s.Write(__iOriginalCashPrice, (byte)18)) {
+    if (!s.Write(__iOriginalCashPrice, 18)) {
       return false;
     }
 

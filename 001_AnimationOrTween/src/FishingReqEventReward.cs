@@ -25,15 +25,15 @@ public class FishingReqEventReward : BProtocolBase {
   /// same tags.
   /// </summary>
   public override bool Read(BProtocolStreamRead s) {
-    if (!s.Read(__strEventID, (byte)1)) {
+    if (!s.Read(__strEventID, 1)) {
       return false;
     }
 
-    if (!s.Read(__iCashPrice, (byte)2)) {
+    if (!s.Read(__iCashPrice, 2)) {
       return false;
     }
 
-    if (!s.Read(__bDoNotSessionClear, (byte)3)) {
+    if (!s.Read(__bDoNotSessionClear, 3)) {
       return false;
     }
 
@@ -73,15 +73,15 @@ public class FishingReqEventReward : BProtocolBase {
   }
 
   public override bool Write(BProtocolStreamWrite s) {
-    if (!s.Write(__strEventID, (byte)1)) {
+    if (!s.Write(__strEventID, 1)) {
       return false;
     }
 
-    if (!s.Write(__iCashPrice, (byte)2)) {
+    if (!s.Write(__iCashPrice, 2)) {
       return false;
     }
 
-    if (!s.Write(__bDoNotSessionClear, (byte)3)) {
+    if (!s.Write(__bDoNotSessionClear, 3)) {
       return false;
     }
 

@@ -26,40 +26,40 @@ public class FishingReqFish : BProtocolBase {
   }
 
   public override bool Read(BProtocolStreamRead s) {
-    if (!s.Read(__strMapID, (byte)1)) {
+    if (!s.Read(__strMapID, 1)) {
       return false;
     }
 
     // Equipment is read in place under tag 2. No field uses tags 3 to 5, 8, 9 or 11.
-    if (!s.ReadClass<FishingEquipment>(m_equipment, (byte)2)) {
+    if (!s.ReadClass<FishingEquipment>(m_equipment, 2)) {
       return false;
     }
 
-    if (!s.Read(__iLevel, (byte)6)) {
+    if (!s.Read(__iLevel, 6)) {
       return false;
     }
 
-    if (!s.Read(__bCastingMission, (byte)7)) {
+    if (!s.Read(__bCastingMission, 7)) {
       return false;
     }
 
-    if (!s.Read(__bNight, (byte)10)) {
+    if (!s.Read(__bNight, 10)) {
       return false;
     }
 
-    if (!s.Read(__strContestID, (byte)12)) {
+    if (!s.Read(__strContestID, 12)) {
       return false;
     }
 
-    if (!s.Read(__strContestRuleID, (byte)13)) {
+    if (!s.Read(__strContestRuleID, 13)) {
       return false;
     }
 
-    if (!s.Read(__strContestFishID, (byte)14)) {
+    if (!s.Read(__strContestFishID, 14)) {
       return false;
     }
 
-    if (!s.Read(__bCastingMissionPerfect, (byte)15)) {
+    if (!s.Read(__bCastingMissionPerfect, 15)) {
       return false;
     }
 
@@ -114,41 +114,41 @@ public class FishingReqFish : BProtocolBase {
   }
 
   public override bool Write(BProtocolStreamWrite s) {
-    if (!s.Write(__strMapID, (byte)1)) {
+    if (!s.Write(__strMapID, 1)) {
       return false;
     }
 
     // WriteClass mirrors ReadClass at the same tag 2. Changing either one alone misaligns the
     // nested data.
-    if (!s.WriteClass<FishingEquipment>(m_equipment, (byte)2)) {
+    if (!s.WriteClass<FishingEquipment>(m_equipment, 2)) {
       return false;
     }
 
-    if (!s.Write(__iLevel, (byte)6)) {
+    if (!s.Write(__iLevel, 6)) {
       return false;
     }
 
-    if (!s.Write(__bCastingMission, (byte)7)) {
+    if (!s.Write(__bCastingMission, 7)) {
       return false;
     }
 
-    if (!s.Write(__bNight, (byte)10)) {
+    if (!s.Write(__bNight, 10)) {
       return false;
     }
 
-    if (!s.Write(__strContestID, (byte)12)) {
+    if (!s.Write(__strContestID, 12)) {
       return false;
     }
 
-    if (!s.Write(__strContestRuleID, (byte)13)) {
+    if (!s.Write(__strContestRuleID, 13)) {
       return false;
     }
 
-    if (!s.Write(__strContestFishID, (byte)14)) {
+    if (!s.Write(__strContestFishID, 14)) {
       return false;
     }
 
-    if (!s.Write(__bCastingMissionPerfect, (byte)15)) {
+    if (!s.Write(__bCastingMissionPerfect, 15)) {
       return false;
     }
 

@@ -24,11 +24,11 @@ public class FishingReqFishBookReward : BProtocolBase {
   /// Tags 1 and 2 must match Write. A failure on the first field leaves the grade unread.
   /// </summary>
   public override bool Read(BProtocolStreamRead s) {
-    if (!s.Read(__strFishbookID, (byte)1)) {
+    if (!s.Read(__strFishbookID, 1)) {
       return false;
     }
 
-    if (!s.Read(__iRewardGrade, (byte)2)) {
+    if (!s.Read(__iRewardGrade, 2)) {
       return false;
     }
 
@@ -58,11 +58,11 @@ public class FishingReqFishBookReward : BProtocolBase {
   }
 
   public override bool Write(BProtocolStreamWrite s) {
-    if (!s.Write(__strFishbookID, (byte)1)) {
+    if (!s.Write(__strFishbookID, 1)) {
       return false;
     }
 
-    if (!s.Write(__iRewardGrade, (byte)2)) {
+    if (!s.Write(__iRewardGrade, 2)) {
       return false;
     }
 

@@ -307,12 +307,12 @@ public class FishingResMissionFishReward : BProtocolBase
 		json.SetField("m1", (int)this.m_iReturnCode);
 		json.SetField("m2", (long)this.m_nItemUID);
 		json.SetField("m3", this.m_strItemID);
-		json.SetField("m4", (int)this.m_iItemCount);
+		json.SetField("m4", m_iItemCount);
 		json.SetField("m5", this.m_strItemAttr);
-		json.SetField("m6", (int)this.m_iItemUpgrade);
-		json.SetField("m7", (bool)this.m_bNewMail);
-		json.SetField("m8", (int)this.m_iAddGold);
-		json.SetField("m9", (int)this.m_iAddCash);
-		json.SetField("m10", (int)this.m_iAddEnergy);
+		json.SetField("m6", m_iItemUpgrade);
+		json.SetField("m7", m_bNewMail);
+		json.SetField("m8", m_iAddGold);
+		json.SetField("m9", m_iAddCash);
+		json.SetField("m10", m_iAddEnergy);
 	}
 }

@@ -76,6 +76,6 @@ public class FishingResMoveAquaFish2 : BProtocolBase
 	}
 	public override void Write(JSONObject json)
 	{
-		json.SetField("m1", (int)this.m_iReturnCode);
+		json.SetField("m1", m_iReturnCode);
 	}
 }

@@ -216,7 +216,7 @@ public class FishingResSellAquaFish2 : BProtocolBase
 	}
 	public override void Write(JSONObject json)
 	{
-		json.SetField("m1", (int)this.m_iReturnCode);
+		json.SetField("m1", m_iReturnCode);
 		// "m3" is always written, and an empty list becomes an empty JSON array.
 		JSONObject jSONObject = JSONObject.arr;
 		foreach (FishingAquaFish current in this.m_listSellAquaFish)
@@ -226,9 +226,9 @@ public class FishingResSellAquaFish2 : BProtocolBase
 			jSONObject.Add(jSONObject2);
 		}
 		json.SetField("m3", jSONObject);
-		json.SetField("m7", (int)this.m_iCash);
-		json.SetField("m8", (int)this.m_iGold);
-		json.SetField("m9", (int)this.m_iAddGold);
-		json.SetField("m10", (int)this.m_iAddCash);
+		json.SetField("m7", m_iCash);
+		json.SetField("m8", m_iGold);
+		json.SetField("m9", m_iAddGold);
+		json.SetField("m10", m_iAddCash);
 	}
 }

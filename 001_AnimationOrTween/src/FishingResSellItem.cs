@@ -129,7 +129,7 @@ public class FishingResSellItem : BProtocolBase
 	}
 	public override void Write(JSONObject json)
 	{
-		json.SetField("m1", (int)this.m_iReturnCode);
-		json.SetField("m2", (int)this.m_iGold);
+		json.SetField("m1", m_iReturnCode);
+		json.SetField("m2", m_iGold);
 	}
 }

@@ -90,7 +90,7 @@ public class FishingUserInfo : BProtocolBase
   
   public override ushort PacketID ()
   {
-    return (ushort)0;
+    return 0;
   }
   
   /// <summary>
@@ -891,25 +891,25 @@ public class FishingUserInfo : BProtocolBase
     }
     {
       // The explicit bool casts make these keys take the boolean overload of SetField.
-      json.SetField ("m45", (bool)m_bFirstChestBuy);
+      json.SetField ("m45", m_bFirstChestBuy);
     }
     {
       json.SetField ("m46", m_iFastPayIdx);
     }
     {
-      json.SetField ("m47", (bool)m_bGiftBuy_GameFail_1);
+      json.SetField ("m47", m_bGiftBuy_GameFail_1);
     }
     {
-      json.SetField ("m48", (bool)m_bGiftBuy_GameFail_16);
+      json.SetField ("m48", m_bGiftBuy_GameFail_16);
     }
     {
-      json.SetField ("m49", (bool)m_bFirstStagePresent);
+      json.SetField ("m49", m_bFirstStagePresent);
     }
     {
       json.SetField ("m50", m_iBuyEnergyCount);
     }
     {
-      json.SetField ("m53", (bool)m_bComment);
+      json.SetField ("m53", m_bComment);
     }
   }
   

@@ -7,7 +7,7 @@ public sealed class LogoProc : FSMState<SceneProcedure>
 {
 	public override void Enter(SceneProcedure SceneProc)
 	{
-		if ((bool)DebugSwitch.bOn)
+		if (DebugSwitch.bOn)
 		{
 			Debug.Log("LogoProc Enter");
 		}
@@ -30,7 +30,7 @@ public sealed class LogoProc : FSMState<SceneProcedure>
 	/// <param name="SceneProc">Scene proc.</param>
 	public override void Exit(SceneProcedure SceneProc)
 	{
-		if ((bool)DebugSwitch.bOn)
+		if (DebugSwitch.bOn)
 		{
 			Debug.Log("LogoProc Exit");
 		}

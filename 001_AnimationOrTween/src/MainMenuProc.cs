@@ -7,7 +7,7 @@ public sealed class MainMenuProc : FSMState<SceneProcedure>
 {
     public override void Enter(SceneProcedure SceneProc)
     {
-        if ((bool)DebugSwitch.bOn)
+        if (DebugSwitch.bOn)
         {
             Debug.Log("MainMenuProc Enter");
         }

@@ -136,7 +136,7 @@ public class PreStart : MonoBehaviour {
         Singleton<DynamicResManager>.Instance.InitResDown(true, delegate(int nPercent)
         {
             // The percent runs from 0 to 100 and is mapped to 0 to 1, so 45 becomes 0.45.
-            UI_BeginLoading.Instance.SetLoadingPercent(((float)nPercent) / 100.0f);
+            UI_BeginLoading.Instance.SetLoadingPercent(nPercent / 100.0f);
         }, delegate()
         {
             OnLoadDefData();

@@ -120,7 +120,7 @@ public class ShopItemData
         this.m_strIcon = data.m_strIcon;
         this.m_iLevel = data.m_iLevel;
         this.m_bConsumable = BaseGameData.IsConsumable(data.m_strID);
-        this.m_iBuyCount = (int) data.m_iCount;
+        this.m_iBuyCount = data.m_iCount;
         this.m_iGrade = data.m_iGrade;
         this.m_slot = ShopSlot.Item;
         this.m_iOpenLevel = data.m_iOpenLevel;
@@ -178,7 +178,7 @@ public class ShopItemData
         this.m_strIcon = data.m_strIcon;
         this.m_iLevel = data.m_iLevel;
         this.m_bConsumable = BaseGameData.IsConsumable(data.m_strID);
-        this.m_iBuyCount = (int) data.m_iCount;
+        this.m_iBuyCount = data.m_iCount;
         this.m_iGrade = data.m_iGrade;
         this.m_slot = ShopSlot.Item;
         this.m_iOpenLevel = data.m_iOpenLevel;
@@ -235,7 +235,7 @@ public class ShopItemData
         this.m_strIcon = data.m_strIcon;
         this.m_iLevel = data.m_iLevel;
         this.m_bConsumable = BaseGameData.IsConsumable(data.m_strID);
-        this.m_iBuyCount = (int) data.m_iCount;
+        this.m_iBuyCount = data.m_iCount;
         this.m_iGrade = data.m_iGrade;
         this.m_slot = ShopSlot.Item;
         this.m_iOpenLevel = data.m_iOpenLevel;
@@ -294,9 +294,9 @@ public class ShopItemData
         this.m_bConsumable = BaseGameData.IsConsumable(data.m_strID);
         // For reels and rods the buy count, current duration and maximum duration all start at the
         // table's maximum duration.
-        this.m_iBuyCount = (int) data.m_iMaxDuration;
-        this.m_iDuration = (int) data.m_iMaxDuration;
-        this.m_iMaxDuration = (int) data.m_iMaxDuration;
+        this.m_iBuyCount = data.m_iMaxDuration;
+        this.m_iDuration = data.m_iMaxDuration;
+        this.m_iMaxDuration = data.m_iMaxDuration;
         this.m_iGrade = data.m_iGrade;
         this.m_slot = ShopSlot.Item;
         this.m_iRepairGoldPrice = data.m_iRepairGoldPrice;
@@ -368,9 +368,9 @@ public class ShopItemData
         this.m_iLevel = data.m_iLevel;
         this.m_bConsumable = BaseGameData.IsConsumable(data.m_strID);
         // As for reels, the buy count is the table's maximum duration, not a count field.
-        this.m_iBuyCount = (int) data.m_iMaxDuration;
-        this.m_iDuration = (int) data.m_iMaxDuration;
-        this.m_iMaxDuration = (int) data.m_iMaxDuration;
+        this.m_iBuyCount = data.m_iMaxDuration;
+        this.m_iDuration = data.m_iMaxDuration;
+        this.m_iMaxDuration = data.m_iMaxDuration;
         this.m_iGrade = data.m_iGrade;
         this.m_slot = ShopSlot.Item;
         this.m_iRepairGoldPrice = data.m_iRepairGoldPrice;
@@ -694,7 +694,7 @@ public class ShopItemData
         if ((this.m_viewItemType == BagViewItemType.Rod) || (this.m_viewItemType == BagViewItemType.Reel))
         {
             this.m_strRodOption = item.m_strAttr;
-            this.m_strName = GameData.LocalizationRodFullName(item.m_strItemID, (int) item.m_iUpgrade, this.m_strRodOption);
+            this.m_strName = GameData.LocalizationRodFullName(item.m_strItemID, item.m_iUpgrade, this.m_strRodOption);
         }
         if (this.m_bConsumable)
         {
@@ -703,15 +703,15 @@ public class ShopItemData
             // and price 5 give (100 - 70) * 5 = 150.
             if ((this.m_viewItemType == BagViewItemType.Rod) || (this.m_viewItemType == BagViewItemType.Reel))
             {
-                int ownedCount = (int) item.m_iCount;
+                int ownedCount = item.m_iCount;
                 this.m_iDuration = ownedCount;
                 this.m_iHaveCount = ownedCount;
                 this.m_iTotalRepairGoldPrice = (this.m_iMaxDuration - this.m_iDuration) * this.m_iRepairGoldPrice;
-                this.m_iUpgrade = (int) item.m_iUpgrade;
+                this.m_iUpgrade = item.m_iUpgrade;
             }
             else
             {
-                this.m_iHaveCount = (int) item.m_iCount;
+                this.m_iHaveCount = item.m_iCount;
             }
         }
         // Sell price and sort key are reset first. An entry with a zero or negative UID therefore

@@ -700,7 +700,7 @@ public class SoundObject : MonoBehaviour {
     {
 		// Option volume is a percentage. For example, 70 becomes 0.7, and AudioSource clamps the
 		// result to the range 0 to 1.
-		float fVol = (float)OptionInfo.nVolumeBGM * 0.01f;
+		float fVol = OptionInfo.nVolumeBGM * 0.01f;
 
         if (m_auSourceAmbient)
         {
@@ -781,7 +781,7 @@ public class SoundObject : MonoBehaviour {
     public void ChangeVolumeSFX()
     {
 		// Same percentage scale as BGM. For example, 50 becomes 0.5 on every listed effect source.
-		float fVol = (float)OptionInfo.nVolumeSFX * 0.01f;
+		float fVol = OptionInfo.nVolumeSFX * 0.01f;
         
 		if (m_auSourceReelReleasing)
         {

@@ -23,7 +23,7 @@ public class TPayMsg : BProtocolBase
 	
 	public override ushort PacketID ()
 	{
-		return (ushort)0;
+		return 0;
 	}
 
 	public override void Read (JSONObject json)

@@ -118,7 +118,7 @@ public class UI_AchievementItem : MonoBehaviour {
 
         // The result is truncated, so 100 only appears once the goal is reached. For example, 199
         // of 200 is 99.5 and shows 99.
-        float result = ((float)curCount / (float)completeCount) * 100.0f;
+        float result = (curCount / (float)completeCount) * 100.0f;
 
         return (int)result;
     }

@@ -243,7 +243,7 @@ public class ViewInner_BagItemInfo : IView_Tiny
                     parent = m_btnBuyCash.transform;
                     v = new Vector3(0, 56, 0);
                 }
-                else if (m_data.m_iLevel > (int)UserInfo.Data.m_iLevel)
+                else if (m_data.m_iLevel > UserInfo.Data.m_iLevel)
                 {
                 }
                 else
@@ -321,7 +321,7 @@ public class ViewInner_BagItemInfo : IView_Tiny
 			else if (tAttr < 0)	attrDis1 = string.Format("{0}{1:0.###}%", colorR, tAttr * 100);
 
 			// Truncated toward zero: 2.7 becomes 2.
-			int lAttr = (int)(abbAfter.BaseLineLength - abbBefore.BaseLineLength);
+			int lAttr = abbAfter.BaseLineLength - abbBefore.BaseLineLength;
 			string msg = LocalizationFish.GetLengthOfLineDistanceInt(lAttr);
 
 			if (lAttr > 0)		attrDis2 = string.Format("{0}+{1}", colorG, msg);
@@ -554,7 +554,7 @@ public class ViewInner_BagItemInfo : IView_Tiny
 			m_btnBuyCash.transform.localPosition = p0;
 
             // Items above the user's level never show a buy button.
-            if (m_data.m_iLevel > (int)UserInfo.Data.m_iLevel)
+            if (m_data.m_iLevel > UserInfo.Data.m_iLevel)
             {
                 m_btnBuyCash.gameObject.SetActive(false);
             }
@@ -574,7 +574,7 @@ public class ViewInner_BagItemInfo : IView_Tiny
 				p0.x = 230;
 			}
 			m_btnBuyGold.transform.localPosition = p0;
-            if (m_data.m_iLevel > (int)UserInfo.Data.m_iLevel)
+            if (m_data.m_iLevel > UserInfo.Data.m_iLevel)
             {
                 m_btnBuyGold.gameObject.SetActive(false);
             }
@@ -587,7 +587,7 @@ public class ViewInner_BagItemInfo : IView_Tiny
 		if (this.m_viewType == BagViewType.Shop && isGacha) {
 			m_btnGoChest.gameObject.SetActive(true);
 
-            if (m_data.m_iGachaLevel > (int)UserInfo.Data.m_iLevel)
+            if (m_data.m_iGachaLevel > UserInfo.Data.m_iLevel)
             {
                 m_btnGoChest.transform.GetChild(0).GetComponent<UILabel>().enabled = false;
                 m_btnGoChest.isEnabled = false;

@@ -161,7 +161,7 @@ public class ViewItem_FishBookMain : IViewItem
     {
         string strCompleteProgress = "[FFFFFF]" + iCompleteCount + "[FFFFFF]/" + m_data.m_iFishCount;
         // Fill is caught/total as floats; 3 of 12 gives 0.25.
-        m_sprProgress.fillAmount = (float)iCompleteCount / (float)m_data.m_iFishCount;
+        m_sprProgress.fillAmount = iCompleteCount / (float)m_data.m_iFishCount;
 
         // A locked book hides the numbers in the label; the fill above is set either way.
         if (UserInfo.Data.m_iLevel < m_data.m_iOpenLevel)

@@ -413,7 +413,7 @@ public class ViewItem_MapQuest : IViewItem
             int mapQuestCount = QuestInfo.Instance.GetQuestList_ByMapID(m_strMapId).Count;
             string strText = string.Format("{0}/{1}", m_data.m_iQuestIdxInMap, mapQuestCount);
             // mapQuestCount is at least 1 here, because m_data came from this map's list.
-            m_prograssValue.fillAmount = (float)m_data.m_iQuestIdxInMap / (float)mapQuestCount;
+            m_prograssValue.fillAmount = m_data.m_iQuestIdxInMap / (float)mapQuestCount;
             m_lblIdx.text = strText;
         }
     }

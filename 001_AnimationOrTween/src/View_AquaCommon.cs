@@ -88,7 +88,7 @@ public class View_AquaCommon : IViewInner {
     if (m_progressBar != null) {
       // Fill is current over maximum, e.g. 6 of 12 gives 0.5. A maximum of 0 gives Infinity or NaN
       // in float division.
-      m_progressBar.fillAmount = (float)nCurNum / (float)m_Data.m_iMaxSize;
+      m_progressBar.fillAmount = nCurNum / (float)m_Data.m_iMaxSize;
     }
   }
 

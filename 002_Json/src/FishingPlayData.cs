@@ -293,7 +293,7 @@ public class FishingPlayData : BProtocolBase {
 			JSONObject jList = json[xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4304)];
 			// Entries are appended to whatever the list already holds, so reading twice into the
 			// same object duplicates them.
-			for(int i = 0, imax = (int)jList.list.Count; i < imax; ++i) {
+			for(int i = 0, imax = jList.list.Count; i < imax; ++i) {
 				// Non-object entries are logged and skipped, so one bad entry does not abort the
 				// rest of the list.
 				if(jList[i].type != JSONObject.Type.OBJECT) {
@@ -334,38 +334,38 @@ public class FishingPlayData : BProtocolBase {
 		// Play time goes out as double because that is the numeric overload used; Read narrows it
 		// back to float.
 		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4280), (double)m_fTotalPlayTime ); //m_fTotalPlayTime
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4374), (int)m_iCastingCount ); //m_iCastingCount
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4296), (int)m_iCatchCount ); //m_iCatchCount
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4374), m_iCastingCount); //m_iCastingCount
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4296), m_iCatchCount); //m_iCatchCount
 		{ //m_listNewItem
 			// A fresh array is built each time, so an empty list still writes an empty array
 			// rather than omitting the key.
 			JSONObject jList = JSONObject.arr;
-			for(int i = 0, imax = (int)m_listNewItem.Count; i < imax; ++i) {
+			for(int i = 0, imax = m_listNewItem.Count; i < imax; ++i) {
 				JSONObject node = JSONObject.obj;
 				m_listNewItem[i].Write( node );
 				jList.Add( node );
 			}
 			json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4304), jList);
 		}
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4320), (int)m_iAchieve9CycleX100 ); //m_iAchieve9CycleX100
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4344), (int)m_iAchieve15CycleX1000 ); //m_iAchieve15CycleX1000
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4354), (int)m_iAchieve10ThousandG ); //m_iAchieve10ThousandG
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4364), (int)m_iAchieve100ThousandG ); //m_iAchieve100ThousandG
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4424), (int)m_iAchieve500ThousandG ); //m_iAchieve500ThousandG
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4434), (int)m_iAchieveMillionG ); //m_iAchieveMillionG
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4444), (bool)m_bAchieveSetNamedItem ); //m_bAchieveSetNamedItem
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4454), (bool)m_bAchieveSetSpecialItem ); //m_bAchieveSetSpecialItem
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4464), (bool)m_bAchieveSetLegendItem ); //m_bAchieveSetLegendItem
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4474), (int)m_iAchieveActivePowerSkillX1000 ); //m_iAchieveActivePowerSkillX1000
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4484), (int)m_iAchieveActiveJerkX1000 ); //m_iAchieveActiveJerkX1000
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4494), (int)m_iAchievePutFishAquariumX1000 ); //m_iAchievePutFishAquariumX1000
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4504), (int)m_iAchieveLandingFishX10000 ); //m_iAchieveLandingFishX10000
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4514), (int)m_iAchieveLandingLv4FishX5000 ); //m_iAchieveLandingLv4FishX5000
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4524), (bool)m_bPutBoss_YINGGUANG ); //m_bPutBoss_YINGGUANG
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4534), (bool)m_bPutBoss_TAIYANG ); //m_bPutBoss_TAIYANG
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4544), (bool)m_bPutBoss_MANYUE ); //m_bPutBoss_MANYUE
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4554), (bool)m_bPutBoss_BEIJIAER ); //m_bPutBoss_BEIJIAER
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4564), (bool)m_bPutBoss_ANJIALA ); //m_bPutBoss_ANJIALA
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4574), (bool)m_bPutBoss_KUSUGUER ); //m_bPutBoss_KUSUGUER
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4320), m_iAchieve9CycleX100); //m_iAchieve9CycleX100
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4344), m_iAchieve15CycleX1000); //m_iAchieve15CycleX1000
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4354), m_iAchieve10ThousandG); //m_iAchieve10ThousandG
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4364), m_iAchieve100ThousandG); //m_iAchieve100ThousandG
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4424), m_iAchieve500ThousandG); //m_iAchieve500ThousandG
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4434), m_iAchieveMillionG); //m_iAchieveMillionG
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4444), m_bAchieveSetNamedItem); //m_bAchieveSetNamedItem
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4454), m_bAchieveSetSpecialItem); //m_bAchieveSetSpecialItem
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4464), m_bAchieveSetLegendItem); //m_bAchieveSetLegendItem
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4474), m_iAchieveActivePowerSkillX1000); //m_iAchieveActivePowerSkillX1000
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4484), m_iAchieveActiveJerkX1000); //m_iAchieveActiveJerkX1000
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4494), m_iAchievePutFishAquariumX1000); //m_iAchievePutFishAquariumX1000
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4504), m_iAchieveLandingFishX10000); //m_iAchieveLandingFishX10000
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4514), m_iAchieveLandingLv4FishX5000); //m_iAchieveLandingLv4FishX5000
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4524), m_bPutBoss_YINGGUANG); //m_bPutBoss_YINGGUANG
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4534), m_bPutBoss_TAIYANG); //m_bPutBoss_TAIYANG
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4544), m_bPutBoss_MANYUE); //m_bPutBoss_MANYUE
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4554), m_bPutBoss_BEIJIAER); //m_bPutBoss_BEIJIAER
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4564), m_bPutBoss_ANJIALA); //m_bPutBoss_ANJIALA
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4574), m_bPutBoss_KUSUGUER); //m_bPutBoss_KUSUGUER
 	}
 }

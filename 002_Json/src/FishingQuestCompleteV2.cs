@@ -66,9 +66,9 @@ public class FishingQuestCompleteV2 : BProtocolBase {
 	}
 
 	public override void Write( JSONObject json ) {
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4280), (string)m_strDailyDate1 ); //m_strDailyDate1
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4374), (string)m_strDailyDate2 ); //m_strDailyDate2
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4288), (string)m_strDailyDate3 ); //m_strDailyDate3
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4280), m_strDailyDate1); //m_strDailyDate1
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4374), m_strDailyDate2); //m_strDailyDate2
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4288), m_strDailyDate3); //m_strDailyDate3
 	}
 
 	/// <summary>

@@ -58,8 +58,8 @@ public class FishingQuestParam : BProtocolBase {
 	}
 
 	public override void Write( JSONObject json ) {
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4280), (string)m_strQuestID ); //m_strQuestID
-		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4374), (string)m_strParam ); //m_strParam
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4280), m_strQuestID); //m_strQuestID
+		json.SetField( xEfx7To5IFZpPWkBhB.YXQtV9jHTKLCdDDLCE.d5FgyTfAel(4374), m_strParam); //m_strParam
 	}
 
 	/// <summary>

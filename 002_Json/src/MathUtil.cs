@@ -170,8 +170,8 @@ public class MathUtil
         int nSign = Random.Range(1, 3);
         if (nSign==1)
         {
-            return fVal - fRange * (float)nStep;
+            return fVal - fRange * nStep;
         }
-        return fVal + fRange * (float)nStep;
+        return fVal + fRange * nStep;
     }
 }

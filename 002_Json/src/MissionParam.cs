@@ -203,7 +203,7 @@ public class __FishingAchievement : BProtocolBase
 		json.SetField(	"UpatV6gmbO",m_cryptDate.val);
 		// Progress is widened to double for the JSON writer; Read narrows the number back to
 		// float, so the value can differ slightly from the original.
-		json.SetField(	"GNIt9VjPMP",(double)m_cryptProgress.val);
+		json.SetField(	"GNIt9VjPMP", m_cryptProgress.val);
 	}
 };
 
@@ -491,7 +491,7 @@ public class __FishingAquaFish : BProtocolBase
 	public override void Write(JSONObject json)
 	{
 		json.SetField(	"RMGtnKdUWy",m_cryptFishID.val);
-		json.SetField(	"UpatV6gmbO",(double)m_cryptFishLength.val);
+		json.SetField(	"UpatV6gmbO", m_cryptFishLength.val);
 		json.SetField(	"GNIt9VjPMP",m_cryptDate.val);
 		json.SetField(	"ogktKIhWOX",m_cryptAquariumID.val);
 		json.SetField(	"fTQt7ILJkd",m_cryptAquaFishUID.val);
@@ -598,7 +598,7 @@ public class __FishingRecord : BProtocolBase
 	public override void Write(JSONObject json)
 	{
 		json.SetField(	"RMGtnKdUWy",m_cryptFishID.val);
-		json.SetField(	"UpatV6gmbO",(double)m_cryptFishLength.val);
+		json.SetField(	"UpatV6gmbO", m_cryptFishLength.val);
 		json.SetField(	"uHRtLWtSB3",m_cryptDate.val);
 	}
 };

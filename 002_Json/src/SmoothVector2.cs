@@ -51,6 +51,6 @@ public class SmoothVector2
 	/// </summary>
 	public Vector2 Get()
 	{
-		return this.totalVec / (float)this.smoothList.Count;
+		return this.totalVec / smoothList.Count;
 	}
 }
