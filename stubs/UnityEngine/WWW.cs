@@ -28,7 +28,7 @@ namespace UnityEngine
         readonly byte[] m_bytes;
         public string error { get; }
 
-        public WWW(string url) : this(url, (WWWForm)null) { }
+        public WWW(string url) : this(url, null) { }
         public WWW(string url, WWWForm form)
         {
             string path;

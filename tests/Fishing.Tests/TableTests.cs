@@ -35,7 +35,7 @@ namespace Fishing.Tests
             Assert.Equal(2, GameData.GetFishGrade("Fish_01", 0.29f));
             Assert.Equal(7, GameData.GetFishGrade("Fish_01", 5f));
             Assert.Equal(0, GameData.GetFishGrade("NoSuchFish", 1f));
-            Assert.Equal(0, GameData.GetFishGrade((FishingRecord)null));
+            Assert.Equal(0, GameData.GetFishGrade(null));
         }
 
         [Fact]
