@@ -131,8 +131,7 @@ public class FishBookInfo
                 // owe a reward. UpdateRewardComplete lowers it and UpdateFishBook raises it.
                 if (data.m_bRewardComplete == false && data.m_bBookComplete == true)
                 {
-                    FishBookDataParam temp = m_dicFishBookInfo[strMainBookId];
-                    temp.m_iCompleteCnt += 1;
+                    m_dicFishBookInfo[strMainBookId].m_iCompleteCnt += 1;
 
                     if (DebugSwitch.FishBookLog)
                     {
@@ -583,8 +582,7 @@ public class FishBookInfo
                         m_bNewComplete = true;
                         if (data.m_bRewardComplete == true)
                         {
-                            FishBookDataParam temp = m_dicFishBookInfo[strMainBookId];
-                            temp.m_iCompleteCnt += 1;
+                            m_dicFishBookInfo[strMainBookId].m_iCompleteCnt += 1;
                         }
                     }
 
@@ -612,8 +610,7 @@ public class FishBookInfo
                     {
                         data.m_bBookComplete = true;
                         m_bNewComplete = true;
-                        FishBookDataParam temp = m_dicFishBookInfo[strMainBookId];
-                        temp.m_iCompleteCnt += 1;
+                        m_dicFishBookInfo[strMainBookId].m_iCompleteCnt += 1;
                     }
 
                     // Only a gain in the sub-book's count reaches the main book. Going from 1 to 3
