@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -37,11 +36,6 @@ public static class _TCommonFunc
     public static string GetGradeSpriteName(int nGrade, bool bSmall)
     {
         return (bSmall ? "GradeS" : "Grade") + nGrade;
-    }
-
-    public static void CopyVal<T>(T[] dst, T[] src)
-    {
-        Array.Copy(src, dst, Math.Min(src.Length, dst.Length));
     }
 
     /// <summary>Makes the folder of the file path.</summary>

@@ -35,14 +35,8 @@ public class MeshData : JsonData<UnityEngine.Mesh>
         objInstance.normals = GData.Vec3.ArrString2Data(strData["Normals"].str);
         UnityEngine.Vector2[] uv = GData.Vec2.ArrString2Data(strData["Uv1"].str);
         UnityEngine.Vector2[] uv2 = GData.Vec2.ArrString2Data(strData["Uv2"].str);
-        UnityEngine.Vector2[] uvTangents = GData.Vec2.ArrString2Data(strData["Uv2"].str);
 
         objInstance.uv = uv;              
-        objInstance.uv2 = new UnityEngine.Vector2[uvTangents.Length];
-        objInstance.uv2 = new UnityEngine.Vector2[uv2.Length];
-        _TCommonFunc.CopyVal(objInstance.uv2, uvTangents);
-        _TCommonFunc.CopyVal(objInstance.uv2, uv2);      
-
         objInstance.uv2 = uv2;
 
         objInstance.bindposes = GData.Matrix.ArrString2Data(strData["Bindposes"].str);
