@@ -584,15 +584,10 @@ public class FishBookInfo
                         {
                             m_dicFishBookInfo[strMainBookId].m_iCompleteCnt += 1;
                         }
+                        data.m_bRewardComplete = false;
                     }
 
                     data.m_iGotFishGrade = iNewGrade;
-                    // This is reset only when the grade of a complete book holding the caught
-                    // fish rises.
-                    if (iOldGrade < iNewGrade)
-                    {
-                        data.m_bRewardComplete = false;
-                    }
                 }
             }
             else if (String.Compare(data.m_data.m_strFishID1, strTargetFishId) == 0 ||
