@@ -228,7 +228,7 @@ public class iQuariumFishInfoCamera : MonoBehaviour {
   public bool ShowFishInfo(string strFishAquaID, string strFishId, int index) {
     // Returns false while a fish is still moving in, since m_bShowing is cleared only when it
     // reaches its target, and when the fish has no object (not loaded yet).
-    if (m_bShowing || Singleton<iQuariumProc>.Instance.GetFishObject(strFishAquaID) == null) {
+    if (m_bShowing || m_iQuariumProc.GetFishObject(strFishAquaID) == null) {
       return false;
     }
 
