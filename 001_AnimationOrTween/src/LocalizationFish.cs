@@ -31,7 +31,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.SPANISH;
+			return LocalizationFish.language == LANGUAGE_OPTION.GERMAN;
 		}
 	}
 
@@ -47,7 +47,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.GERMAN;
+			return LocalizationFish.language == LANGUAGE_OPTION.SPANISH;
 		}
 	}
 
@@ -63,7 +63,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.RUSSIAN;
+			return LocalizationFish.language == LANGUAGE_OPTION.JAPANESE;
 		}
 	}
 
@@ -71,7 +71,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.ZH_HANS;
+			return LocalizationFish.language == LANGUAGE_OPTION.LANGUAGE_KOREAN;
 		}
 	}
 
@@ -79,7 +79,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.INDONESIA;
+			return LocalizationFish.language == LANGUAGE_OPTION.PORTUGUESE;
 		}
 	}
 
@@ -87,7 +87,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.PORTUGUESE;
+			return LocalizationFish.language == LANGUAGE_OPTION.RUSSIAN;
 		}
 	}
 
@@ -95,7 +95,7 @@ public class LocalizationFish
 	{
 		get
 		{
-			return LocalizationFish.language == LANGUAGE_OPTION.JAPANESE;
+			return LocalizationFish.language == LANGUAGE_OPTION.ZH_HANS;
 		}
 	}
 
