@@ -23,17 +23,13 @@ public class FishingItem : BProtocolBase
 		get{ return (cn.bmob.io.BmobInt)this.m_iUpgrade; }
 		set{ this.m_iUpgrade = value.Get();}
 	}
-	/// <summary>
-	/// The getter narrows the 64-bit UID to int, so a value outside int range wraps: 4294967297
-	/// reads as 1.
-	/// </summary>
-	public cn.bmob.io.BmobInt _m_nItemUID {
-		get{ return (cn.bmob.io.BmobInt)(int)this.m_nItemUID; }
+	public cn.bmob.io.BmobLong _m_nItemUID {
+		get{ return (cn.bmob.io.BmobLong)this.m_nItemUID; }
 		set{ this.m_nItemUID = value.Get();}
 	}
 
 	/// <summary>
-	/// The item's identity is its UID, the full 64-bit value, not the narrowed Bmob view.
+	/// The item's identity is its UID, the full 64-bit value.
 	/// </summary>
 	public long Key{
 		get{ return m_nItemUID; }
