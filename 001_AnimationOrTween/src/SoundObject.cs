@@ -487,10 +487,11 @@ public class SoundObject : MonoBehaviour {
 					}
 				}
 				break;
-			// For any other scene no source is created and func is not called.
+			// For any other scene no source is created and func reports false.
 			default:
 				{
 					bSuccess = false;
+					func(false);
 				}
 				break;
 		}
