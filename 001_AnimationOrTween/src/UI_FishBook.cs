@@ -363,11 +363,11 @@ public class UI_FishBook : IView_Tiny
             iCompleteCount = dataParam.m_iGotFishCount;
 			newFishBookMainItem.SetProgressText(iCompleteCount);
 
-            // This book's item is already created and parented but is not added to
-            // m_listMainFishBook. No later main book gets an item.
+            // The last book's item is listed as it is; no later main book gets an item.
             if(dataParam.m_iNextIdx >= BaseGameData.ListFishBook.Count)
             {
                 //db에 저장된 서브 인덱스가 마지막 인덱스일 때
+                m_listMainFishBook.Add(newFishBookMainItem);
 
                 //더 이상 아이템을 표시할 필요 없다.
                 break;
