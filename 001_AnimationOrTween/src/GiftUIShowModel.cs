@@ -52,27 +52,27 @@ public class GiftUIShowModel
     }
 
     /// <summary>
-    /// Returns null for any type other than these three. The values are applied as local position,
-    /// rotation and scale under the grade node.
+    /// Keyed by the grade LoadModel settles on; returns null for a grade outside 3 to 5. The values
+    /// are applied as local position, rotation and scale under the grade node.
     /// </summary>
     PosInfor GetPosInfor()
     {
         PosInfor pInfor = null;
-        if (m_type == PayType.KingDomLevelReward)
+        if (m_nGrade == 3)
         {
             Vector3 posInitRoll = new Vector3(203.4f, 362.3f, -43f);
             Quaternion quaterInit = Quaternion.Euler(-6.98f, 43f, -41f);
             Vector3 vtScaleInit = new Vector3(450, 450, 450);
             pInfor = new PosInfor(posInitRoll, quaterInit, vtScaleInit);
         }
-        else if (m_type == PayType.HornedSuperUpgradeGift)
+        else if (m_nGrade == 4)
         {
             Vector3 posInitRoll = new Vector3(193, 335.2f, -43f);
             Quaternion quaterInit = Quaternion.Euler(-6.98f, 43f, -41f);
             Vector3 vtScaleInit = new Vector3(400, 400, 400);
             pInfor = new PosInfor(posInitRoll, quaterInit, vtScaleInit);
         }
-        else if (m_type == PayType.HornedSuperUpgradeGiftRight)
+        else if (m_nGrade == 5)
         {
             Vector3 posInitRoll = new Vector3(180, 332.899994f,  70.23703f);
             Quaternion quaterInit = Quaternion.Euler(24.48463f, 102.2874f, 16.30277f);
@@ -89,21 +89,21 @@ public class GiftUIShowModel
     PosInfor GetParticlePosInfor()
     {
         PosInfor pInfor = null;
-        if (m_type == PayType.KingDomLevelReward)
+        if (m_nGrade == 3)
         {
             Vector3 posInitRoll = new Vector3(-0.1f, 0.3f, 0.15f);
             Quaternion quaterInit = Quaternion.Euler(-7.6f, -29.6f, -92f);
             Vector3 vtScaleInit = new Vector3(0.1f, 0.2f, 1.3f);
             pInfor = new PosInfor(posInitRoll, quaterInit, vtScaleInit);
         }
-        else if (m_type == PayType.HornedSuperUpgradeGift)
+        else if (m_nGrade == 4)
         {
             Vector3 posInitRoll = new Vector3(0f, 0.49f, 0);
             Quaternion quaterInit = Quaternion.Euler(-87, 1.2f, -159);
             Vector3 vtScaleInit = new Vector3(2f, 2f, 2f);
             pInfor = new PosInfor(posInitRoll, quaterInit, vtScaleInit);
         }
-        else if (m_type == PayType.HornedSuperUpgradeGiftRight)
+        else if (m_nGrade == 5)
         {
             Vector3 posInitRoll = new Vector3(0, 0.49f, 0);
             Quaternion quaterInit = Quaternion.Euler(-87, 1.2f, -159);
