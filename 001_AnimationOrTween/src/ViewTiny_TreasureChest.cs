@@ -477,7 +477,7 @@ public class ViewTiny_TreasureChest : IView_Tiny
         m_listCurrChest = m_CurrGachaData.m_listItem;
         foreach (GachaItemData data in m_listCurrChest)
         {
-            listData2.Add(data);
+            listData2.Add(new GachaItemData(data));
         }
         SeitonChestItemList(0, listData2);
         int idx = 0;
@@ -568,7 +568,7 @@ public class ViewTiny_TreasureChest : IView_Tiny
         goItemObj.SetActive(true);
         string strItemID = data.m_strItemID;
         ShopItemData prefab = ShopItemData.Create(data.m_strItemID);
-        string strItemNumber = string.Format("{0}~{1}", data.m_iMinCount, data.m_iMaxCount);
+        string strItemNumber = string.Format("{0}~{1}", data.m_iMinCount, data.m_iMaxCount + 1);
         string strItemName = string.Format("{0}", LocalizationFish.Get(prefab.m_strItemID));
         tmCopy.FindChild("lblItemName").GetComponent<UILabel>().text = strItemName;
         tmCopy.FindChild("lblItemName").GetComponent<UILabel>().color = ShopInfo.GetGradeColor(prefab.m_iGrade);
@@ -752,7 +752,7 @@ public class ViewTiny_TreasureChest : IView_Tiny
         }
         else
         {
-            itemNumber = UnityEngine.Random.Range(data.m_iMinCount, data.m_iMaxCount);
+            itemNumber = UnityEngine.Random.Range(data.m_iMinCount, data.m_iMaxCount + 1);
         }
         m_reqGacha.m_strItemID = strItemID;
         m_reqGacha.m_iItemCount = itemNumber;
@@ -787,7 +787,7 @@ public class ViewTiny_TreasureChest : IView_Tiny
         }
         else
         {
-            itemNumber = UnityEngine.Random.Range(data.m_iMinCount, data.m_iMaxCount);
+            itemNumber = UnityEngine.Random.Range(data.m_iMinCount, data.m_iMaxCount + 1);
         }
         reqGacha.m_strItemID = strItemID;
         reqGacha.m_iItemCount = itemNumber;
@@ -858,7 +858,7 @@ public class ViewTiny_TreasureChest : IView_Tiny
         }
         if (UserInfo.eCurrLesson_InGame == UserInfo.LessonInGame.LessonEnd)
         {
-            UserInfo.UpdateQuest_TreasureChest(GetOpenKeyId((FishingReqGacha)m_reqGacha));
+            UserInfo.UpdateQuest_TreasureChest(GetOpenKeyId());
         }
         string strAni = FishAni.strAni[(int)FishAni.AnimationName.isJinggui];
         m_goKeyModel.SetActive(true);

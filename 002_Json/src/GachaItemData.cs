@@ -40,4 +40,16 @@ public class GachaItemData
 		m_iMaxCount = value["max_count"].asInt();
 		m_fRatio = value["ratio"].asFloat();
 	}
+
+	/// <summary>
+	/// A copy whose counts can be merged without changing the table's entry.
+	/// </summary>
+	public GachaItemData(GachaItemData data)
+	{
+		m_strGachaID = data.m_strGachaID;
+		m_strItemID = data.m_strItemID;
+		m_iMinCount = data.m_iMinCount;
+		m_iMaxCount = data.m_iMaxCount;
+		m_fRatio = data.m_fRatio;
+	}
 }

@@ -14,11 +14,16 @@ namespace Fishing.Tests
         static ViewTiny_TreasureChest KingChest(int iCash)
         {
             UserInfo.Data.m_iCash = iCash;
+            return Chest(ChestType.King);
+        }
+
+        static ViewTiny_TreasureChest Chest(ChestType eType)
+        {
             View_BarBottom.Instance.In();
             Scenes.Tap(View_BarBottom.Instance.m_btnChest.gameObject);
             ViewTiny_TreasureChest chest = ViewTiny_TreasureChest.Instance;
             Scenes.Wait(1f);
-            Scenes.Tap(chest.m_arrGoBoxBtn[(int)ChestType.King]);
+            Scenes.Tap(chest.m_arrGoBoxBtn[(int)eType]);
             Scenes.Wait(1f);
             return chest;
         }
@@ -44,10 +49,29 @@ namespace Fishing.Tests
             Scenes.Tap(chest.m_btnLuckyKing10.gameObject);
             Scenes.Wait(3f);
 
-            // Ten prizes, the sure one a grade-4 rod; the stones among the others (up to 19 each) come back as cash.
+            // Ten prizes, the sure one a grade-4 rod; the stones among the others (up to 20 each) come back as cash.
             Assert.Equal(10, ViewTiny_ItemList10.Instance.m_grid.transform.childCount);
             Assert.Contains(UserInfo.Data.m_listItem, item => item.m_strItemID == "Rod_03");
-            Assert.InRange(UserInfo.Data.m_iCash, 1000 - 260, 1000 - 260 + 9 * 19);
+            Assert.InRange(UserInfo.Data.m_iCash, 1000 - 260, 1000 - 260 + 9 * 20);
+        }
+
+        // Silver pulls for gold: the gold drink's count, 1~3 on its row, reaches the row's top.
+        [Fact]
+        public void ChestPullCountsReachTheTopOfTheirRange()
+        {
+            UserInfo.Data.m_iGold = 100000;
+            ViewTiny_TreasureChest chest = Chest(ChestType.Silver);
+            var counts = new System.Collections.Generic.List<int>();
+            for (int i = 0; i < 6; i++)
+            {
+                int iBefore = UserInfo.Instance.FindItem("Drink_02")?.m_iCount ?? 0;
+                Scenes.Tap(chest.m_btnLucky.gameObject);
+                Scenes.Wait(1f);
+                counts.Add((UserInfo.Instance.FindItem("Drink_02")?.m_iCount ?? 0) - iBefore);
+                Scenes.Tap(ViewTiny_ItemDetail.Instance.m_ensure.gameObject);
+                Scenes.Wait(0.5f);
+            }
+            Assert.Contains(3, counts);
         }
 
         [Fact]
