@@ -568,7 +568,7 @@ public class ViewTiny_TreasureChest : IView_Tiny
         goItemObj.SetActive(true);
         string strItemID = data.m_strItemID;
         ShopItemData prefab = ShopItemData.Create(data.m_strItemID);
-        string strItemNumber = string.Format("{0}~{1}", data.m_iMinCount, data.m_iMaxCount + 1);
+        string strItemNumber = string.Format("{0}~{1}", data.m_iMinCount, data.m_iMaxCount);
         string strItemName = string.Format("{0}", LocalizationFish.Get(prefab.m_strItemID));
         tmCopy.FindChild("lblItemName").GetComponent<UILabel>().text = strItemName;
         tmCopy.FindChild("lblItemName").GetComponent<UILabel>().color = ShopInfo.GetGradeColor(prefab.m_iGrade);

@@ -176,7 +176,7 @@ namespace Fishing.Tests
             Assert.Null(chest.transform.Find("Bottom/Key_01_01_01"));
         }
 
-        // After the King chest, the Copper chest lists only its own prizes, its gold by name.
+        // After the King chest, the Copper chest lists only its own prizes, its gold by name, each with its row's count range.
         [Fact]
         public void ChestListsOnlyItsOwnPrizes()
         {
@@ -188,6 +188,8 @@ namespace Fishing.Tests
 
             Assert.Equal(new[] { LocalizationFish.Get("Stosh_02"), LocalizationFish.Get("Shit_01") },
                 chest.m_grid.GetComponentsInChildren<UILabel>().Where(l => l.name == "lblItemName").Select(l => l.text));
+            Assert.Equal(new[] { "5~10", "100~500" },
+                chest.m_grid.GetComponentsInChildren<UILabel>().Where(l => l.name == "lblNum").Select(l => l.text));
         }
 
         // The world map's scene bag, one-cent and time-limited chests offer their packs under their own titles.
